@@ -1,0 +1,95 @@
+using ADODB;
+using Hazel;
+using Microsoft.Win32;
+using MSDASC;
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Hazel
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Stays empty when the registry value can't be read, which sends startup down the
+            // prompt-and-save path below.
+            string ConnString="";
+            try
+            {
+                // Registry.GetValue returns null when the key or value is missing, so ToString
+                // throws and the catch leaves ConnString empty. The SQLOLEDB provider prefix is
+                // stripped from the stored string before it is passed to the logon form.
+                ConnString = Registry.GetValue(keyName: @"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\Hazel\Settings",
+                    valueName: "LastConnectionUsed", defaultValue: null).ToString()
+                    .Replace("Provider=SQLOLEDB.1;", "");
+            }
+            catch (Exception RegEx)
+            {
+                w(" Exception LastConnectionUsed not retrievable" + RegEx.Message);
+            }
+            // Only an empty string triggers the prompt; any non-empty saved string is used as is.
+            if (ConnString == "")
+            {
+                w(" Connection is blank!.....");
+                string TPWD = "";
+                frmKeyboardInput msgEx = new frmKeyboardInput();
+                // The entered password is not used anywhere further in this method.
+                TPWD = msgEx.GetKeyboardText("", true, "Please enter Hazel Admin Password");
+                Connection conn = new Connection();
+                object o = conn;
+                DataLinks _dl = new DataLinks();
+                // The OLE DB Data Link dialog edits the connection object in place through the ref
+                // argument, so its string is read back from conn afterwards.
+                _dl.PromptEdit(ref o);
+                String ConnVar = conn.ConnectionString;
+                string WantProgram = "1";
+                if (WantProgram == "1")
+                {
+                    ConnString = ConnVar;
+                    // The string is stored without the provider prefix being stripped, so the next
+                    // start removes it on read.
+                    Registry.SetValue(keyName: @"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\Hazel\Settings",
+                        "LastConnectionUsed", ConnVar);
+                }
+            }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            try
+            {
+                Application.Run(new frmAdminLogon(ConnString));
+            }
+            catch (Exception ew)
+            {
+                w(" frmAdmin Exception " + ew.Message + ew.InnerException);
+            }
+        }
+        /// <summary>
+        /// Appends a timestamped line to an hourly log file in the temp folder. Any failure is
+        /// swallowed so logging never stops startup.
+        /// </summary>
+        internal static void w(string Message)
+        {
+            try
+            {
+                string RunCounter = "1";
+                StringBuilder ms = new StringBuilder(200);
+                ms.Append(DateTime.Now).Append(Message).Append(Environment.NewLine);
+                StringBuilder filename = new StringBuilder(80);
+                // Example name: "Hazel C# Capture Run 1 2024 5 Mar 14 Log.txt", meaning year, day,
+                // month abbreviation, then the 24-hour hour.
+                filename = filename.Append(Path.GetTempPath()).Append("Hazel C# Capture Run ").Append(RunCounter).Append(' ').Append(DateTime.Now.Year.ToString())
+                    .Append(' ').Append(DateTime.Now.Day.ToString()).Append(' ').Append(DateTime.Now.ToString("MMM"))
+                    .Append(' ').Append(DateTime.Now.ToString("HH")).Append(" Log.txt");
+                File.AppendAllText(filename.ToString(), ms.ToString());
+            }
+            catch (Exception er) { }
+        }
+    }
+}

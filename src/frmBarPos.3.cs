@@ -1,0 +1,672 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using Amali.DataServer;
+
+namespace Hazel
+{
+    public partial class frmBarPos : Form
+    {
+        private void btnSave_Click(object sender, System.EventArgs e)
+        {
+            string sPaymentMode = "";
+            HazelBusinessDate = GetBusinessDate();
+            newSelectWaiter = "";
+            SqlExecuteStr = "";
+            lvDiff = 0;
+            IsPreviousBill = false;
+            decimal vat = 0;
+            decimal vatbs = 0;
+            for (int i = 0; i < lvProd.Items.Count; i++)
+            {
+                vat = vat +decimal.Parse(lvProd.Items[i].SubItems[6].Text);
+                vatbs = vatbs + decimal.Parse(lvProd.Items[i].SubItems[5].Text);
+            }
+            txtAmount.Text = AmaliDs.FormatCurrencyACStyle(vat.ToString());
+            txtVAT.Text = AmaliDs.FormatCurrencyACStyle(vatbs.ToString());
+            string chequeAmount = "";
+            string s = "";
+            AdvancedLog = true;
+            if (AdvancedLog) WriteLog("Save_Click start");
+            string breakdownSql = "";
+            string mpesaTransactionID = "";
+            if (OptDelivery.Checked && lblClient.Text == "")
+            {
+                if (OptDelivery.Checked && lblClient.Text == "") lblError.Text = "Please select client to proceed.";
+            }
+            else
+            {
+                bool b = false;
+                if (OptDelivery.Checked && lblClient.Text != "")
+                {
+                    b = false;
+                    txtPayments.Focus();
+                }
+                else
+                {
+                    decimal cashAndMpesa = 0;
+                   CheckHappyHour = false;
+                    NewOrderItem = false;
+                    lvTaxAmount = "";
+                    if (HazelUserName == "Hazel") UserCanCloseBill = true;
+                    lvPaymentDetailsToPrint = "";
+                    lvPaymentDetails = "";
+                    if (txtPayments.Text == "") txtPayments.Text = "0.00";
+                    if (AdvancedLog) WriteLog(" Validating Save In POS");
+                    lblError.Text = "";
+                    if (!IsNumeric(txtPayments.Text))
+                    {
+                        Cursor.Current = Cursors.Default;
+                        lblError.Text = "Please enter a valid amount in the cash paid field";
+                        txtPayments.Focus();
+                    }
+                    else if (!IsNumeric(txtChange.Text))
+                    {
+                        Cursor.Current = Cursors.Default;
+                        lblError.Text = "Please enter a valid amount in the change field";
+                        txtChange.Focus();
+                    }
+                    else if (HazelUserName == "")
+                    {
+
+                        Cursor.Current = Cursors.Default;
+                        lblError.Text = "Session expired. Please logon afresh.";
+                    }
+                    else if (txtPayments.Text.Contains("-"))
+                    {
+                        Cursor.Current = Cursors.Default;
+                        lblError.Text = "Negative is not allowed in the amount field.";
+                        txtPayments.Focus();
+                    }
+                    else if (chkVoid.Checked && cmbVoidReason.Text == "")
+                    {
+                        Cursor.Current = Cursors.Default;
+                        lblError.Text = "Please select or type a reason for voiding this bill.";
+                        cmbVoidReason.Focus();
+                    }
+                    else
+                    {
+
+                        if (AdvancedLog) WriteLog(" Validating Save In POS CheckClientCreditLimit ");
+                        decimal creditLimit = 10000;
+                        decimal currentBalance = 0;
+                        currentBalance = decimal.Parse(txtChange.Text) + currentBalance;
+                        b = false;
+                        if (lvProd.Items.Count == 0)
+                        {
+                            Cursor.Current = Cursors.Default;
+                        }
+                        else
+                        {
+                            {
+                                b = true;
+                            }
+                            if (decimal.Parse(txtPayments.Text) >= decimal.Parse(dBill.Text))
+                            {
+                                if(!UserCanCloseBill)
+                                {
+                                    lblError.Text = "You are not allowed to close a bill." + Environment.NewLine + "Please contact the supervisor.";
+                                    Cursor.Current = Cursors.Default;
+                                    return;
+                                }
+                            }
+                            
+
+                            if (PayMustBeComplete && UserLevel!= "DIRECTOR" && decimal.Parse(txtPayments.Text) > 0)
+                            {
+                                if (decimal.Parse(txtPayments.Text) < decimal.Parse(dBill.Text)) lblError.Text = "Payment received must be complete." + Environment.NewLine + "Please contact the Admin or Director.";
+                                Cursor.Current = Cursors.Default;
+                            }
+                            else
+                            {
+
+                                string paymentMode = "CASH";
+                                if (decimal.Parse(txtPayments.Text) > 0)
+                                {
+                                    frmSelectPaymentOption spm = new frmSelectPaymentOption();
+                                    paymentMode = spm.GetPaymentOption();
+                                }
+                                
+                                string sRstCA = "";
+                                ComboBox cb = new ComboBox();
+                                cb.Text = paymentMode;
+                                if (cb.Text == "CANCELLED")
+                                {
+                                    Cursor.Current = Cursors.Default;
+                                    btnSave.Focus();
+                                    return;
+                                }
+                                lvSQLUpdate = "";
+                                lvTimeOfOrder = DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss");
+                                if (txtPayments.Text == "") txtPayments.Text = "0.00";
+                                decimal mpesaAmount = 0;
+                                if (txtPayments.Text == "")
+                                {
+
+                                    lblError.Text = "Please enter the amount.";
+                                    Cursor.Current = Cursors.Default;
+                                    txtPayments.Focus();
+                                }
+                                else
+                                {
+                                    if (cb.Text == "M-PESA")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
+                                        if (mpesaTransactionID.Trim() == "")
+                                        {
+                                            lblError.Text = "M-PESA Transaction ID Required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                    }
+                                    
+                                    if (cb.Text == "CASH AND M-PESA")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter M-PESA TRANSACTION ID");
+                                        if (mpesaTransactionID == "")
+                                        {
+                                            lblError.Text = "M-PESA transaction ID Number Required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-Pesa"));
+                                        if (mpesaAmount == 0) return;
+                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount;
+                                        sPaymentMode = cashAndMpesa.ToString();
+                                        lvPaymentDetails = "M-pesa " + mpesaAmount.ToString() + " Cash " + sPaymentMode;
+                                        lvPaymentDetailsToPrint = "M-pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + sPaymentMode;
+                                    }
+
+                                    string ref2 = "";
+                                    if (cb.Text == "M-PESA AND CARD")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter M-PESA TRANSACTION ID");
+                                        if (mpesaTransactionID == "")
+                                        {
+                                            lblError.Text = "M PESA Transaction ID Number Required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        ref2 = mpesaTransactionID;
+                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-pesa"));
+                                        if (mpesaAmount == 0) return;
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
+                                        if (mpesaTransactionID == "")
+                                        {
+                                            lblError.Text = "Card details required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        mpesaTransactionID = "M-Pesa Ref: " + ref2 + " Card " + mpesaTransactionID;
+                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - decimal.Parse(mpesaAmount.ToString());
+                                        sRstCA = cashAndMpesa.ToString();
+                                        lvPaymentDetails = "M-Pesa " + mpesaAmount.ToString() + " Card " + sRstCA;
+                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Card   " + sRstCA + Environment.NewLine + "M-Pesa Ref. " + ref2 + Environment.NewLine + "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                    }
+
+                                    
+                                    if (cb.Text == "CASH AND CARD")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
+                                        if (mpesaTransactionID == "")
+                                        {
+                                            lblError.Text = "Card details required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+
+                                        sRstCA = frmKB.GetKeyboardText("", false, "Please enter amount received from Card");
+                                        if (decimal.Parse(sRstCA) == 0) return;
+                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - decimal.Parse(sRstCA);
+
+                                        sPaymentMode = cashAndMpesa.ToString();
+                                        lvPaymentDetails = "Card " + sRstCA + " Cash " + sPaymentMode;
+                                        lvPaymentDetailsToPrint = "Card : " + sRstCA + Environment.NewLine + "Cash   " + sPaymentMode + Environment.NewLine + "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                    }
+                                    if (cb.Text == "CHEQUE")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number...");
+                                        if (mpesaTransactionID.Length !=6)
+                                        {
+                                            lblError.Text = "Please enter six digit cheque number.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        chequeAmount = txtPayments.Text;
+                                        lvPaymentDetails = "Cheque " + chequeAmount;
+                                        lvPaymentDetailsToPrint = "Cheque No. " + mpesaTransactionID;
+                                    }
+
+                                    if (cb.Text == "CARD")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
+                                        if (mpesaTransactionID.Length == 0)
+                                        {
+                                            lblError.Text = "The card details are required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+
+                                        sRstCA = txtPayments.Text;
+                                        lvPaymentDetails = "Card " + sRstCA;
+                                        lvPaymentDetailsToPrint = "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                    }
+                                    string chqRef1 = "";
+                                    if (cb.Text == "YU CASH")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Yu Cash Details");
+                                        if (mpesaTransactionID.Length == 0)
+                                        {
+                                            lblError.Text = "The YU cash details are required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+
+                                        sRstCA = txtPayments.Text;
+                                        lvPaymentDetails = "Yu Cash : " + sRstCA;
+                                        lvPaymentDetailsToPrint = "You Cash Ref. " + mpesaTransactionID;
+                                    }
+
+
+                                    if (cb.Text == "CHEQUE M-PESA AND CARD")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
+                                        if (mpesaTransactionID.Length !=6)
+                                        {
+                                            lblError.Text = "The six digit cheque number is required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        chequeAmount = frmKB.GetKeyboardText("", false, "Please enter amount received via Cheque");
+                                        chqRef1 = "CHEQUE NO. " + mpesaTransactionID + " M-Pesa ID ";
+                                        mpesaTransactionID = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
+                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        {
+                                            lblError.Text = "M-PESA Transaction ID Number Required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        ref2 = mpesaTransactionID;
+                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"));
+                                        chqRef1 = mpesaTransactionID + " Card : ";
+                                        mpesaTransactionID = chqRef1 + "**" + AmaliDs.Getlast(frmKB.GetKeyboardNumberText("", false, "Please enter Card Details").ToString(), 4);
+                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        {
+                                            lblError.Text = "Card details required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - (decimal.Parse(chequeAmount) + mpesaAmount);
+                                        sRstCA = cashAndMpesa.ToString();
+                                        lvPaymentDetails = "Cheque " + chequeAmount + " Card " + sRstCA;
+                                        lvPaymentDetailsToPrint = "Cheque " + chequeAmount + Environment.NewLine;
+                                        lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine;
+                                        lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "Card   " + sRstCA + Environment.NewLine;
+                                        lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4) + " M-Pesa Ref. " + ref2;
+
+                                    }
+
+
+                                    sPaymentMode = "";
+                                    chequeAmount = "";
+                                    if (cb.Text == "CASH M-PESA AND CHEQUE")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
+                                        if (mpesaTransactionID.Length !=6)
+                                        {
+                                            lblError.Text = "Please enter six digit cheque number.";
+                                            cmdSelectClient.Focus();
+                                            Cursor.Current = Cursors.Default;
+                                            return;
+                                        }
+                                        chequeAmount = frmKB.GetKeyboardNumberText("", false, "Please enter amount received via Cheque").ToString(); 
+                                        chqRef1 = "CHEQUE NO. " + mpesaTransactionID + " M-Pesa ID ";
+                                        mpesaTransactionID = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID").ToString();
+                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        {
+                                            lblError.Text = "M-PESA Transaction ID Number Required.";
+                                            cmdSelectClient.Focus();
+                                            Cursor.Current = Cursors.Default;
+                                            return;
+                                        }
+                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"));
+                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(chequeAmount);
+                                        sPaymentMode = cashAndMpesa.ToString();
+                                        lvPaymentDetails = "Cheque " + chequeAmount + " Cash " + sPaymentMode + " Mpesa " + mpesaAmount.ToString();
+                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + sPaymentMode + Environment.NewLine + "Cheque " + chequeAmount;
+                                    }
+
+                                    if (cb.Text == "CASH M-PESA AND CARD")
+                                    {
+                                        mpesaTransactionID = frmKB.GetKeyboardNumberText("", false, "Please enter card number").ToString();
+                                        if (mpesaTransactionID == "")
+                                        {
+                                            lblError.Text = "The card number or details is required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+                                        sRstCA = frmKB.GetKeyboardNumberText("", false, "Please enter amount received from the card payment").ToString(); ;
+
+                                        chqRef1 = "Card No. " + mpesaTransactionID + " M-Pesa ID ";
+                                        mpesaTransactionID = chqRef1 + frmKB.GetKeyboardNumberText("", false, "Please enter M-PESA transaction ID").ToString();
+
+                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        {
+                                            lblError.Text = "M-PESA Transaction ID Number Required.";
+                                            Cursor.Current = Cursors.Default;
+                                            btnSave.Focus();
+                                            return;
+                                        }
+
+                                        try
+                                        {
+                                            mpesaAmount = decimal.Parse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"));
+                                        }
+                                        catch (Exception er)
+                                        {
+                                        }
+                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(sRstCA);
+                                        sPaymentMode = cashAndMpesa.ToString();
+                                        lvPaymentDetails = "Card " + sRstCA + " Cash " + sPaymentMode + " Mpesa " + mpesaAmount.ToString();
+                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + sPaymentMode + Environment.NewLine + "Card " + sRstCA;
+                                    }
+                                    if (cb.Text == "ADVANCE CREDIT" && comboid.Text == "")
+                                    {
+                                        lblError.Text = "Please select the client to proceed.";
+                                        cmdSelectClient.Focus();
+                                        Cursor.Current = Cursors.Default;
+                                    }
+                                    else
+                                    {
+                                        if (lvPaymentDetails == "") lvPaymentDetails = "CASH " + txtPayments.Text;
+                                        if (AdvancedLog) WriteLog(" Validating Save In POS Asking if(Okay ");
+
+                                        string okay = MyMessageBox.ShowBox("Are you sure you want to save this transaction:" + Environment.NewLine + "Owner : " + HazelUserName + Environment.NewLine + lvPaymentDetails + Environment.NewLine + "Bill Amount : " + dBill.Text + "?", "Please Confirm",
+                                            this.BackgroundColour, true, this.wsdl, this.ButtonColour, 0, 0, 0, false);
+
+                                        if (okay != "1")
+                                        {
+                                            Cursor.Current = Cursors.Default;
+                                        }
+                                        else
+                                        {
+                                            if (AdvancedLog) WriteLog(" Validating Save In POS..");
+                                            Label lblCreditLimit = new Label();
+
+                                            lblCreditLimit.Text = "10000";
+                                            if (cb.Text == "ADVANCE CREDIT")
+                                            {
+                                                if (decimal.Parse(dBill.Text) > decimal.Parse(lblCreditLimit.Text))
+                                                {
+                                                    lblError.Text = "The client advance credit available " + lblCreditLimit.Text + " is less than the current bill.";
+                                                    cmdSelectClient.Focus();
+                                                    Cursor.Current = Cursors.Default;
+                                                    return;
+                                                }
+                                                lvPaymentDetailsToPrint = "Advance Credit";
+                                            }
+                                            Cursor.Current = Cursors.WaitCursor;
+                                            if (AdvancedLog) WriteLog("Getting MaxInvoiceNo from Invoice");
+                                            if (txtInvoiceNo.Text.Trim() == "")
+                                            {
+                                                SqlCommand cmd = new SqlCommand() { CommandType = CommandType.Text, CommandText = "SELECT Max(invoiceNo) Max from Invoice with(nolock)" };
+                                                DataTable dt = GetDataTableFromCommand(cmd, ConString);
+                                                if (dt.Rows.Count == 0)
+                                                {
+                                                    txtInvoiceNo.Text = "1";
+                                                }
+                                                else
+                                                {
+                                                    try
+                                                    {
+                                                        txtInvoiceNo.Text = (decimal.Parse(dt.Rows[0]["Max"].ToString()) + 1).ToString();
+                                                    }
+                                                    catch (Exception ex)
+                                                    {
+                                                        txtInvoiceNo.Text = "1";
+                                                    }
+                                                }
+                                            }
+                                            lblInvoiceNo.Text = txtInvoiceNo.Text;
+                                            if (AdvancedLog) WriteLog("Done getting MaxInvoiceNo from Invoice " + txtInvoiceNo.Text);
+
+
+                                            if (AdvancedLog) WriteLog("Starting SIDetailsPaymentBreakdown ..." + txtInvoiceNo.Text);
+                                            cb.Text = "M-PESA";
+                                            string cbtext = cb.Text;
+                                            switch (cbtext)
+                                            {
+                                                case "CASH M-PESA AND CARD":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + sRstCA + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "CHEQUE":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CHEQUE','" + txtPayments.Text + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "CASH M-PESA AND CHEQUE":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CHEQUE','" + chequeAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "CHEQUE M-PESA AND CARD":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + sRstCA + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CHEQUE','" + chequeAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "M-PESA":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + txtPayments.Text + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "CARD":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + txtPayments.Text + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "CASH":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+
+                                                case "M-PESA AND CARD":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + sRstCA + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+                                                case "CASH AND M-PESA":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','MPESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+                                                case "CASH AND CARD":
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + sRstCA + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    break;
+                                                default:
+                                                    break;
+                                            }
+                                            if (AdvancedLog) WriteLog("Done inserting SIDetailsPaymentBreakdown");
+                                            if (s != "") breakdownSql = breakdownSql + "INSERT INTO [DeliveryLog](InvoiceNo,TimeCollected,[From],TimeDelivered,[To],DeliveryTeamID,Amount,UserName) VALUES ('" + txtInvoiceNo.Text + "',GetDate(),'" + pvlocation + "','','" + DeliveryZoneID + "', '" + DeliveryTeamID + "',  '" + DeliveryCharge + "','" + HazelUserName + "');";
+                                            if (AdvancedLog) WriteLog(" Opening invoice table as adoOrders ... ");
+                                            string posDate = "";
+
+                                            if (AdvancedLog) WriteLog(" Done Opening invoice table as adoOrders ... ");
+                                            string sql = "";
+                                                try
+                                                {
+                                                    string sqlSaveInvoice = "select * from Invoice WITH(NOLOCK) where InvoiceNo = @InvoiceNo";
+                                                    SqlCommand cmdSaveInvoice = new SqlCommand() { CommandType = CommandType.Text, CommandText = sqlSaveInvoice };
+                                                    cmdSaveInvoice.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
+                                                    DataTable dtSaveInvoice = GetDataTableFromCommand(cmdSaveInvoice, ConString);
+
+                                                    if (dtSaveInvoice.Rows.Count > 0)
+                                                {
+                                                    sql = "Update Invoice set InvoiceNo=@InvoiceNo,Amount=@Amount,Discount=@Discount,Payments=@Payments,Balance=@Balance,InvoiceDate=@InvoiceDate,CustomerID=@CustomerID,CustomerName=@CustomerName,CustomerAddress=@CustomerAddress,Paid=@Paid,UserName=@UserName,Delivered=@Delivered,PaymentMode=@PaymentMode,WholeSale=@WholeSale,IsComplete=@IsComplete,PaymentReference=@PaymentReference,TableNumber=@TableNumber,BusinessDate=@BusinessDate,SyncDirection=@SyncDirection where InvoiceNo=@InvoiceNo";
+                                                }
+                                                    else
+                                                {
+                                                    sql = "BEGIN IF NOT EXISTS (select * from Invoice WITH(NOLOCK) where InvoiceNo = @InvoiceNo) BEGIN Insert into Invoice (InvoiceNo,Amount,Discount,Payments,Balance,InvoiceDate,CustomerID,CustomerName,CustomerAddress,Paid,UserName,Delivered,PaymentMode,WholeSale,IsComplete,PaymentReference,TableNumber,BusinessDate,TotalBillBeforeDiscount,Section,PriceMode,ComputerName,BranchName,CurrentUser,Comments,ClientID, SyncDirection)Values(@InvoiceNo,@Amount,@Discount,@Payments,@Balance,@InvoiceDate,@CustomerID,@CustomerName,@CustomerAddress,@Paid,@UserName,@Delivered,@PaymentMode,@WholeSale,@IsComplete,@PaymentReference,@TableNumber,@BusinessDate,@TotalBillBeforeDiscount,@Section,@PriceMode,@ComputerName,@BranchName,@CurrentUser,@Comments,@ClientID,@SyncDirection) END END;";
+                                                }
+                                                }
+                                                catch(Exception ex)
+                                                {
+                                                    WriteLog(ex.ToString());
+                                                }
+
+                                            SqlConnection myConn = new SqlConnection(ConString);
+                                        myConn.Open();
+                                        SqlCommand adCmd = new SqlCommand();
+                                        adCmd = new SqlCommand(sql, myConn);
+                                        adCmd.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
+                                        adCmd.Parameters.AddWithValue("@Amount", dBill.Text);
+                                        adCmd.Parameters.AddWithValue("@Discount", txtDiscount.Text);
+                                        adCmd.Parameters.AddWithValue("@Payments", decimal.Parse(txtPayments.Text));
+                                            posDate = txtPayments.Text;
+                                            if (txtChange.Text == "") txtChange.Text = "0.00";
+                                            if (cb.Text == "COMPLIMENTARY")
+                                            {
+                                                adCmd.Parameters.AddWithValue("@Balance", "0.00");
+                                            }
+                                            else
+                                            {
+                                                adCmd.Parameters.AddWithValue("@Balance", decimal.Parse(txtPayments.Text) - decimal.Parse(dBill.Text));
+
+                                            }
+                                            string lvHoldBalanceAmount = (decimal.Parse(txtPayments.Text) - decimal.Parse(dBill.Text)).ToString();
+
+                                            if (UseShift)
+                                            {
+                                            adCmd.Parameters.AddWithValue("@InvoiceDate", HazelBusinessDate + DateTime.Now.ToString(" HH:mm:ss"));
+                                            }
+                                            else
+                                            {
+                                            adCmd.Parameters.AddWithValue("@InvoiceDate", DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss"));
+                                            }
+
+                                            adCmd.Parameters.AddWithValue("@CustomerID", comboid.Text);
+                                            adCmd.Parameters.AddWithValue("@CustomerName", ComboName.Text);
+                                            adCmd.Parameters.AddWithValue("@CustomerAddress", ComboAddress.Text);
+                                            adCmd.Parameters.AddWithValue("@TotalBillBeforeDiscount",txtAmount.Text);
+                                            string r1 = ComboName.Text;
+                                            string r2 = ComboAddress.Text;
+                                            string fn = "";
+                                            if (newSelectWaiter != "")
+                                            {
+                                                fn = lblUserName.Text;
+                                            }
+                                            else
+                                            {
+                                                fn = HazelUserName;
+                                            }
+                                            if (b == true)
+                                            {
+                                            adCmd.Parameters.AddWithValue("@Delivered", "1");
+                                            }
+                                            adCmd.Parameters.AddWithValue("@PaymentMode", cb.Text);
+                                            adCmd.Parameters.AddWithValue("@WholeSale", "1");
+
+                                            if (decimal.Parse(txtPayments.Text) < decimal.Parse(dBill.Text))
+                                            {
+                                                adCmd.Parameters.AddWithValue("@IsComplete", "0");
+                                                adCmd.Parameters.AddWithValue("@Paid", "0");
+
+                                                TransactionCompleted = false;
+
+                                            }
+                                            else
+                                            {
+                                                if (!UserCanCloseBill)
+                                                {
+                                                    lblError.Text = "You are not allowed to close a bill." + Environment.NewLine + "Please contact your supervisor";
+                                                    Cursor.Current = Cursors.Default;
+                                                    return;
+                                                }
+                                                TransactionCompleted = true;
+                                                adCmd.Parameters.AddWithValue("@IsComplete", "1");
+                                                adCmd.Parameters.AddWithValue("@Paid", "1");
+                                            }
+
+                                            if (cb.Text == "CASH") mpesaTransactionID = "";
+                                            adCmd.Parameters.AddWithValue("@PaymentReference", mpesaTransactionID);
+                                            adCmd.Parameters.AddWithValue("@TableNumber", lblTableNo.Text);
+                                            adCmd.Parameters.AddWithValue("@BusinessDate", HazelBusinessDate);
+                                            if (OptDelivery.Checked) adCmd.Parameters.AddWithValue("@Section", "Delivery");
+                                            if (OptWalkIn.Checked) adCmd.Parameters.AddWithValue("@Section", "Walk In");
+                                            if (OptOnline.Checked) adCmd.Parameters.AddWithValue("@Section", "Online");
+                                            adCmd.Parameters.AddWithValue("@ComputerName", Environment.MachineName);
+                                            adCmd.Parameters.AddWithValue("@BranchName", pvBranchName);
+                                            if (chkFandF.Checked)
+                                            {
+                                                adCmd.Parameters.AddWithValue("@PriceMode", "FandF");
+                                            }
+                                            else
+                                            {
+                                                adCmd.Parameters.AddWithValue("@PriceMode", "Normal");
+                                            }
+                                            adCmd.Parameters.AddWithValue("@UserName", lblUserName.Text);
+                                            adCmd.Parameters.AddWithValue("@CurrentUser", HazelUserName);
+                                            adCmd.Parameters.AddWithValue("@Comments", "Ok");
+                                            adCmd.Parameters.AddWithValue("@ClientID", ClientID);
+                                            adCmd.Parameters.AddWithValue("@SyncDirection", "UP");
+                                            WriteLog(" Save SQL = " + ConvertCommandParamatersToLiteralValues(adCmd));
+                                            try
+                                            {
+                                                adCmd.ExecuteNonQuery();
+                                                myConn.Close();
+                                            }
+                                            catch (Exception ea)
+                                            {
+                                                WriteLog(" Exception adding new invoice record : " + ea.Message);
+                                            }
+
+
+                                            try
+                                            {
+                                                using (SqlConnection amountConn = new SqlConnection(ConString))
+                                                {
+                                                    amountConn.Open();
+                                                    SqlCommand amountCmd = new SqlCommand("Update Invoice set Amount  = (select sum(TAmount) from sidetails with(nolock) where [InvoiceNo]= @InvoiceNo) where InvoiceNo = @InvoiceNo", amountConn);
+                                                    amountCmd.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
+                                                    amountCmd.ExecuteNonQuery();
+                                                }
+                                            }
+                                            catch (Exception amountEx)
+                                            {
+                                                WriteLog(" Exception updating invoice amount : " + amountEx.Message);
+                                            }
+                                            SaveInvoiceDetails(txtInvoiceNo.Text);
+                                                    
+                                            comboid.Text = "";
+                                            ComboName.Text = "";
+                                            ComboAddress.Text = "";
+
+                                            if ((UserGroup == "POS ASSISTANT" || UserGroup == "WAITER") || UserGroup== "CHEF")
+                                            {
+                                                this.Close();
+                                            }
+                                        }
+                                    }
+
+                                }
+                            }
+                        }
+
+                    }
+                }
+            }
+        }
+    }
+}

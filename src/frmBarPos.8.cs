@@ -1,0 +1,311 @@
+namespace Hazel
+{
+    using Priberex.DataServer;
+    using System;
+    using System.Data;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Windows.Forms;
+
+    public partial class frmBarPos : Form
+    {
+        // Methods
+        private async void OpenInventory()
+        {
+            try
+            {
+                frmInventoryMgr inventoryMgr = new frmInventoryMgr(this.ConString, this.HazelUserName, this.ClientID, this.DefaultPOSPrinterName, this.UserGroup);
+                inventoryMgr.ShowDialog((IWin32Window)this);
+                this.Cursor = Cursors.Default;
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        public void setInvoiceNo(string SelectedItem)
+        {
+            try
+            {
+                // SelectedItem must read "invoice # customer". Without a '#', index 1 throws and
+                // nothing below runs.
+                this.ComboName.Text = SelectedItem.Split('#')[1].Trim();
+                this.comboid.Text = this.GetCustomerID(this.ComboName.Text);
+                this.ComboAddress.Text = this.GetCustomerAddress(this.ComboName.Text);
+                string str = SelectedItem.Split('#')[0].Trim();
+                this.lblInvoiceNo.Text = str;
+                this.Enabled = false;
+                this.lvProd.Items.Clear();
+                this.IsPreviousBill = true;
+                this.Cursor = Cursors.WaitCursor;
+                // Quotes in the invoice number are doubled so the literal stays intact. Rows are
+                // grouped per product and price, so one product can come back on several rows. The
+                // commas are stripped from tamount before the cast.
+                string sSQLString = "select sum(qtysold) as QtySoldAll, UserName, Specification, Category = (select top 1 CategoryId from product where Product.ProductId = SIDetailsReportView.ProductId),productid, invoiceno, ltrim(description) as description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice, sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason from SIDetailsReportView with(nolock) where invoiceno = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "' group by productid, Specification, description, UserName, invoiceno, unitrate, sellingprice, SChargeAmount, TrainingLevy, Void, VoidReason order by description, productid";
+                this.WriteLog(" setinvoiceno sql " + sSQLString);
+                DataTable table1 = new Priberex.DataServer.DataServer().FillDataTable(sSQLString, this.ConString);
+                this.lvProd.View = View.Details;
+                if (table1.Rows.Count > 0)
+                {
+                    for (int i = 0; i < table1.Rows.Count; i++)
+                    {
+                        decimal num2 = 0M;
+                        decimal d = 0M;
+                        decimal num4 = 1M;
+                        string str2 = "False";
+                        // A product already on the list is matched on its Text or its second
+                        // column. Such a row is adjusted in place and no new row is added.
+                        ListViewItem item = this.lvProd.Items.Cast<ListViewItem>().Where<ListViewItem>(x => x.Text == table1.Rows[i]["ProductID"].ToString() || x.SubItems[1].Text == table1.Rows[i]["ProductID"].ToString()).FirstOrDefault();
+                        if (item != null)
+                        {
+                            // The columns read back here are 0 quantity, 3 unit price, 5 VAT and 6
+                            // line total. A repeat row adds 1 to the quantity, not its QtySoldAll.
+                            // The total becomes price × quantity, so 200 × 3 = 600.
+                            item.SubItems[0].Text = (decimal.Parse(item.SubItems[0].Text) + 1M).ToString();
+                            item.SubItems[6].Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(item.SubItems[3].Text) * decimal.Parse(item.SubItems[0].Text)).ToString());
+                            d = decimal.Parse(item.SubItems[3].Text);
+                            // A null VAT sum reads as "", so only a non-null sum reaches this
+                            // branch. VAT is then worked from the current rate on one unit, not
+                            // from the stored amount: 200 × 16 / 100 = 32.
+                            if (table1.Rows[i]["VATAmount1"].ToString().ToLower() != "")
+                            {
+                                num2 = (d * decimal.Parse(this.hvCurrentVATRate.ToString())) / 100M;
+                                item.SubItems[5].Text = this.PriberexDs.FormatCurrencyACStyle(num2.ToString());
+                                str2 = "True";
+                            }
+                            continue;
+                        }
+                        // A new row takes line total = QtySoldAll × SellingPrice, so 3 × 150 =
+                        // 450.
+                        num4 = decimal.Parse(table1.Rows[i]["QtySoldAll"].ToString());
+                        d = decimal.Parse(num4.ToString()) * decimal.Parse(table1.Rows[i]["SellingPrice"].ToString());
+                        // The VAT flag is "True" only when the summed VAT is above zero. A null
+                        // sum makes Parse throw, and the catch then ends the load.
+                        if (decimal.Parse(table1.Rows[i]["VATAmount1"].ToString().ToLower()) > 0M)
+                        {
+                            num2 = decimal.Parse(table1.Rows[i]["VATAmount1"].ToString());
+                            str2 = "True";
+                        }
+                        else
+                        {
+                            str2 = "False";
+                        }
+                        this.lvProd.AddRow(num4.ToString(), num4.ToString(), new string[] { table1.Rows[i]["ProductID"].ToString(), table1.Rows[i]["Description"].ToString(), this.PriberexDs.FormatCurrencyACStyle(decimal.Parse(table1.Rows[i]["SellingPrice"].ToString()).ToString()), str2, this.PriberexDs.FormatCurrencyACStyle(num2.ToString()), this.PriberexDs.FormatCurrencyACStyle(d.ToString()), "", table1.Rows[i]["Category"].ToString() });
+                    }
+                }
+                // Totals are summed from the list columns after loading, so they include any
+                // repeat-row adjustments.
+                decimal d1 = 0M;
+                decimal d2 = 0M;
+                for (int j = 0; j < this.lvProd.Items.Count; j++)
+                {
+                    d1 += decimal.Parse(this.lvProd.Items[j].SubItems[6].Text);
+                    d2 += decimal.Parse(this.lvProd.Items[j].SubItems[5].Text);
+                }
+                // Amount is summed from the detail view, apart from the list total. Rows[0] throws
+                // when no Invoice row matches, and the catch ends the load.
+                DataTable table2 = this.PriberexDs.FillDataTable("select CustomerID, CustomerName,Discount, Amount = (select sum(tamount) from SIDetailsReportView with(nolock) where  invoiceno = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'), Payments, CustomerAddress, UserName, TableNumber, TotalBillBeforeDiscount, InvoiceDate from Invoice with(nolock) where InvoiceNo = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'", this.ConString);
+                this.txtAmount.Text = this.PriberexDs.FormatCurrencyACStyle(d1.ToString());
+                this.txtVAT.Text = this.PriberexDs.FormatCurrencyACStyle(d2.ToString());
+                string str3 = "";
+                string str4 = "";
+                string message = "";
+                if (table2.Rows[0]["TableNumber"].ToString() == "")
+                {
+                    this.lblTableNo.Text = "";
+                    this.lblUserName.Text = table2.Rows[0]["UserName"].ToString();
+                    // A payment counts as made when its formatted value is not "0". The balance is
+                    // Amount − Payments with commas removed, so 1,500.00 − 500.00 leaves 1000.00
+                    // under "Balance Due:".
+                    if (this.PriberexDs.FormatCurrencyACStyle(table2.Rows[0]["Payments"].ToString()) != "0")
+                    {
+                        str3 = table2.Rows[0]["Payments"].ToString().Replace(",", "");
+                        str4 = table2.Rows[0]["Amount"].ToString().Replace(",", "");
+                        this.lblChange.Text = "Balance Due:";
+                        message = "You had previously received a payment of " + this.PriberexDs.FormatCurrencyACStyle(table2.Rows[0]["Payments"].ToString()) + Environment.NewLine + " for this transaction";
+                        MyMessageBox.ShowBox(message, "Previous Payment", this.BackgroundColour, false, this.wsdl, this.ButtonColour, 0, 0, 0, false);
+                        this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(str4) - decimal.Parse(str3)).ToString());
+                    }
+                    else
+                    {
+                        str4 = table2.Rows[0]["Amount"].ToString();
+                    }
+                }
+                else
+                {
+                    this.lblTableNo.Text = table2.Rows[0]["TableNumber"].ToString();
+                    this.lblUserName.Text = table2.Rows[0]["UserName"].ToString();
+                    if (this.PriberexDs.FormatCurrencyACStyle(table2.Rows[0]["Payments"].ToString()) != "0")
+                    {
+                        str3 = table2.Rows[0]["Payments"].ToString().Replace(",", "");
+                        str4 = table2.Rows[0]["Amount"].ToString().Replace(",", "");
+                        this.lblChange.Text = "Balance Due:";
+                        message = "You had previously received a payment of " + table2.Rows[0]["Payments"].ToString() + Environment.NewLine + " for this transaction";
+                        this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(str4) - decimal.Parse(str3)).ToString());
+                        MyMessageBox.ShowBox(message, "Previous Payment", this.BackgroundColour, false, this.wsdl, this.ButtonColour, 0, 0, 0, false);
+                    }
+                }
+                this.lblDateOfBill.Text = table2.Rows[0]["InvoiceDate"].ToString();
+                this.txtInvoiceNo.Text = this.lblInvoiceNo.Text;
+                this.lstItems.Enabled = true;
+                this.lvProd.Enabled = true;
+            }
+            catch (Exception exception)
+            {
+            }
+        }
+
+        private void lblInvoiceNo_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F1)
+            {
+                this.btnReports_Click(null, null);
+            }
+            if (keyData == Keys.Prior)
+            {
+                this.btnExpenses_Click(null, null);
+            }
+            if (keyData == Keys.F2)
+            {
+                this.txtPayments.Focus();
+            }
+            if (keyData == Keys.F3)
+            {
+                this.btnReset_Click(null, null);
+            }
+            if (keyData == Keys.F4)
+            {
+                this.btnBills_Click(null, null);
+            }
+            if (keyData == Keys.F5)
+            {
+                this.btnSave_Click(null, null);
+            }
+            if (keyData == Keys.F6)
+            {
+                this.btnReports_Click(null, null);
+            }
+            // This is matched on the raw message and its LParam rather than on keyData.
+            if ((msg.Msg == 260) && (((int)msg.LParam) == 540934145))
+            {
+                base.Close();
+            }
+            if (keyData == Keys.F9)
+            {
+                this.btnInventory_Click(null, null);
+            }
+            if ((keyData == Keys.F10) || (keyData == Keys.Escape))
+            {
+                base.Close();
+            }
+            if (keyData == Keys.F12)
+            {
+                this.btnCancel_Click(null, null);
+            }
+            // The checks are not exclusive and the key is always passed on to the base class
+            // afterwards. F1 and F6 both open reports.
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string str = MyMessageBox.ShowBox("Remove all items?", "Please Confirm", this.BackgroundColour, true, this.wsdl, this.ButtonColour, 0, 0, 0, false);
+                // "1" is the confirm answer from ShowBox. Table, server, date and IsPreviousBill
+                // are left as they are.
+                if (str == "1")
+                {
+                    this.lvProd.Items.Clear();
+                    // Setting txtAmount also resets dBill through txtAmount_TextChanged.
+                    this.txtAmount.Text = "0.00";
+                    this.txtVAT.Text = "0.00";
+                    this.lblInvoiceNo.Text = "";
+                    this.txtInvoiceNo.Text = "";
+                    this.txtPayments.Text = "0.00";
+                    this.comboid.Text = "";
+                    this.ComboName.Text = "";
+                    this.ComboAddress.Text = "";
+                }
+            }
+            catch (Exception exception)
+            {
+            }
+        }
+
+        private void txtPayments_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // Empty boxes are set to "0" so Parse has a number. Setting txtPayments here
+                // raises this handler again once, and that second pass finds it non-empty.
+                if (this.dBill.Text.Trim() == "")
+                {
+                    this.dBill.Text = "0";
+                }
+                if (this.txtPayments.Text.Trim() == "")
+                {
+                    this.txtPayments.Text = "0";
+                }
+                // Change = tendered − bill, so 1000 − 850 = 150. Input that does not parse throws,
+                // the catch swallows it and the previous change stays shown.
+                this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(this.txtPayments.Text) - decimal.Parse(this.dBill.Text)).ToString());
+            }
+            catch (Exception exception1)
+            {
+            }
+        }
+
+        private void dBill_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void txtAmount_TextChanged(object sender, EventArgs e)
+        {
+            // dBill mirrors the bill total. dBill_TextChanged does nothing, so change is
+            // recomputed only when the payment text changes.
+            this.dBill.Text = this.txtAmount.Text;
+        }
+
+        private void txtChange_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void btnInventory_Click(object sender, EventArgs e)
+        {
+            // Only on the machine with this name does the dialog open directly on this thread.
+            // Elsewhere it opens through OpenInventory on a task, which puts the cursor back after
+            // the dialog closes.
+            if (Environment.MachineName == "PRIBEREX")
+            {
+                frmInventoryMgr menuMgr = new frmInventoryMgr(this.ConString, this.HazelUserName, this.ClientID, this.DefaultPOSPrinterName, this.UserGroup);
+                menuMgr.ShowDialog((IWin32Window)this);
+                this.Cursor = Cursors.Default;
+            }
+            else
+            {
+                this.Cursor = Cursors.WaitCursor;
+                Task.Run(() => this.OpenInventory());
+            }
+
+        }
+
+        private void lvProd_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
