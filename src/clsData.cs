@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -1179,9 +1179,8 @@ namespace Hazel
             }
 
             
-            // An empty or non-numeric colour throws FormatException out of this method, because
-            // the parse is outside the try.
-            var BackGroundColour = System.Drawing.ColorTranslator.FromOle(int.Parse(color));
+            // An empty or non-numeric colour falls back to the DefaultBackground colour given.
+            var BackGroundColour = int.TryParse(color, out int OleColour) ? System.Drawing.ColorTranslator.FromOle(OleColour) : DefaultBackground;
 
             // Buttons always get this fixed colour. The colour parameters of this method are not
             // read.
