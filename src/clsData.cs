@@ -562,7 +562,7 @@ namespace Hazel
 
             objData.ExcecuteQuery("DROP INDEX idxInvoiceNo ON invoice", ConString);
 
-            objData.ExcecuteQuery("alter table invoice alter column invoiceno nvarchar(50))", ConString);
+            objData.ExcecuteQuery("alter table invoice alter column invoiceno nvarchar(50)", ConString);
 
             objData.ExcecuteQuery("alter table email add Attachment1 nvarchar(650) default('')", ConString);
 
@@ -644,7 +644,7 @@ namespace Hazel
             
             objData.ExcecuteQuery("Alter table HappyHour add QuantityOnOffer nvarchar(12) default ''", ConString);
 
-            objData.ExcecuteQuery("Update HappyHour set QuantityOnOffer  = '1' QuantityOnOffer is null", ConString);
+            objData.ExcecuteQuery("Update HappyHour set QuantityOnOffer  = '1' where QuantityOnOffer is null", ConString);
 
             // Normalises Active to YES or NO. Null, empty and 'y' become YES, '0' becomes NO, and
             // any other value is left as it is.
@@ -842,11 +842,11 @@ namespace Hazel
             objData.ExcecuteQuery("Drop View SIDEtailsPandLViewAdv", ConString);
             objData.ExcecuteQuery("Drop view SIDEtailsPandLView", ConString);
 
-            objData.ExcecuteQuery("Create View [dbo].[SIDEtailsPandLView] SELECT  ProfitAndLossLog.InvoiceNo,  ProfitAndLossLog.ProductId AS ProductId, Description = (Select Case when Product.Description is null THEN ProfitAndLossLog.ProductId else Product.Description END), ProfitAndLossLog.BuyingPrice,  ProfitAndLossLog.Qty, TotalProfit TAmount, ProfitAndLossLog.SellingPrice SellPrice , ItemProfit, TotalProfit, TransactionDate, ShiftDate,PaymentMode FROM Product right outer JOIN ProfitAndLossLog ON Product.ProductId = ProfitAndLossLog.ProductId", ConString);
-            objData.ExcecuteQuery("Create View [dbo].[SIDEtailsPandLView] SELECT  ProfitAndLossLog.InvoiceNo,  ProfitAndLossLog.ProductId AS ProductId, Description = (Select Case when Product.Description is null THEN ProfitAndLossLog.ProductId else Product.Description END), ProfitAndLossLog.BuyingPrice,  ProfitAndLossLog.Qty, TotalProfit TAmount, ProfitAndLossLog.SellingPrice SellPrice , ItemProfit, TotalProfit, TransactionDate, ShiftDate,PaymentMode FROM Product right outer JOIN ProfitAndLossLog ON Product.ProductId = ProfitAndLossLog.ProductId", ConString);
+            objData.ExcecuteQuery("Create View [dbo].[SIDEtailsPandLView] AS SELECT  ProfitAndLossLog.InvoiceNo,  ProfitAndLossLog.ProductId AS ProductId, Description = (Select Case when Product.Description is null THEN ProfitAndLossLog.ProductId else Product.Description END), ProfitAndLossLog.BuyingPrice,  ProfitAndLossLog.Qty, TotalProfit TAmount, ProfitAndLossLog.SellingPrice SellPrice , ItemProfit, TotalProfit, TransactionDate, ShiftDate,PaymentMode FROM Product right outer JOIN ProfitAndLossLog ON Product.ProductId = ProfitAndLossLog.ProductId", ConString);
+            objData.ExcecuteQuery("Create View [dbo].[SIDEtailsPandLView] AS SELECT  ProfitAndLossLog.InvoiceNo,  ProfitAndLossLog.ProductId AS ProductId, Description = (Select Case when Product.Description is null THEN ProfitAndLossLog.ProductId else Product.Description END), ProfitAndLossLog.BuyingPrice,  ProfitAndLossLog.Qty, TotalProfit TAmount, ProfitAndLossLog.SellingPrice SellPrice , ItemProfit, TotalProfit, TransactionDate, ShiftDate,PaymentMode FROM Product right outer JOIN ProfitAndLossLog ON Product.ProductId = ProfitAndLossLog.ProductId", ConString);
 
 
-            objData.ExcecuteQuery("View [dbo].[SIDEtailsPandLViewAdv] as Select top 100 percent InvoiceNo, ProductId, Qty QtySold, TAmount, CONVERT(nvarchar(15), CAST(TransactionDate AS datetime), 111) TransactionDate, ShiftDate, '0' Void, SellingPrice  = (cast(TAmount as decimal(18,2)) / Qty),    UnitPrice = (Select case BuyingPrice when NULL then (select BuyingPrice from SIDetails where ProductId = SIDetails.ProductId and InvoiceNo = SIDetails.InvoiceNo) else BuyingPrice end), PaymentMode, UserName  = (Select top 1 UserName from iNVOICE WHERE iNVOICE.InvoiceNo = InvoiceNo) from [SIDEtailsPandLView] order by InvoiceNo", ConString);
+            objData.ExcecuteQuery("Create View [dbo].[SIDEtailsPandLViewAdv] as Select top 100 percent InvoiceNo, ProductId, Qty QtySold, TAmount, CONVERT(nvarchar(15), CAST(TransactionDate AS datetime), 111) TransactionDate, ShiftDate, '0' Void, SellingPrice  = (cast(TAmount as decimal(18,2)) / Qty),    UnitPrice = (Select case BuyingPrice when NULL then (select BuyingPrice from SIDetails where ProductId = SIDetails.ProductId and InvoiceNo = SIDetails.InvoiceNo) else BuyingPrice end), PaymentMode, UserName  = (Select top 1 UserName from iNVOICE WHERE iNVOICE.InvoiceNo = InvoiceNo) from [SIDEtailsPandLView] order by InvoiceNo", ConString);
 
             objData.ExcecuteQuery("Create view [ProfitAndLossView] as SELECT ProfitAndLossLog.ProductId AS ProductId, Description = (Select Case when Product.Description is null THEN ProfitAndLossLog.ProductId else Product.Description END), ProfitAndLossLog.BuyingPrice,  ProfitAndLossLog.Qty, TotalProfit TAmount, ProfitAndLossLog.SellingPrice SellPrice , ItemProfit, TotalProfit, TransactionDate, ShiftDate,PaymentMode FROM Product right outer JOIN ProfitAndLossLog ON Product.ProductId = ProfitAndLossLog.ProductId", ConString);
 
@@ -1047,7 +1047,7 @@ namespace Hazel
             objData.ExcecuteQuery("IF COL_LENGTH('Invoice', 'TotalBillBeforeDiscount') IS NULL BEGIN alter table Invoice add TotalBillBeforeDiscount nvarchar(30) default '' end;", ConString);
 
 
-            objData.ExcecuteQuery("Update product set KitchenOrder  = '0' where kitchenorder = null", ConString);
+            objData.ExcecuteQuery("Update product set KitchenOrder  = '0' where kitchenorder is null", ConString);
 
 
             // Strips single quotes out of product IDs. For example, AB'C becomes ABC.
