@@ -221,15 +221,8 @@ namespace Hazel
 
                 }
 
-                if (!String.IsNullOrEmpty(ddlDefaultPOSPrinter.Text))
-                {
-                    if (ddlDefaultPOSPrinter.Text.ToLower() == "setperpc")
-                    {
-                        ddlETRPrinter.Text = data.GetValueFromTable("ETRPrinter", "PrintOptions",
-                            " WHERE ComputerName = '" + Environment.MachineName + "'", ConString);
-
-                    }
-                }
+                ddlETRPrinter.Text = data.GetValueFromTable("ETRPrinter", "PrintOptions",
+                    " WHERE ComputerName = '" + Environment.MachineName + "'", ConString);
             }
 
 
@@ -275,7 +268,7 @@ namespace Hazel
                 // A failed audit insert is swallowed so that it never stops the print.
                 try
                 {
-                    mData.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + SqlText(Environment.MachineName) + "','" + SqlText(Environment.UserDomainName) + "','" + SqlText(MACAddress) + "','" + SqlText(iPAddress) + "','" + SqlText(CompanyName) + "')",
+                    mData.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + SqlText(Environment.MachineName) + "','" + SqlText(Environment.UserDomainName) + "','" + SqlText(MACAddress) + "','" + SqlText(iPAddress) + "','" + SqlText(BusinessName) + "')",
                       false, HazelUserName, ConString);
 
                 }
@@ -314,9 +307,9 @@ namespace Hazel
                 string Address2 = CL.GetValueFromTable("Address2", "Options", "", ConString);
                 string UserName = HazelUserName;
                 string runningtotalfooter = CL.GetValueFromTable("ReportFooter", "Options", "", ConString);
-                string total = CL.GetValueFromTable("Amount", "InvoiceNO", "where InvoiceNo = '" + SqlText(InvoiceNo) + "'", ConString);
-                string paid = CL.GetValueFromTable("Payments", "InvoiceNO", "where InvoiceNo = '" + SqlText(InvoiceNo) + "'", ConString);
-                string balance = CL.GetValueFromTable("Balance", "InvoiceNO", "where InvoiceNo = '" + SqlText(InvoiceNo) + "'", ConString);
+                string total = CL.GetValueFromTable("Amount", "Invoice", " where InvoiceNo = '" + SqlText(InvoiceNo) + "'", ConString);
+                string paid = CL.GetValueFromTable("Payments", "Invoice", " where InvoiceNo = '" + SqlText(InvoiceNo) + "'", ConString);
+                string balance = CL.GetValueFromTable("Balance", "Invoice", " where InvoiceNo = '" + SqlText(InvoiceNo) + "'", ConString);
                 string invoicenofooter = CL.GetValueFromTable("ReportFooter", "Options", "", ConString);
 
                 // The header text file wins over the business name; the name is used only when the
@@ -484,7 +477,7 @@ namespace Hazel
         }
 
         /// <summary>
-        /// Only these three file names are written; any other section name is silently ignored.
+        /// Only these four file names are written; any other section name is silently ignored.
         /// </summary>
         void WritePrinterSettings(string Section, string TextToWrite)
         {
@@ -498,6 +491,9 @@ namespace Hazel
                     File.WriteAllText(Path.GetTempPath() + Section, TextToWrite);
                     break;
                 case "HazelKitchenOrderPrinter.txt":
+                    File.WriteAllText(Path.GetTempPath() + Section, TextToWrite);
+                    break;
+                case "ETRPrinter.txt":
                     File.WriteAllText(Path.GetTempPath() + Section, TextToWrite);
                     break;
             }
