@@ -276,7 +276,7 @@ namespace Hazel
                 // and domain names, MAC and IP are inserted as they are.
                 try {
 
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(query, ConString);
@@ -294,7 +294,7 @@ namespace Hazel
                     // The viewer takes its parameters as a string of "&Name=value" pairs. The
                     // header text uses dtFrom.Text, so it follows the pickers' yyyy/MMM/dd display
                     // format.
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -327,7 +327,7 @@ namespace Hazel
                     // is shown.
                     string filePath2 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
                     rdlViewer1.SaveAs(filePath2, OutputPresentationType.PDFOldStyle);
-                    frmdis.Text = "Inventory Summary Report";
+                    frmdis.Text = "Sales Report";
                     frmdis.Width = rdlViewer1.Width;
                     frmdis.ShowDialog();
                     frmdis.Close();
@@ -359,7 +359,7 @@ namespace Hazel
                 DataServer Ds = new DataServer();
                 try {
 
-                    Ds.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    Ds.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = Ds.FillDataTable(query, ConString);
@@ -379,7 +379,7 @@ namespace Hazel
                     string ReportFooter =myData.GetValueFromTable("ReportFooter", "Options", "", ConString);
                     // Logo receives the file path here, where the other reports pass Base64 text,
                     // so the receipt layout must accept a path.
-                    rdlViewer1.Parameters = string.Format("&BankName={0}", CompanyName) + "&ReportHeader=" + Business_Name + "&ReportHeader1=Address" + "&ReportHeader2=" + Telephone_Numbers + "&ReportHeader3="
+                    rdlViewer1.Parameters = string.Format("&BankName={0}", Company_Name) + "&ReportHeader=" + Business_Name + "&ReportHeader1=Address" + "&ReportHeader2=" + Telephone_Numbers + "&ReportHeader3="
                                 + DateTime.Now.ToString("yyyy/MMM/dd  HH:mm:ss") + "&ReportHeaderBarcode=Barcode" + "&UserName=" + HazelUserName + "&InvoiceNumber=4" + "3" + "&ReportFooter1=200"
                                 + "&ReportFooter2=500" + "&ReportFooter3=Change = 300&ReportFooter4=" + ReportFooter + "&ReportFooter5=Software : pos-vendor.example V 19.8" + "&ReportFooter6=..." + "&ApplicationName=Hazel" + "&Logo=" + filePath;
                     rdlViewer1.ShowParameterPanel = true;
@@ -445,7 +445,7 @@ namespace Hazel
 
                     // This audit row records the picked range as text, unlike the generic "View
                     // Local Reports" entries elsewhere.
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Expense Reports from " + dtFrom.Text + " to " + dtTo.Text + "',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Expense Reports from " + dtFrom.Text + " to " + dtTo.Text + "',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(query, ConString);
@@ -458,7 +458,7 @@ namespace Hazel
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Value.ToString() + " To " + dtTo.Value.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Value.ToString() + " To " + dtTo.Value.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -523,7 +523,7 @@ namespace Hazel
                 DataServer AmaliDs = new DataServer();
                 try
                 {
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(query, ConString);
@@ -535,7 +535,7 @@ namespace Hazel
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Value.ToString() + " To " + dtTo.Value.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Value.ToString() + " To " + dtTo.Value.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -780,7 +780,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 DataServer AmaliDs = new DataServer();
                 try
                 {
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(query, ConString);
@@ -906,10 +906,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 RdlViewer rdlViewer1 = new RdlViewer();
                 DataServer AmaliDs = new DataServer();
                 DataTable myDataTable;
-                // These dates use the MMM month format, for example 2023/May/01, while the SQL
-                // side converts with style 111.
-                string Dt1 = dtFrom.Value.ToString("yyyy/MMM/dd");
-                string DT2 = dtTo.Value.ToString("yyyy/MMM/dd");
+                // These dates use the yyyy/MM/dd format of style 111, as the SQL side converts.
+                string Dt1 = dtFrom.Value.ToString("yyyy/MM/dd");
+                string DT2 = dtTo.Value.ToString("yyyy/MM/dd");
                 string query1 = "Select ProductID, Description, TransactionDate, PaymentMode, Sum(cast(buyingPrice as decimal(18,2))) BuyingPrice, Sum(cast(Qty as decimal(18,2))) Qty, Sum(cast(SellPrice as decimal(18,2))) SellingPrice, Sum(cast(ItemProfit as decimal(18,2))) ItemProfit, Sum(cast(TotalProfit as decimal(18,2))) TotalProfit from ProfitAndLossView where CONVERT(nvarchar(30), CAST(TransactionDate AS datetime), 111) BETWEEN '" + Dt1 + "' and '" + DT2 + "' group by productid, description, TransactionDate, PaymentMode order by CONVERT(nvarchar(30), CAST(TransactionDate AS datetime), 111), PaymentMode, Description";
                 myDataTable = AmaliDs.FillDataTable(query1, ConString);
                 if (myDataTable.Rows.Count != 0)
@@ -922,7 +921,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -992,7 +991,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -1065,16 +1064,16 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
         /// </summary>
         private void btnInventoryCheckRpt_Click(object sender, EventArgs e)
         {
-            // VATAmount1 is SellingPrice times 0.016, so a price of 1000 gives 16.00. QtySoldAll
+            // VATAmount1 is SellingPrice times the VAT rate over 100, so a price of 1000 at 16 gives 160.00. QtySoldAll
             // is fixed at '1', so each product appears once at its own price.
-            String Query = "Select '" + SqlText(HazelUserName) + "' as UserName,  '1' QtySoldAll, '' Specification, categoryid, name productid, '0' invoiceno, description, SellingPrice as Tamount1, SellingPrice, SellingPrice * .016 as VATAmount1, '0' SChargeAmount, '0' TrainingLevy, '0' Void, '' VoidReason, GetDate() TimeOfOrder, GetDate() ShiftDate from Product WITH(NOLOCK) where Hide  = '0' and CategoryID not in ('EQUIPMENT','') order by  categoryid,description";
+            String Query = "Select '" + SqlText(HazelUserName) + "' as UserName,  '1' QtySoldAll, '' Specification, categoryid, name productid, '0' invoiceno, description, SellingPrice as Tamount1, SellingPrice, SellingPrice * " + SqlText(VATRate) + " / 100 as VATAmount1, '0' SChargeAmount, '0' TrainingLevy, '0' Void, '' VoidReason, GetDate() TimeOfOrder, GetDate() ShiftDate from Product WITH(NOLOCK) where Hide  = '0' and CategoryID not in ('EQUIPMENT','') order by  categoryid,description";
             try
             {
                 RdlViewer rdlViewer1 = new RdlViewer();
                 DataServer AmaliDs = new DataServer();
                 try
                 {
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(Query, ConString);
@@ -1090,7 +1089,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -1255,9 +1254,8 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
         }
         private void btnOpenBillsReport_Click(object sender, EventArgs e)
         {
-            // Printing runs on a thread-pool task so the button returns at once. PrintOpenBills
-            // builds its viewer and shows its message boxes on that background thread.
-            Task.Run(() => PrintOpenBills("1"));
+            // PrintOpenBills builds its viewer and shows its message boxes, so it runs on the UI thread.
+            PrintOpenBills("1");
         }
         /// <summary>
         /// This matches PrintOpenBills but reads closed bills (IsComplete = '1') limited to the
@@ -1355,8 +1353,8 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
         }
         private void button2_Click(object sender, EventArgs e)
         {
-            // Closed bills are printed on a thread-pool task, the same way open bills are.
-            Task.Run(() => PrintClosedBills("1"));
+            // Closed bills are printed on the UI thread, the same way open bills are.
+            PrintClosedBills("1");
         }
         /// <summary>
         /// The inventory summary reads current stock from PQuery. It leaves out hidden and
@@ -1372,7 +1370,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 DataServer AmaliDs = new DataServer();
                 try
                 {
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Product','','Amali Capture','','View Inventory Reports " + dtFrom.Text + " to " + dtTo.Text + "',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Product','','Amali Capture','','View Inventory Reports " + dtFrom.Text + " to " + dtTo.Text + "',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(query, ConString);
@@ -1386,7 +1384,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -1447,7 +1445,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 DataServer AmaliDs = new DataServer();
                 try
                 {
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','Sales Summary Report  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','Sales Summary Report  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(Query, ConString);
@@ -1461,9 +1459,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    // dtFrom?.ToString() gives the control's type name together with its text, not
-                    // a bare date.
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom?.ToString() + " To " + dtTo?.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
@@ -1522,7 +1518,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 DataServer AmaliDs = new DataServer();
                 try
                 {
-                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','Sales Summary Report  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(CompanyName) + "')", false, HazelUserName, ConString);
+                    AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','Sales Summary Report  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + Environment.MachineName + "','" + Environment.UserDomainName + "','" + MACAddress + "','" + iPAddress + "','" + SqlText(Company_Name) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception) { }
                 DataTable myDataTable = AmaliDs.FillDataTable(Query, ConString);
@@ -1536,7 +1532,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     rdlViewer1.SourceFile = new Uri(path);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
-                    rdlViewer1.Parameters += string.Format("&BankName={0}", CompanyName + Environment.NewLine + "From " + dtFrom?.ToString() + " To " + dtTo?.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
                     rdlViewer1.Parameters += "&Logo=" + logoString;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
