@@ -66,7 +66,7 @@ namespace Hazel
         /// SqlParameter objects passed in are added to this command's collection. A parameter
         /// cannot belong to two commands, so callers build new instances for every call.
         /// </summary>
-        private DataTable FillDataTable(string SQL, string ConnectionString, params SqlParameter[] Parameters)
+        public DataTable FillDataTable(string SQL, string ConnectionString, params SqlParameter[] Parameters)
         {
             SqlConnection objConn = new SqlConnection(ConnectionString);
 
@@ -124,7 +124,7 @@ namespace Hazel
         /// Parameterised form used for inserts whose values come from callers. It returns the same
         /// "Success" or fixed message as the other overloads.
         /// </summary>
-        private string ExcecuteQuery(string SQLQuery, string ConnectionString, params SqlParameter[] Parameters)
+        public string ExcecuteQuery(string SQLQuery, string ConnectionString, params SqlParameter[] Parameters)
         {
             try
             {

@@ -5,6 +5,7 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Data;
+using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
@@ -504,11 +505,68 @@ namespace Hazel
                 MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
+        /// <summary>
+        /// This lists each payment of the bills in the range by mode, from SIDetailsPaymentBreakdown.
+        /// </summary>
         private void btnPaymentBreakDownReport_Click(object sender, EventArgs e)
         {
+            ShowRangeReport("Select InvoiceNo, PaymentMode, cast(Replace(Amount,',','') as decimal(18,2)) Amount, CONVERT(VARCHAR(11), TransactionDate, 111) TransactionDate, TransactionTime, UserName from SIDetailsPaymentBreakdown where CONVERT(VARCHAR(11), TransactionDate, 111) BETWEEN @DateFrom and @DateTo order by TransactionDate, InvoiceNo, PaymentMode",
+                "PaymentBreakDownReport.rdlc", "Payment BreakDown Report");
         }
+        /// <summary>
+        /// This lists the stock movements of the range from Inventory: quantities sold and received.
+        /// </summary>
         private void btnInventoryChanges_Click(object sender, EventArgs e)
         {
+            ShowRangeReport("Select Inventory.ProductID, Product.Description, CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111) TransactionDate, Inventory.QtySold, Inventory.QtyReceived, Inventory.Supplier, Inventory.InvoiceNo, Inventory.UserName from Inventory left outer join Product on Product.ProductId = Inventory.ProductId where CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111) BETWEEN @DateFrom and @DateTo order by CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111), Inventory.ProductID",
+                "InventoryChangesReport.rdlc", "Inventory Changes Report");
+        }
+        /// <summary>
+        /// Writes the audit row, runs Query for the picked range (@DateFrom and @DateTo, style 111)
+        /// and shows its rows with the layout ReportFile in the preview dialog.
+        /// </summary>
+        private void ShowRangeReport(string Query, string ReportFile, string Title)
+        {
+            try
+            {
+                RdlViewer rdlViewer1 = new RdlViewer();
+                DataServer AmaliDs = new DataServer();
+                AmaliDs.ExcecuteQuery(@"INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','',@NewValue,GETDATE(),@UserName,'',@ComputerName,@RemoteHostName,@MACAddress,@IPAddress,@CorporateName)", ConString,
+                    new SqlParameter("@NewValue", "View " + Title + " from " + dtFrom.Text + " to " + dtTo.Text), new SqlParameter("@UserName", HazelUserName), new SqlParameter("@ComputerName", Environment.MachineName),
+                    new SqlParameter("@RemoteHostName", Environment.UserDomainName), new SqlParameter("@MACAddress", MACAddress ?? ""), new SqlParameter("@IPAddress", iPAddress ?? ""), new SqlParameter("@CorporateName", Company_Name ?? ""));
+                DataTable myDataTable = AmaliDs.FillDataTable(Query, ConString, new SqlParameter("@DateFrom", dtFrom.Value.ToString("yyyy/MM/dd")), new SqlParameter("@DateTo", dtTo.Value.ToString("yyyy/MM/dd")));
+                if (myDataTable.Rows.Count != 0)
+                {
+                    frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
+                    rdlViewer1.SourceFile = new Uri(new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + ReportFile).AbsoluteUri);
+                    rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
+                    rdlViewer1.Parameters += "&Logo=" + Image2Base64((Bitmap)ResizeImage(filePath, 100, 100));
+                    rdlViewer1.ShowParameterPanel = true;
+                    rdlViewer1.ShowFindPanel = false;
+                    rdlViewer1.Name = "rdlViewer1";
+                    rdlViewer1.Report.DataSets["Data"].SetData(myDataTable);
+                    rdlViewer1.HideRunButton();
+                    Panel panel1 = frmdis.Controls.Find("panel1", true).FirstOrDefault() as Panel;
+                    rdlViewer1.ScrollMode = ScrollModeEnum.Continuous;
+                    rdlViewer1.ZoomMode = ZoomEnum.FitWidth;
+                    rdlViewer1.Dock = DockStyle.Fill;
+                    rdlViewer1.Rebuild();
+                    panel1.Controls.Add(rdlViewer1);
+                    frmdis.Text = Title;
+                    frmdis.ShowDialog();
+                    frmdis.Close();
+                    rdlViewer1.Dispose();
+                }
+                else
+                {
+                    MyMessageBox.ShowBox("No data for the selected period; From " + dtFrom.Text + " To " + dtTo.Text, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                }
+            }
+            catch (Exception A1)
+            {
+                WriteLog(" Report Exception " + A1.Message);
+                MyMessageBox.ShowBox(A1.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
+            }
         }
         /// <summary>
         /// This is the same query as the sales report, limited to KitchenOrder = '1' products, and
