@@ -379,7 +379,7 @@ namespace Hazel
                             if (Password == "MASTER_CODE_PLACEHOLDER")
                                 Authorizer = "Hazel";
                             else
-                                Authorizer = DS.GetValueFromTable("User Name", "Exk", " where (AccessCode = '" + (Password ?? "").Replace("'", "''") + "' or Password  = '" + (Password ?? "").Replace("'", "''") + "') and [User Level] in ('ADMIN','DIRECTOR','MANAGER','SUPERVISOR')", ConString);
+                                Authorizer = DS.GetValueFromTable("[User Name]", "Exk", " where (AccessCode = '" + (Password ?? "").Replace("'", "''") + "' or Password  = '" + (Password ?? "").Replace("'", "''") + "') and [User Level] in ('ADMIN','DIRECTOR','MANAGER','SUPERVISOR')", ConString);
 
                             if (Authorizer == "")
                             {

@@ -368,7 +368,7 @@ namespace Hazel
             this.lblpicName.Name = "lblpicName";
             this.lblpicName.Size = new System.Drawing.Size(100, 23);
             this.lblpicName.TabIndex = 137;
-            this.lblpicName.Text = "lblpicName";
+            this.lblpicName.Text = "";
             this.lblpicName.Visible = false;
             this.btnBrowse.BackColor = System.Drawing.Color.IndianRed;
             this.btnBrowse.ForeColor = System.Drawing.SystemColors.Control;

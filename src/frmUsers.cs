@@ -59,7 +59,7 @@ namespace Hazel
             clsData cls = new clsData();
             Color textColor = Color.FromArgb(255, 255, 128, 0);
             cls.ApplyThemeSettings(this, textColor, textColor, textColor, ConString);
-            UserLevel = cls.GetValueFromTable("User Level", "exk", " where [User Name] = '" + HazelUserName.Replace("'", "''") + "'", ConString);
+            UserLevel = cls.GetValueFromTable("[User Level]", "exk", " where [User Name] = '" + HazelUserName.Replace("'", "''") + "'", ConString);
             EmailUserRoles = cls.CheckBool(cls.GetValueFromTable("KeyValue", "SystemValues", " where KeyName = 'EmailUserRoles'", ConString));
             AddUserGroups();
             txtSearch_TextChanged(null, null);
@@ -182,7 +182,7 @@ namespace Hazel
             else
             {
                 clsData cls = new clsData();
-                string Check = cls.GetValueFromTable("User Name", "exk", " where [User Name] = '" + txtUserName.Text.Replace("'", "''") + "'", ConString);
+                string Check = cls.GetValueFromTable("[User Name]", "exk", " where [User Name] = '" + txtUserName.Text.Replace("'", "''") + "'", ConString);
 
                 if (Check != "")
                 {
@@ -450,6 +450,7 @@ namespace Hazel
                     btnSave.Enabled = false;
                     clearAllFields();
                     txtSearch.Text = "";
+                    txtSearch_TextChanged(null, null);
                     btnNew.Focus();
                 }
             }
@@ -469,7 +470,7 @@ namespace Hazel
                 {
                     lblError.Text = "User's address is required.";
                 }
-                if (ddlUserGroup.Text == "")
+                else if (ddlUserGroup.Text == "")
                 {
                     lblError.Text = "Select the user's group / level of access.";
                     ddlUserGroup.Focus();
@@ -995,6 +996,13 @@ namespace Hazel
                 chkAdd.Checked = CheckBool(dt.Rows[0]["Add"].ToString().Trim());
                 chkEdit.Checked = CheckBool(dt.Rows[0]["Edit"].ToString().Trim());
                 chkDelete.Checked = CheckBool(dt.Rows[0]["Delete"].ToString().Trim());
+                chkManageInventory.Checked = CheckBool(dt.Rows[0]["Inventory"].ToString().Trim());
+                chkCanChangePassword.Checked = CheckBool(dt.Rows[0]["CanChangePwd"].ToString().Trim());
+                chkMustChangePassword.Checked = CheckBool(dt.Rows[0]["MustChangePwd"].ToString().Trim());
+                chkWebAccess.Checked = CheckBool(dt.Rows[0]["WebAccess"].ToString().Trim());
+                chkManageRooms.Checked = CheckBool(dt.Rows[0]["Rooms"].ToString().Trim());
+                chkPOrders.Checked = CheckBool(dt.Rows[0]["Orders"].ToString().Trim());
+                chkDiscount.Checked = CheckBool(dt.Rows[0]["Discount"].ToString().Trim());
                 btnUpdate.Enabled = true;
                 btnSave.Enabled = false;
                 btnDelete.Enabled = true;
@@ -1016,17 +1024,14 @@ namespace Hazel
             ddlUserGroup.Text = "";
             txtIDNumber.Text = "";
             txtMobileNumber.Text = "";
+            lblpicName.Text = "";
 
-            foreach (Control ctrl in Controls)
+            foreach (Control ctrl in groupBox2.Controls)
             {
                 if (ctrl is CheckBox)
                 {
                     CheckBox cbx = (CheckBox)ctrl;
-                    if (!cbx.Checked)
-                    {
-                        cbx.Checked = false;
-                    }
-
+                    cbx.Checked = false;
                 }
             }
         }
