@@ -70,6 +70,7 @@ namespace Hazel
                     VATEnabled = Boolean.Parse(tmp);
                     
                     VATRate = dr["VATRate"] as String;
+                    if (decimal.TryParse(VATRate, out decimal rate)) hvCurrentVATRate = (int)rate;
                     InvoiceFooter1 = dr["InvoiceFooter1"] as String;
                     // A non-empty printer setting overrides the footer stored in Options.
                     tmp = GetPrinterSettings("InvoiceFooter1");
@@ -168,7 +169,7 @@ namespace Hazel
                     parameterNames.Add(parameterName);
                     categoryCmd.Parameters.AddWithValue(parameterName, categoryNames[i]);
                 }
-                sql = "SELECT 'ALL' CategoryID UNION SELECT Distinct CategoryID , ListStyle FROM Category with(nolock) where Hide = '0' and CategoryName In (" + String.Join(",", parameterNames) + ") ORDER BY CategoryName";
+                sql = "SELECT 'ALL' CategoryID UNION SELECT Distinct CategoryID FROM Category with(nolock) where Hide = '0' and CategoryName In (" + String.Join(",", parameterNames) + ") ORDER BY CategoryID";
                 categoryCmd.CommandText = sql;
             }
             else

@@ -131,7 +131,7 @@ namespace Hazel
                                 string sRstCA = "";
                                 ComboBox cb = new ComboBox();
                                 cb.Text = paymentMode;
-                                if (cb.Text == "CANCELLED")
+                                if (cb.Text == "")
                                 {
                                     Cursor.Current = Cursors.Default;
                                     btnSave.Focus();
@@ -319,8 +319,6 @@ namespace Hazel
                                     }
 
 
-                                    sPaymentMode = "";
-                                    chequeAmount = "";
                                     if (cb.Text == "CASH M-PESA AND CHEQUE")
                                     {
                                         mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
@@ -445,7 +443,6 @@ namespace Hazel
 
 
                                             if (AdvancedLog) WriteLog("Starting SIDetailsPaymentBreakdown ..." + txtInvoiceNo.Text);
-                                            cb.Text = "M-PESA";
                                             string cbtext = cb.Text;
                                             switch (cbtext)
                                             {
@@ -480,7 +477,7 @@ namespace Hazel
                                                     break;
 
                                                 case "CASH":
-                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + txtPayments.Text + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
 
                                                 case "M-PESA AND CARD":
@@ -647,6 +644,7 @@ namespace Hazel
                                             {
                                                 WriteLog(" Exception updating invoice amount : " + amountEx.Message);
                                             }
+                                            if (breakdownSql != "") AmaliDs.ExcecuteQuery(breakdownSql, ConString);
                                             SaveInvoiceDetails(txtInvoiceNo.Text);
                                                     
                                             comboid.Text = "";

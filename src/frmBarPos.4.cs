@@ -526,23 +526,23 @@ namespace Hazel
             if (ConfirmOnEvryPrint)
             {
                 string mpesaCode = MyMessageBox.ShowBox("Do you want to print the receipt " + txtInvoiceNo.Text + " ?", "Please Confirm", BackgroundColour, true, this.wsdl, ButtonColour, 0, 0, 0, false);
-                // Only a reply of "1" prints. Any other reply also skips the invoice total and
-                // stock updates below.
+                // Only a reply of "1" prints. The invoice total and stock updates below run
+                // either way.
                 if (mpesaCode != "1")
                 {
                     Cursor.Current = Cursors.Default;
                     PrintReceipt = false;
                 }
             }
+            // The invoice amount is recomputed from every SIDetails row of the invoice, so
+            // rows from earlier saves are included.
+            AmaliDs.ExcecuteQuery("Update Invoice set SyncDirection ='UP', Amount  = (select sum(TAmount) from sidetails with(nolock) where [InvoiceNo]= '" + QuoteSqlText(txtInvoiceNo.Text) + "') where InvoiceNo = '" + QuoteSqlText(txtInvoiceNo.Text) + "'", false, HazelUserName, ConString);
+
+            if (sqlquantityupdates != "")
+                AmaliDs.ExcecuteQuery(sqlquantityupdates, false, HazelUserName, ConString);
+            sqlquantityupdates = "";
             if (PrintReceipt)
             {
-                // The invoice amount is recomputed from every SIDetails row of the invoice, so
-                // rows from earlier saves are included.
-                AmaliDs.ExcecuteQuery("Update Invoice set SyncDirection ='UP', Amount  = (select sum(TAmount) from sidetails with(nolock) where [InvoiceNo]= '" + QuoteSqlText(txtInvoiceNo.Text) + "') where InvoiceNo = '" + QuoteSqlText(txtInvoiceNo.Text) + "'", false, HazelUserName, ConString);
-
-                if (sqlquantityupdates != "")
-                    AmaliDs.ExcecuteQuery(sqlquantityupdates, false, HazelUserName, ConString);
-                sqlquantityupdates = "";
                 // Stock and totals are written before printing. The customer receipt prints first,
                 // then the captain order when enabled, then the kitchen copy when a kitchen
                 // printer name is set.

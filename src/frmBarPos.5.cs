@@ -330,6 +330,8 @@ namespace Hazel
                     // The line total is recalculated from unit price times the new quantity; for
                     // example, 3 at 250 drops to 2 and becomes 500.
                     lvProd.SelectedItems[0].SubItems[6].Text = (decimal.Parse(lvProd.SelectedItems[0].SubItems[3].Text) * decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text)).ToString();
+                    if (lvProd.SelectedItems[0].SubItems[4].Text == "True")
+                        lvProd.SelectedItems[0].SubItems[5].Text = PriberexDs.FormatCurrencyACStyle((decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * hvCurrentVATRate / 100).ToString());
                     // Both forms are checked because decimal keeps the scale of its input: "1"
                     // minus 1 gives "0", while "1.00" minus 1 gives "0.00". Other forms such as
                     // "0.0" do not match.

@@ -367,8 +367,7 @@ namespace Hazel
                         return;
                     }
 
-                    if (this.DiscountRequiresAuthorisation)
-                        if (UserGroup != "DIRECTOR" && UserGroup != "ADMIN")
+                    if (this.DiscountRequiresAuthorisation && UserGroup != "DIRECTOR" && UserGroup != "ADMIN")
                         {
                             //Direct the user to get a directors permission by entering the directors password.
                             frmKeyboardNumberInput frmKI = new frmKeyboardNumberInput();
@@ -386,6 +385,7 @@ namespace Hazel
                                 message = "Authorization required. The Authorizer should be in the ADMIN/DIRECTOR group."
                                     + Environment.NewLine
                                     + " Please try again.";
+                                MyMessageBox.ShowBox(message, "Discount", BackgroundColour, false, wsdl, ButtonColour);
                             }
                             else
                             {
@@ -399,6 +399,7 @@ namespace Hazel
                                 if (decimal.Parse(Discount) < decimal.Parse(status))
                                 {
                                     message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + status + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
+                                    MyMessageBox.ShowBox(message, "Discount", BackgroundColour, false, wsdl, ButtonColour);
                                 }
                                 else
                                 {
@@ -445,6 +446,7 @@ namespace Hazel
                             if (decimal.Parse(Discount) < decimal.Parse(status))
                             {
                                 message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + status + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
+                                MyMessageBox.ShowBox(message, "Discount", BackgroundColour, false, wsdl, ButtonColour);
                                 return;
                             }
 
@@ -512,7 +514,7 @@ namespace Hazel
                     {
                         lvProd.Items.Remove(lvi);
                         clsData ds = new clsData();
-                        ds.ExcecuteQuery("Delete from SIDetails where ProductID = '" + lvi.ToString().Replace("'", "''") + "' and InvoiceNo  = '" + txtInvoiceNo.Text.Replace("'", "''") + "'", ConString);
+                        ds.ExcecuteQuery("Delete from SIDetails where ProductID = '" + lvi.SubItems[1].Text.Replace("'", "''") + "' and InvoiceNo  = '" + txtInvoiceNo.Text.Replace("'", "''") + "'", ConString);
                     }
                 }
 

@@ -351,9 +351,12 @@ namespace Hazel
                 UserisAdmin = true;
                 chkAtoLogoff.Checked = false;
                 groupAdminPanel.Visible = false;
+                btnAdminPanel.Visible = true;
             }
             else
             {
+                UserisAdmin = false;
+                btnAdminPanel.Visible = false;
                 clsData clsData = new clsData();
                 bool AutoLogOffPOS = clsData.CheckBool(clsData.GetValueFromTable("AutoLogOffPOSScreen", "Options", "", ConString));
                 // For non-admins the auto-logoff box follows the AutoLogOffPOSScreen option. For
@@ -361,7 +364,7 @@ namespace Hazel
                 chkAtoLogoff.Checked = AutoLogOffPOS;
                 groupAdminPanel.Visible = false;
             }
-
+            GetHazelSettings();
 
 
             // ShowDialog throws if the form is already visible, so the caller must have hidden or
@@ -591,7 +594,7 @@ namespace Hazel
             }
 
             PrintCopies = clsData.GetValueFromTable("KeyValue", "SystemValues", " where KeyName ='PrintCopies'", ConString);
-            MaxDiscount = clsData.GetValueFromTable("MaxDiscount", "SystemValues", " where KeyName ='MaxDiscount'", ConString);
+            MaxDiscount = clsData.GetValueFromTable("KeyValue", "SystemValues", " where KeyName ='MaxDiscount'", ConString);
             ConfirmOnEvryPrint = clsData.CheckBool(  clsData.GetValueFromTable("KeyValue", "SystemValues", " where KeyName ='ConfirmOnEvryPrint'", ConString)       );
             // MaxDiscount is never left empty; a missing setting becomes "0".
             if (MaxDiscount == "")
