@@ -46,15 +46,15 @@ namespace Hazel
                 object o = conn;
                 DataLinks _dl = new DataLinks();
                 // The OLE DB Data Link dialog edits the connection object in place through the ref
-                // argument, so its string is read back from conn afterwards.
+                // argument, so its string is read back from conn afterwards. The provider prefix is
+                // stripped, as on the registry path, because SqlClient refuses it.
                 _dl.PromptEdit(ref o);
-                String ConnVar = conn.ConnectionString;
+                String ConnVar = conn.ConnectionString.Replace("Provider=SQLOLEDB.1;", "");
                 string WantProgram = "1";
                 if (WantProgram == "1")
                 {
                     ConnString = ConnVar;
-                    // The string is stored without the provider prefix being stripped, so the next
-                    // start removes it on read.
+                    // The string is stored without the provider prefix.
                     Registry.SetValue(keyName: @"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\Hazel\Settings",
                         "LastConnectionUsed", ConnVar);
                 }

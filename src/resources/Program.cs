@@ -157,7 +157,7 @@ namespace Hazel.resources
                 int currHr = DateTime.Now.Hour;
                 StringBuilder ms = new StringBuilder(120);
                 ms.Append(Message).AppendLine();
-                string LogPath = System.IO.Path.GetTempPath() + "HazelPath.txt";
+                string LogPath = System.IO.Path.GetTempPath() + "PriberexPath.txt";
                 File.AppendAllText(LogPath, ms.ToString());
                 string P2 = System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "PriberexPath.txt";
                 File.AppendAllText(P2, ms.ToString());
