@@ -485,7 +485,6 @@ namespace Hazel
                     PrintDocument pd = new PrintDocument();
                     // The PrintDocument is set up but never printed. Output goes only through
                     // SaveAs below.
-                    pd.PrinterSettings.PrinterName = "Microsoft Print to PDF";
                     rdlViewer1.ShowParameterPanel = false;
                     rdlViewer1.ShowWaitDialog = false;
                     string filePath2 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
@@ -518,7 +517,7 @@ namespace Hazel
         /// </summary>
         private void btnInventoryChanges_Click(object sender, EventArgs e)
         {
-            ShowRangeReport("Select Inventory.ProductID, Product.Description, CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111) TransactionDate, Inventory.QtySold, Inventory.QtyReceived, Inventory.Supplier, Inventory.InvoiceNo, Inventory.UserName from Inventory left outer join Product on Product.ProductId = Inventory.ProductId where CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111) BETWEEN @DateFrom and @DateTo order by CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111), Inventory.ProductID",
+            ShowRangeReport("Select Inventory.ProductID, Product.Name ProductName, CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111) TransactionDate, Inventory.QtySold, Inventory.QtyReceived, Inventory.UnitPrice, Inventory.Supplier, Inventory.InvoiceNo, Inventory.UserName from Inventory left outer join Product on Product.ProductId = Inventory.ProductId where CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111) BETWEEN @DateFrom and @DateTo order by CONVERT(VARCHAR(11), CAST(Inventory.TransactionDate AS datetime), 111), Inventory.ProductID",
                 "InventoryChangesReport.rdlc", "Inventory Changes Report");
         }
         /// <summary>
@@ -617,7 +616,6 @@ namespace Hazel
                     frmdis.Text = "Kitchen Sales Report From " + dtFrom.Value.ToString("dd MMM yyyy") + " To " + dtTo.Value.ToString("dd MMM yyyy");
                     frmdis.Width = rdlViewer1.Width;
                     PrintDocument pd = new PrintDocument();
-                    pd.PrinterSettings.PrinterName = "Microsoft Print to PDF";
                     rdlViewer1.ShowParameterPanel = false;
                     rdlViewer1.ShowWaitDialog = false;
                     // The file name carries the date range for readability. The GUID still keeps
@@ -878,7 +876,6 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmdis.Text = "Sales Report From " + dtFrom.Value.ToString("dd MMM yyyy") + " To " + dtTo.Value.ToString("dd MMM yyyy");
                     frmdis.Width = rdlViewer1.Width;
                     PrintDocument pd = new PrintDocument();
-                    pd.PrinterSettings.PrinterName = "Microsoft Print to PDF";
                     rdlViewer1.ShowParameterPanel = false;
                     rdlViewer1.ShowWaitDialog = false;
                     string filePath2 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
