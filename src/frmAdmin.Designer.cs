@@ -328,6 +328,7 @@ namespace Hazel
             this.Name = "frmAdmin";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Admin Panel";
+            this.Load += new System.EventHandler(this.frmAdmin_Load);
             this.groupAdminPanel.ResumeLayout(false);
             this.groupAdminPanel.PerformLayout();
             this.ResumeLayout(false);

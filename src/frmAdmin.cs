@@ -214,6 +214,10 @@ namespace Hazel
 
             retailConnection.Close();
         }
+        private void frmAdmin_Load(object sender, EventArgs e)
+        {
+            LoadBusinessOption();
+        }
         private void btnManageUsers_Click(object sender, EventArgs e)
         {
             frmUsers frmUser = new frmUsers(HazelUserName, ClientID, BusinessName, ConString, BackgroundColour, ButtonColour, UserGroup);
@@ -242,7 +246,7 @@ namespace Hazel
         private void btnInventory_Click(object sender, EventArgs e)
         {
             // On the machine with this name the inventory screen opens modally on the UI thread;
-            // elsewhere it is started through Task.Run with a wait cursor.
+            // elsewhere it is posted to the UI thread with a wait cursor.
             if (Environment.MachineName == "PRIBEREX")
             {
                 frmInventoryMgr frm = new frmInventoryMgr(ConString, HazelUserName, ClientID, DefaultPOSPrinterName, UserGroup);
@@ -252,7 +256,7 @@ namespace Hazel
             else
             {
                 this.Cursor = Cursors.WaitCursor;
-                System.Threading.Tasks.Task oAsyFunc = System.Threading.Tasks.Task.Run(() => OpenInventory());
+                BeginInvoke((MethodInvoker)OpenInventory);
             }
         }
 

@@ -279,7 +279,7 @@ namespace Hazel
         private void btnInventory_Click(object sender, EventArgs e)
         {
             // Only on the machine with this name does the dialog open directly on this thread.
-            // Elsewhere it opens through OpenInventory on a task, which puts the cursor back after
+            // Elsewhere OpenInventory is posted to the UI thread, which puts the cursor back after
             // the dialog closes.
             if (Environment.MachineName == "PRIBEREX")
             {
@@ -290,7 +290,7 @@ namespace Hazel
             else
             {
                 this.Cursor = Cursors.WaitCursor;
-                Task.Run(() => this.OpenInventory());
+                BeginInvoke((MethodInvoker)this.OpenInventory);
             }
 
         }
