@@ -124,6 +124,7 @@ namespace Hazel
         Point mLastPos = new Point(-1, -1);
         DataTable dtProducts = new DataTable();
         Amali.DataServer.DataServer AmaliDs = new Amali.DataServer.DataServer();
+        Priberex.DataServer.DataServer PriberexDs = new Priberex.DataServer.DataServer();
         System.Drawing.Rectangle screenBounds;
         System.Drawing.Rectangle screenWorkingArea;
         System.Drawing.Rectangle formDesktopBounds;
