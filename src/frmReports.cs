@@ -1,4 +1,3 @@
-using MyMessagebox;
 using Microsoft.Win32;
 using Amali.DataServer;
 using System;
@@ -19,7 +18,6 @@ using fyiReporting.RdlViewer;
 using fyiReporting.RDL;
 using Hazel.Forms;
 using System.Threading.Tasks;
-using GetDiskSerial;
 using System.Runtime.InteropServices;
 using System.Management;
 using Amali.Core;

@@ -16,7 +16,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using fyiReporting.RdlViewer;
 using System.Security.Cryptography.X509Certificates;
-using HazelSMTP;
 using System.Drawing.Printing;
 
 namespace Hazel
