@@ -36,8 +36,14 @@ namespace Hazel.Tests
             string server = Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net10.0", "SqlServer.dll");
             Server = Process.Start(new ProcessStartInfo("dotnet", "\"" + server + "\" --port " + port + " --data \"" + DataFolder + "\" --init \"" + Path.Combine(root, "src", "Database", "Hazel.sql") + "\"")
             {
-                UseShellExecute = false
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
             });
+            Server.OutputDataReceived += (s, e) => { };
+            Server.ErrorDataReceived += (s, e) => { };
+            Server.BeginOutputReadLine();
+            Server.BeginErrorReadLine();
             for (int i = 0; i < 300; i++)
             {
                 try
