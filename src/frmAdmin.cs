@@ -263,7 +263,7 @@ namespace Hazel
 
         private void btnPrintOptions_Click(object sender, EventArgs e)
         {
-            frmPrintOptions frm = new frmPrintOptions(HazelUserName, ClientID, ConString, BackgroundColour, ButtonColour, wsdl, BusinessName);
+            frmSelectPrinter frm = new frmSelectPrinter(HazelUserName, ClientID, ConString, BackgroundColour, ButtonColour, wsdl, BusinessName);
             frm.ShowDialog();
         }
 

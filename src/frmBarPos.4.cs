@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
-using GetDiskSerial;
 using System.Text.RegularExpressions;
 using System.Reflection;
 
@@ -637,7 +636,7 @@ namespace Hazel
         /// Prints the receipt for the invoice. Errors, including an unreadable copy count, are
         /// shown in a message box instead of being thrown.
         /// </summary>
-        private void PrintSalesReportNoTax(string InvoiceNo, string Copies)
+        internal void PrintSalesReportNoTax(string InvoiceNo, string Copies)
         {
             clsData MyData = new clsData();
             try

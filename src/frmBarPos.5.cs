@@ -1,6 +1,5 @@
 using Priberex.Core;
 using Priberex.DataServer;
-using Hazel.Classes;
 using Hazel.Forms;
 using System;
 using System.Data;

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using System.Drawing.Printing;
-using Win32;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Security.Cryptography;
 using System.Management;
 using Amali.DataServer;
 using System.Security.Cryptography.X509Certificates;
-using RdlEngine;
-using rdl;
 
 namespace Hazel
 {

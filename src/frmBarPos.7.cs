@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Amali.Core;
 using Amali.DataServer;
-using static Amali.ImageProcessor;
 
 namespace Hazel
 {

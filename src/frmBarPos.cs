@@ -13,8 +13,6 @@ using System.Data.OleDb;
 using System.Web;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using RdlViewer;
-using HazelSMTP;
 
 namespace Hazel
 {
