@@ -1209,7 +1209,7 @@ namespace Hazel
                     textBox.BackColor = Color.White;
                 }
                 else if (!(
-                    textBox is Button | textBox is Label | textBox is ListView | textBox is ComboBox | textBox is RadioButton))
+                    textBox is Button | textBox is Label | textBox is ListView | textBox is ComboBox | textBox is RadioButton | textBox is DateTimePicker))
                 {
                     if (textBox is GroupBox)
                     {

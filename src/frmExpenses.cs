@@ -35,8 +35,6 @@ namespace Hazel
             clsData cls = new clsData();
             Color formColour = Color.FromArgb(255, 255, 128, 0);
             cls.ApplyThemeSettings(this, formColour, formColour, formColour, ConString);
-            // The theme writes white text on every control it does not skip, the date box too.
-            dtpExDate.ForeColor = Color.Black;
 
             cboPaymentType.Items.AddRange(new object[] { "CASH", "M-PESA", "CHEQUE", "CARD" });
             cboPaymentType.SelectedIndex = 0;
