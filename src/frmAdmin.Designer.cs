@@ -101,7 +101,7 @@ namespace Hazel
             this.lblInfo.AutoSize = true;
             this.lblInfo.Font = new System.Drawing.Font("Calibri", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblInfo.ForeColor = System.Drawing.Color.Aquamarine;
-            this.lblInfo.Location = new System.Drawing.Point(377, 479);
+            this.lblInfo.Location = new System.Drawing.Point(12, 479);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new System.Drawing.Size(83, 29);
             this.lblInfo.TabIndex = 113;

@@ -299,10 +299,9 @@ namespace Hazel
                 string server1 = sqlConStr.DataSource;
                 string DBName = sqlConStr.InitialCatalog;
                 lblInfo.Text = "Backup " + DBName + " ...";
-                // The backup folder is fixed at C:\Hazel\, and the success text names the same
-                // folder; change both together.
-                string tesd = frm.BackupDatabase(DBName, @"C:\Hazel\");
-                lblInfo.Text = "Database backup complete @ C:\\Hazel\\";
+                // The backup folder is fixed at C:\Hazel\. BackupDatabase throws on failure, so
+                // its "complete" text, naming the file written, is shown only after a backup.
+                lblInfo.Text = frm.BackupDatabase(DBName, @"C:\Hazel\");
                 frm.Dispose();
             }
             catch (Exception ex)
