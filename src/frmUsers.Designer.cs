@@ -595,7 +595,7 @@ namespace Hazel
             this.imlSmallIcons.Images.SetKeyName(5, "6_32x32.png");
             this.imlSmallIcons.Images.SetKeyName(6, "7_32x32.png");
             this.lblError.AutoSize = true;
-            this.lblError.BackColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.lblError.BackColor = System.Drawing.Color.Black;
             this.lblError.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.lblError.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblError.ForeColor = System.Drawing.SystemColors.ControlLightLight;

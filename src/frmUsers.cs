@@ -159,7 +159,12 @@ namespace Hazel
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtNames.Text == "")
+            if (txtUserName.Text == "")
+            {
+                lblError.Text = "The user name is required.";
+                txtUserName.Focus();
+            }
+            else if (txtNames.Text == "")
             {
                 lblError.Text = "User's Name(s) is required.";
                 txtNames.Focus();
@@ -1021,10 +1026,13 @@ namespace Hazel
             txtNames.Text = "";
             txtAddress.Text = "";
             txtEmail.Text = "";
-            ddlUserGroup.Text = "";
+            // Text = "" leaves a drop-down list's item chosen: the index clears it.
+            ddlUserGroup.SelectedIndex = -1;
             txtIDNumber.Text = "";
             txtMobileNumber.Text = "";
             lblpicName.Text = "";
+            btnUpdate.Enabled = false;
+            btnDelete.Enabled = false;
 
             foreach (Control ctrl in groupBox2.Controls)
             {
