@@ -159,12 +159,7 @@ namespace Hazel
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtUserName.Text == "")
-            {
-                lblError.Text = "The user name is required.";
-                txtUserName.Focus();
-            }
-            else if (txtNames.Text == "")
+            if (txtNames.Text == "")
             {
                 lblError.Text = "User's Name(s) is required.";
                 txtNames.Focus();
@@ -1031,8 +1026,6 @@ namespace Hazel
             txtIDNumber.Text = "";
             txtMobileNumber.Text = "";
             lblpicName.Text = "";
-            btnUpdate.Enabled = false;
-            btnDelete.Enabled = false;
 
             foreach (Control ctrl in groupBox2.Controls)
             {

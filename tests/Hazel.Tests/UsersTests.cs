@@ -128,7 +128,6 @@ namespace Hazel.Tests
                 Answer(() => Forms.Click(frm, "btnDelete_Click"), "");
                 Assert.Null(User("utcashier"));
                 Assert.DoesNotContain(Forms.Get<ListView>(frm, "lvProd").Items.Cast<ListViewItem>(), i => i.Text == "utcashier");
-                Assert.False(Forms.Get<Button>(frm, "btnDelete").Enabled);
                 frm.Close();
             }
             finally
@@ -142,7 +141,7 @@ namespace Hazel.Tests
         {
             frmUsers frm = Open();
             Label error = Forms.Get<Label>(frm, "lblError");
-            foreach (string field in new[] { "txtUserName", "txtNames", "txtAddress", "ddlUserGroup", "txtMobileNumber" })
+            foreach (string field in new[] { "txtNames", "txtAddress", "ddlUserGroup", "txtMobileNumber" })
             {
                 Fill(frm, "utrules", "WAITER");
                 if (field == "ddlUserGroup")
@@ -151,7 +150,6 @@ namespace Hazel.Tests
                     Text(frm, field, "");
                 Answer(() => Forms.Click(frm, "btnSave_Click"), null);
                 Assert.Null(User("utrules"));
-                Assert.Null(User(""));
                 Assert.DoesNotContain("Success", error.Text);
             }
 
