@@ -30,7 +30,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Clients load exception " + ex.Message);
+                Program.w(" Clients load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -116,7 +116,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Clients save exception " + ex.Message);
+                Program.w(" Clients save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -142,7 +142,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Clients delete exception " + ex.Message);
+                Program.w(" Clients delete exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -150,17 +150,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.IO.File.AppendAllText(System.IO.Path.GetTempPath() + "Hazel C# POS 18.9 " + Text + " " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt", DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception loading categories : " + ex.Message);
+                Program.w(" Exception loading categories : " + ex.Message);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Hazel
             DataTable dt = new clsData().GetItemDetailsFromProductIDDT(ProductID, ConString);
             if (dt == null || dt.Rows.Count == 0)
             {
-                WriteLog(" Product not found or not readable : " + ProductID);
+                Program.w(" Product not found or not readable : " + ProductID);
                 btnSave.Enabled = false;
                 btnDelete.Enabled = false;
                 MyMessageBox.ShowBox("The product " + ProductID + " could not be read.", "Product", BackgroundColour, false, wsdl, ButtonColour);
@@ -141,7 +141,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception editing product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
+                Program.w(" Exception editing product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The product could not be saved.\n" + ex.Message, "Edit Product", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }
@@ -167,7 +167,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception deleting product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
+                Program.w(" Exception deleting product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The product could not be deleted.\n" + ex.Message, "Delete Product", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }
@@ -178,20 +178,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.Text.StringBuilder sb = new System.Text.StringBuilder(200);
-                sb.Append(DateTime.Now).Append(Message).Append(Environment.NewLine);
-                string filename = Path.Combine(Path.GetTempPath(), "Hazel C# POS 18.9 " + Name + " 1 " + DateTime.Now.Year + " " + DateTime.Now.Day + " " + DateTime.Now.ToString("MMM") + " " + DateTime.Now.ToString("HH") + " Log.txt");
-                File.AppendAllText(filename, sb.ToString());
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception loading expense categories : " + ex.Message);
+                Program.w(" Exception loading expense categories : " + ex.Message);
             }
 
             LoadExpenses();
@@ -61,7 +61,7 @@ namespace Hazel
             DataTable dt = new clsData().GetExpensesFromDT("", "", "", "", "", "", "", ConString);
             if (dt == null)
             {
-                WriteLog(" Expenses could not be read");
+                Program.w(" Expenses could not be read");
                 return;
             }
             foreach (DataRow row in dt.Rows)
@@ -118,7 +118,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception saving expense by " + HazelUserName + " : " + ex.Message);
+                Program.w(" Exception saving expense by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The expense could not be saved.\n" + ex.Message, "Expenses", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }
@@ -132,20 +132,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.Text.StringBuilder sb = new System.Text.StringBuilder(200);
-                sb.Append(DateTime.Now).Append(Message).Append(Environment.NewLine);
-                string filename = Path.Combine(Path.GetTempPath(), "Hazel C# POS 18.9 " + Name + " 1 " + DateTime.Now.Year + " " + DateTime.Now.Day + " " + DateTime.Now.ToString("MMM") + " " + DateTime.Now.ToString("HH") + " Log.txt");
-                File.AppendAllText(filename, sb.ToString());
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Inventory load exception " + ex.Message);
+                Program.w(" Inventory load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -80,7 +80,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Inventory search exception " + ex.Message);
+                Program.w(" Inventory search exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -123,7 +123,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Inventory product load exception " + ex.Message);
+                Program.w(" Inventory product load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -205,7 +205,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Inventory save exception " + ex.Message);
+                Program.w(" Inventory save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -213,17 +213,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.IO.File.AppendAllText(System.IO.Path.GetTempPath() + "Hazel C# POS 18.9 " + Text + " " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt", DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Printer list exception " + ex.Message);
+                Program.w(" Printer list exception " + ex.Message);
             }
             // The sales screen reads this marker as "take the printer from this PC's settings".
             cmbDefaultPrinter.Items.Add("SETPERPC");
@@ -49,7 +49,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Options load exception " + ex.Message);
+                Program.w(" Options load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -124,7 +124,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Logo exception " + ex.Message);
+                Program.w(" Logo exception " + ex.Message);
                 lblInfo.Text = "Not a picture: " + ex.Message;
             }
         }
@@ -175,7 +175,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Options save exception " + ex.Message);
+                Program.w(" Options save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -183,17 +183,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                File.AppendAllText(Path.GetTempPath() + "Hazel C# POS 18.9 " + Text + " " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt", DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception loading suppliers : " + ex.Message);
+                Program.w(" Exception loading suppliers : " + ex.Message);
             }
         }
 
@@ -91,7 +91,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception loading products : " + ex.Message);
+                Program.w(" Exception loading products : " + ex.Message);
             }
         }
 
@@ -143,7 +143,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception receiving stock of " + productID + " by " + HazelUserName + " : " + ex.Message);
+                Program.w(" Exception receiving stock of " + productID + " by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The stock could not be saved.\n" + ex.Message, "Receive Stock", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }
@@ -155,20 +155,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.Text.StringBuilder sb = new System.Text.StringBuilder(200);
-                sb.Append(DateTime.Now).Append(Message).Append(Environment.NewLine);
-                string filename = Path.Combine(Path.GetTempPath(), "Hazel C# POS 18.9 " + Name + " 1 " + DateTime.Now.Year + " " + DateTime.Now.Day + " " + DateTime.Now.ToString("MMM") + " " + DateTime.Now.ToString("HH") + " Log.txt");
-                File.AppendAllText(filename, sb.ToString());
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" System settings load exception " + ex.Message);
+                Program.w(" System settings load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -92,7 +92,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" System settings save exception " + ex.Message);
+                Program.w(" System settings save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -128,7 +128,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Backup exception " + ex.Message);
+                Program.w(" Backup exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -150,24 +150,13 @@ namespace Hazel
                 cmd.Parameters.AddWithValue("@path", file);
                 cmd.ExecuteNonQuery();
             }
-            WriteLog(" Backup of " + dbName + " written to " + file + " by " + HazelUserName);
+            Program.w(" Backup of " + dbName + " written to " + file + " by " + HazelUserName);
             return "Database backup complete @ " + file;
         }
 
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.IO.File.AppendAllText(System.IO.Path.GetTempPath() + "Hazel C# POS 18.9 " + Text + " " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt", DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception loading users and categories " + ex.Message);
+                Program.w(" Exception loading users and categories " + ex.Message);
             }
         }
 
@@ -63,7 +63,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception reading the categories of " + cboUsers.Text + " " + ex.Message);
+                Program.w(" Exception reading the categories of " + cboUsers.Text + " " + ex.Message);
             }
             string[] names = assigned.Split(',');
             for (int i = 0; i < chkCategories.Items.Count; i++)
@@ -94,7 +94,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception saving the categories of " + cboUsers.Text + " " + ex.Message);
+                Program.w(" Exception saving the categories of " + cboUsers.Text + " " + ex.Message);
                 lblInfo.Text = "The categories could not be saved.";
             }
         }
@@ -102,17 +102,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.IO.File.AppendAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Hazel C# POS 18.9 " + this.Text + " 1 " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt"), DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }
