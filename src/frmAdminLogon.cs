@@ -99,7 +99,13 @@ namespace Hazel
 
         private void SalesScreen_VisibleChanged(object sender, EventArgs e)
         {
-            if (!SalesScreen.Visible)
+            if (SalesScreen.Visible)
+            {
+                // Under Mono, setNewUser's ShowDialog first disables every open form, the sales
+                // screen itself among them once it has been shown before.
+                SalesScreen.Enabled = true;
+            }
+            else
             {
                 ShowLogon();
             }
@@ -112,7 +118,9 @@ namespace Hazel
 
         /// <summary>
         /// Shown once the sales screen's own hiding or closing is over, so that a modal session
-        /// has ended first.
+        /// has ended first. Under Mono a modal session gives back the forms it disabled only when
+        /// the dialog closes, not when it hides as the sales screen does, so the logon is enabled
+        /// here.
         /// </summary>
         private void ShowLogon()
         {
@@ -123,6 +131,7 @@ namespace Hazel
             BeginInvoke((Action)(() =>
             {
                 txtUserName.Text = txtPassword.Text = txtAccessCode.Text = lblError.Text = "";
+                Enabled = true;
                 Show();
                 txtUserName.Focus();
             }));
