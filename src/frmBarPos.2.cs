@@ -70,7 +70,7 @@ namespace Hazel
                     VATEnabled = Boolean.Parse(tmp);
                     
                     VATRate = dr["VATRate"] as String;
-                    if (decimal.TryParse(VATRate, out decimal rate)) hvCurrentVATRate = (int)rate;
+                    if (decimal.TryParse(VATRate, out decimal rate)) hvCurrentVATRate = rate;
                     InvoiceFooter1 = dr["InvoiceFooter1"] as String;
                     // A non-empty printer setting overrides the footer stored in Options.
                     tmp = GetPrinterSettings("InvoiceFooter1");
@@ -565,20 +565,21 @@ namespace Hazel
                         {
                             // This code treats SubItems[0] as the quantity, [3] as the unit price,
                             // [5] as the VAT amount and [6] as the line total. For example, at
-                            // 2.50 a quantity going from 2 to 3 gives a total of 7.50.
+                            // 2.50 a quantity going from 2 to 3 gives a total of 7.50, and the VAT
+                            // is worked on that line total.
                             myItem.SubItems[0].Text = (decimal.Parse(myItem.SubItems[0].Text) + 1).ToString();
 
                             //Subitems[6] is the total amount column
                             myItem.SubItems[6].Text = ds.FormatCurrencyACStyle((decimal.Parse(myItem.SubItems[3].Text) * decimal.Parse(myItem.SubItems[0].Text)).ToString());
 
-                            dStockVAT = decimal.Parse(myItem.SubItems[3].Text) ;
+                            dStockVAT = decimal.Parse(myItem.SubItems[6].Text) ;
 
                             // The VAT flag comes from a bit column, whose string form is "True",
                             // so the comparison is done in lower case.
                             if ((dt.Rows[i]["VAT"].ToString()).ToLower() == "true")
                             {
-                                // VAT is unit price × rate / 100. For example 2.50 at rate 20
-                                // gives 0.50.
+                                // VAT is line total × rate / 100. For example 7.50 at rate 20
+                                // gives 1.50.
                                 dBalance = dStockVAT * decimal.Parse(hvCurrentVATRate.ToString()) / 100 ;
                                 myItem.SubItems[5].Text = ds.FormatCurrencyACStyle(dBalance.ToString());
                             }

@@ -61,7 +61,8 @@ namespace Hazel
                         lblError.Text = "Please enter a valid amount in the cash paid field";
                         txtPayments.Focus();
                     }
-                    else if (!IsNumeric(txtChange.Text))
+                    // A balance due shows in brackets, e.g. (330.00) when 200.00 is paid on 530.00.
+                    else if (!IsNumeric(txtChange.Text.Replace("(", "-").Replace(")", "")))
                     {
                         Cursor.Current = Cursors.Default;
                         lblError.Text = "Please enter a valid amount in the change field";
@@ -91,7 +92,7 @@ namespace Hazel
                         if (AdvancedLog) WriteLog(" Validating Save In POS CheckClientCreditLimit ");
                         decimal creditLimit = 10000;
                         decimal currentBalance = 0;
-                        currentBalance = decimal.Parse(txtChange.Text) + currentBalance;
+                        currentBalance = decimal.Parse(txtChange.Text.Replace("(", "-").Replace(")", "")) + currentBalance;
                         b = false;
                         if (lvProd.Items.Count == 0)
                         {
@@ -486,7 +487,7 @@ namespace Hazel
                                                     break;
                                                 case "CASH AND M-PESA":
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
-                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','MPESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
                                                 case "CASH AND CARD":
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
@@ -644,6 +645,9 @@ namespace Hazel
                                             {
                                                 WriteLog(" Exception updating invoice amount : " + amountEx.Message);
                                             }
+                                            // Payments is what the whole bill has received, so the rows of an earlier
+                                            // save of this bill give way to this save's breakdown of it.
+                                            if (breakdownSql != "") AmaliDs.ExcecuteQuery("delete from SIDetailsPaymentBreakdown where InvoiceNo = @InvoiceNo", ConString, new SqlParameter("@InvoiceNo", txtInvoiceNo.Text));
                                             if (breakdownSql != "") AmaliDs.ExcecuteQuery(breakdownSql, ConString);
                                             SaveInvoiceDetails(txtInvoiceNo.Text);
                                                     

@@ -145,14 +145,19 @@ namespace Hazel
 
             for (int i = 0; i < lvProd.Items.Count; i++)
             {
+                // A line changed to quantity 0 is off the bill, as Change Quantity takes it off on
+                // its next press: its rows from an earlier save go too.
+                if (decimal.Parse(lvProd.Items[i].SubItems[0].Text) == 0)
+                {
+                    AmaliDs.ExcecuteQuery("delete from SIDetails where ProductID = @ProductID and InvoiceNo = @InvoiceNo", ConString, new SqlParameter("@ProductID", lvProd.Items[i].SubItems[1].Text), new SqlParameter("@InvoiceNo", txtInvoiceNo.Text));
+                    continue;
+                }
                 MSSQLId = lvProd.Items[i].SubItems[1].Text;
 
                 if (MSSQLId == "")
                     MSSQLId = lvProd.Items[i].SubItems[1].Text;
 
                 // Unit price taken from the row, e.g. a line total of 30 for quantity 4 gives 7.5.
-                // A zero quantity throws DivideByZeroException, which nothing in this method
-                // catches.
                 string SellingPriceTest = (decimal.Parse(lvProd.Items[i].SubItems[6].Text) / decimal.Parse(lvProd.Items[i].SubItems[0].Text)).ToString();
 
                 // In grouped mode the price is matched with LIKE on the price text plus '%', so
@@ -307,10 +312,6 @@ namespace Hazel
 
                 }
 
-                // Inventory statements are only appended here, one per line and each ended with
-                // ';'. This method does not run them.
-                lvSQLUpdate = lvSQLUpdate + this.SqlExecuteStr + ";" + Environment.NewLine;
-
                 // upload if the new quantity is not same with the already saved record;
                 filterQuery = "Select sum(QtySold) as sQtySold from SIDetails with(nolock) where InvoiceNo  = @InvoiceNo and ProductID  = @ProductId and Specification = '' and TimeOfOrder <> @TimeOfOrder";
 
@@ -366,8 +367,11 @@ namespace Hazel
                         lvDiff = 0;
                         // Only products with Quantify = '1' lose stock. SyncDirection is set to
                         // 'UP' with the change. The statement is queued in sqlquantityupdates and
-                        // runs only when the receipt is printed.
+                        // runs after the loop, whether or not the receipt is printed.
                         sqlquantityupdates = sqlquantityupdates + "Update Product set SyncDirection  = 'UP', Quantity =  Cast(Quantity as decimal(18,2)) - '" + decimal.Parse(lvProd.Items[i].SubItems[0].Text).ToString() + "' where [Quantify]  = '1' AND [ProductId] ='" + QuoteSqlText(MSSQLId) + "';";
+                        // The Inventory statement for the row's quantity is queued with it, one per
+                        // line, each ended with ';'; both queues run after the loop.
+                        lvSQLUpdate = lvSQLUpdate + this.SqlExecuteStr + ";" + Environment.NewLine;
                     }
                     else
                         lvDiff = decimal.Parse(lvProd.Items[i].SubItems[0].Text) - existingQTY;
@@ -540,6 +544,9 @@ namespace Hazel
             if (sqlquantityupdates != "")
                 AmaliDs.ExcecuteQuery(sqlquantityupdates, false, HazelUserName, ConString);
             sqlquantityupdates = "";
+            if (lvSQLUpdate != "")
+                AmaliDs.ExcecuteQuery(lvSQLUpdate, false, HazelUserName, ConString);
+            lvSQLUpdate = "";
             if (PrintReceipt)
             {
                 // Stock and totals are written before printing. The customer receipt prints first,
@@ -660,6 +667,18 @@ namespace Hazel
                 }
                 if (myreport.Rows.Count != 0)
                 {
+                    // The total, payment, change and client printed are the bill's own, from its
+                    // Invoice row, so a reprint shows them and not the screen's current bill.
+                    DataTable bill = new DataTable();
+                    using (SqlDataAdapter da = new SqlDataAdapter("select Amount, Payments, Balance, CustomerName from Invoice with(nolock) where InvoiceNo = @InvoiceNo", ConString))
+                    {
+                        da.SelectCommand.Parameters.AddWithValue("@InvoiceNo", InvoiceNo ?? "");
+                        da.Fill(bill);
+                    }
+                    string total = AmaliDs.FormatCurrencyACStyle(bill.Rows[0]["Amount"].ToString());
+                    string paid = AmaliDs.FormatCurrencyACStyle(bill.Rows[0]["Payments"].ToString());
+                    string change = AmaliDs.FormatCurrencyACStyle(bill.Rows[0]["Balance"].ToString());
+                    string client = bill.Rows[0]["CustomerName"].ToString();
                     Hazel.Forms.frmPrintForm fs = new Hazel.Forms.frmPrintForm(myreport, wsdl, BackgroundColour, ButtonColour);
                     // The report file is looked for next to the executable, and the path works
                     // only while the file is named Hazel.exe.
@@ -705,7 +724,7 @@ namespace Hazel
 
                     // The two branches differ only in ReportFooter6, which holds the customer name
                     // when one is chosen and "***" otherwise.
-                    if (ComboName.Text == "")
+                    if (client == "")
                     {
                         // Parameters are joined as &Name=value, so a value containing '&' or '='
                         // would split the string. A '#' in the address is passed as '^'.
@@ -716,10 +735,10 @@ namespace Hazel
                             "&ReportHeader3=" + System.DateTime.Now.ToString("yyyy/MMM/dd  HH:mm:ss") +
                               "&ReportHeaderBarcode=Barcode" +
                               "&UserName=" + HazelUserName +
-                              "&InvoiceNumber=" + txtInvoiceNo.Text +
-                              "&ReportFooter1=Total Bill : " + txtAmount.Text +
-                              "&ReportFooter2=Paid : " + txtPayments.Text +
-                              "&ReportFooter3=Change : " + txtChange.Text +
+                              "&InvoiceNumber=" + InvoiceNo +
+                              "&ReportFooter1=Total Bill : " + total +
+                              "&ReportFooter2=Paid : " + paid +
+                              "&ReportFooter3=Change : " + change +
                               "&ReportFooter4=" + strOptionsReportHeader +
                               "&ReportFooter5=" + strOptionsReportFooter +
                               "&ReportFooter6=***" +
@@ -736,13 +755,13 @@ namespace Hazel
                           "&ReportHeader3=" + System.DateTime.Now.ToString("yyyy/MMM/dd  HH:mm:ss") +
                             "&ReportHeaderBarcode=Barcode" +
                             "&UserName=" + HazelUserName +
-                            "&InvoiceNumber=" + txtInvoiceNo.Text +
-                            "&ReportFooter1=Total Bill : " + txtAmount.Text +
-                            "&ReportFooter2=Paid : " + txtPayments.Text +
-                            "&ReportFooter3=Change : " + txtChange.Text +
+                            "&InvoiceNumber=" + InvoiceNo +
+                            "&ReportFooter1=Total Bill : " + total +
+                            "&ReportFooter2=Paid : " + paid +
+                            "&ReportFooter3=Change : " + change +
                             "&ReportFooter4=" + strOptionsReportHeader +
                             "&ReportFooter5=" + strOptionsReportFooter +
-                            "&ReportFooter6=" + ComboName.Text +
+                            "&ReportFooter6=" + client +
                           "&ReportHeader7=" + userName +
                           "&ApplicationName=Hazel" +
                           "&Logo=" + Logo;

@@ -326,7 +326,8 @@ namespace Hazel
                 lblInvoiceNo.Text = "";
                 txtInvoiceNo.Text = "";
                 // If the active form is minimised, it is maximised again before this screen hides.
-                if (Form.ActiveForm.WindowState == FormWindowState.Minimized)
+                // There is no active form while another program has the focus.
+                if (Form.ActiveForm != null && Form.ActiveForm.WindowState == FormWindowState.Minimized)
                 {
                     Form.ActiveForm.WindowState = FormWindowState.Maximized;
                 }

@@ -77,7 +77,9 @@ namespace Hazel
                     if (hit != null)
                     {
                         mTooltip.ToolTipTitle = "";
-                        mTooltip.Show(hit.Text +  " @ " + SellingPrice, lst, e.X, e.Y, 20000);
+                        // Shown below the item rather than under the pointer, where it would take
+                        // the click meant for the item.
+                        mTooltip.Show(hit.Text +  " @ " + SellingPrice, lst, e.X, hit.Bounds.Bottom, 20000);
                     }
                     else
                     {
@@ -346,9 +348,9 @@ namespace Hazel
 
                 string message = lvProd.SelectedItems[0].SubItems[1].Text + Environment.NewLine
                     + lvProd.SelectedItems[0].SubItems[0].Text + " x "
-                    + lvProd.SelectedItems[0].SubItems[0].Text + Environment.NewLine
+                    + lvProd.SelectedItems[0].SubItems[3].Text + Environment.NewLine
                     + "Total = "
-                    + (decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text) * decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text)).ToString()
+                    + (decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text) * decimal.Parse(lvProd.SelectedItems[0].SubItems[3].Text)).ToString()
                     + Environment.NewLine
                     + Environment.NewLine
                     + "Available Quantity : " + GetItemQuantity(productid2)
@@ -864,8 +866,16 @@ namespace Hazel
 
             string database = SQLBuilder.InitialCatalog;
             lblInfo.Text = "Backup " + database + " ...";
-            frm.BackupDatabase(database, @"C:\Hazel\");
-            lblInfo.Text = "Database backup complete @ C:\\Hazel\\";
+            // BackupDatabase throws when the backup fails, and returns the completion text naming
+            // the file only when it was written.
+            try
+            {
+                lblInfo.Text = frm.BackupDatabase(database, @"C:\Hazel\");
+            }
+            catch (Exception ex)
+            {
+                lblInfo.Text = "Backup failed: " + ex.Message;
+            }
             frm.Dispose();
         }
         public void setClient(string idSelected, string nameSelected, string addressSelected, string billamount)

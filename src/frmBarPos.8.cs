@@ -253,7 +253,9 @@ namespace Hazel
                     this.txtPayments.Text = "0";
                 }
                 // Change = tendered − bill, so 1000 − 850 = 150. Input that does not parse throws,
-                // the catch swallows it and the previous change stays shown.
+                // the catch swallows it and the previous change stays shown. Once a payment is
+                // typed the box holds change again, not a reloaded bill's balance due.
+                this.lblChange.Text = "Change";
                 this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(this.txtPayments.Text) - decimal.Parse(this.dBill.Text)).ToString());
             }
             catch (Exception exception1)

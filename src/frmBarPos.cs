@@ -111,7 +111,7 @@ namespace Hazel
         #endregion
 
         #region "Integer Variables"
-        int hvCurrentVATRate = 16;
+        decimal hvCurrentVATRate = 16;
         const int CP_DISABLE_CLOSE_BUTTON = 512;
 
         #endregion
@@ -367,7 +367,11 @@ namespace Hazel
 
 
             // ShowDialog throws if the form is already visible, so the caller must have hidden or
-            // closed it first.
+            // closed it first. Mono's ShowDialog disables every open form, this one too once it
+            // has been shown before, so it enables itself again when it becomes visible.
+            EventHandler enable = null;
+            enable = (s, e) => { VisibleChanged -= enable; Enabled = true; };
+            VisibleChanged += enable;
             this.ShowDialog();
         }
         #endregion

@@ -8,7 +8,8 @@ namespace Hazel.Tests
 {
     /// <summary>
     /// Answers the program's modal dialogs while a test runs: each dialog of the given type that
-    /// opens is handed to Answer, and its caption is recorded.
+    /// opens is handed to Answer, and its caption is recorded. A dialog shown again (the same
+    /// form reused) is answered again.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
@@ -24,6 +25,13 @@ namespace Hazel.Tests
                 {
                     if (frm.Modal && frm.Visible && Answered.Add(frm))
                     {
+                        EventHandler hidden = null;
+                        hidden = (o, a) =>
+                        {
+                            frm.VisibleChanged -= hidden;
+                            Answered.Remove(frm);
+                        };
+                        frm.VisibleChanged += hidden;
                         Seen.Add(frm.Text + ": " + string.Join(" ", frm.Controls.Cast<Control>().Select(c => c.Text)));
                         Answer(frm);
                     }
