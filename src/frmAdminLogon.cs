@@ -99,13 +99,7 @@ namespace Hazel
 
         private void SalesScreen_VisibleChanged(object sender, EventArgs e)
         {
-            if (SalesScreen.Visible)
-            {
-                // Under Mono, setNewUser's ShowDialog first disables every open form, the sales
-                // screen itself among them once it has been shown before.
-                SalesScreen.Enabled = true;
-            }
-            else
+            if (!SalesScreen.Visible)
             {
                 ShowLogon();
             }

@@ -203,7 +203,7 @@ namespace Hazel.Tests
                 {
                     Forms.Call(pos, "frmBarPos_Load", null, EventArgs.Empty);
                     Assert.Equal("Admin Tavern", Forms.Get<Label>(pos, "lblBusinessName").Text);
-                    Assert.Equal(14, Forms.Get<int>(pos, "hvCurrentVATRate"));
+                    Assert.Equal(14m, Forms.Get<decimal>(pos, "hvCurrentVATRate"));
                     Assert.True(Forms.Get<bool>(pos, "VATEnabled"));
                     Assert.Equal(new Size(37, 23), Forms.Get<PictureBox>(pos, "pictBusinessLogo").Image.Size);
                 }
