@@ -31,6 +31,7 @@ namespace Hazel
             // 
             // lblMessage
             // 
+            this.lblMessage.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lblMessage.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMessage.ForeColor = System.Drawing.Color.White;
             this.lblMessage.Location = new System.Drawing.Point(16, 15);
@@ -41,6 +42,7 @@ namespace Hazel
             // 
             // btnYes
             // 
+            this.btnYes.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnYes.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnYes.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
             this.btnYes.Location = new System.Drawing.Point(96, 180);
@@ -53,6 +55,7 @@ namespace Hazel
             // 
             // btnNo
             // 
+            this.btnNo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnNo.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnNo.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
             this.btnNo.Location = new System.Drawing.Point(244, 180);

@@ -37,6 +37,10 @@ namespace Hazel
                 box.btnYes.BackColor = box.btnNo.BackColor = Color.FromName(ButtonColour);
                 box.btnYes.Text = Confirm ? "Yes" : "OK";
                 box.btnNo.Visible = Confirm;
+                // A long message makes the box taller rather than being cut off.
+                int grow = box.lblMessage.GetPreferredSize(new Size(box.lblMessage.Width, 0)).Height + 20 - box.lblMessage.Height;
+                if (grow > 0)
+                    box.Height += grow;
                 box.ShowDialog();
                 return box.Result;
             }

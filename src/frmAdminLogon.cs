@@ -59,7 +59,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception checking the logon " + ex.Message);
+                Program.w(" Exception checking the logon " + ex.Message);
                 lblError.Text = "The database could not be reached.";
                 return;
             }
@@ -134,17 +134,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.IO.File.AppendAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Hazel C# POS 18.9 " + this.Text + " 1 " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt"), DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }

@@ -505,6 +505,7 @@ namespace Hazel
                 // adds the item like a left click.
                 if (e.Button == MouseButtons.Right && (UserGroup == "ADMIN" || UserGroup == "DIRECTOR"))
                 {
+                    ContextMenu menu = null;
                     foreach (ListViewItem myItem in lstItems.Items)
                     {
                         if (myItem.Bounds.Contains(new Point(e.X, e.Y)))
@@ -517,14 +518,16 @@ namespace Hazel
                                 new MenuItem("Delete : " + myItem.Text.Replace("Delete : ", "").Replace("}", ""), 
                                 new EventHandler(this.MenuItemDelete_Click))};
 
-                            lstItems.ContextMenu = new ContextMenu(Items);
+                            // Held here rather than in lstItems.ContextMenu, which would pop up by
+                            // itself, naming this product, on later right-clicks.
+                            menu = new ContextMenu(Items);
                             DidTheyClickOnTheItem = true;
                             break;
                         }
                     }
                     if (DidTheyClickOnTheItem)
                     {
-                        lstItems.ContextMenu.Show(lstItems, new Point(e.X, e.Y));
+                        menu.Show(lstItems, new Point(e.X, e.Y));
                     }
                     return;
                 }

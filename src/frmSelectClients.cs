@@ -32,7 +32,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                WriteLog(" Exception loading the clients " + ex.Message);
+                Program.w(" Exception loading the clients " + ex.Message);
             }
         }
 
@@ -53,17 +53,6 @@ namespace Hazel
         private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void WriteLog(string Message)
-        {
-            try
-            {
-                System.IO.File.AppendAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Hazel C# POS 18.9 " + this.Text + " 1 " + DateTime.Now.ToString("yyyy d MMM HH") + " Log.txt"), DateTime.Now + Message + Environment.NewLine);
-            }
-            catch (Exception)
-            {
-            }
         }
     }
 }
