@@ -24,6 +24,10 @@ namespace Hazel
             lstCategories.SmallImageList = imlSmallIcons;
             lstCategories.LargeImageList = imlLargeIcons;
 
+            // Mono loads the form again when setNewUser shows it for the next user: the lists start
+            // afresh, so each category shows once.
+            cmbCategory.Items.Clear();
+            lstCategories.Items.Clear();
             cmbCategory.Items.Add("");
             cmbCategory.Items.Add("ALL");
 
@@ -175,6 +179,7 @@ namespace Hazel
             else
             {
                 cmbCategory.Visible = true;
+                lblCategory.Visible = true;
                 // Quotes and semicolons are stripped from the combo text before it is embedded in
                 // the LIKE pattern, because this branch is not parameterised.
                 sql = "SELECT 'ALL' CategoryID UNION Select distinct CategoryID FROM [Product] with(nolock) where Hide  = 0 and CategoryID NOT IN ('', 'WINE CASK') AND [CategoryID] LIKE '%" + cmbCategory.Text.Replace("'", "").Replace(";", "") + "%' order by CategoryID";

@@ -428,20 +428,21 @@ namespace Hazel
                     myCommand.Parameters.AddWithValue("@ProductId", MSSQLId);
                     myCommand.Parameters.AddWithValue("QtySold", lvDiff);
                     // Unit price times the added quantity, e.g. a line of 30.00 for 4 with lvDiff
-                    // 3 gives 7.50 × 3 = 22.50. Unlike the first insert this one has no existence
-                    // check, so every save that raises the quantity adds another row.
+                    // 3 gives 7.50 × 3 = 22.50, and the line's VAT likewise. Unlike the first insert
+                    // this one has no existence check, so every save that raises the quantity adds
+                    // another row.
                     myCommand.Parameters.AddWithValue("TAmount", (decimal.Parse(lvProd.Items[i].SubItems[6].Text) / decimal.Parse(lvProd.Items[i].SubItems[0].Text) * lvDiff));
                     NewOrderItem = true;
                     if (chkVoid.Checked)
                     {
-                        myCommand.Parameters.AddWithValue("@VATAmount", decimal.Parse(lvProd.Items[i].SubItems[5].Text));
+                        myCommand.Parameters.AddWithValue("@VATAmount", decimal.Parse(lvProd.Items[i].SubItems[5].Text) / decimal.Parse(lvProd.Items[i].SubItems[0].Text) * lvDiff);
                         myCommand.Parameters.AddWithValue("@SChargeAmount", "0");
                         myCommand.Parameters.AddWithValue("@TrainingLevy", "0");
 
                     }
                     else
                     {
-                        myCommand.Parameters.AddWithValue("@VATAmount", decimal.Parse(lvProd.Items[i].SubItems[5].Text));
+                        myCommand.Parameters.AddWithValue("@VATAmount", decimal.Parse(lvProd.Items[i].SubItems[5].Text) / decimal.Parse(lvProd.Items[i].SubItems[0].Text) * lvDiff);
                         myCommand.Parameters.AddWithValue("@SChargeAmount", "0");
                         myCommand.Parameters.AddWithValue("@TrainingLevy", "0");
                     }
@@ -540,6 +541,13 @@ namespace Hazel
             // The invoice amount is recomputed from every SIDetails row of the invoice, so
             // rows from earlier saves are included.
             AmaliDs.ExcecuteQuery("Update Invoice set SyncDirection ='UP', Amount  = (select sum(TAmount) from sidetails with(nolock) where [InvoiceNo]= '" + QuoteSqlText(txtInvoiceNo.Text) + "') where InvoiceNo = '" + QuoteSqlText(txtInvoiceNo.Text) + "'", false, HazelUserName, ConString);
+            // Once the bill is settled, each product on it is logged for the profit and loss report at
+            // its cost price, once: a bill settled again later is not counted twice.
+            AmaliDs.ExcecuteQuery("insert into ProfitAndLossLog (InvoiceNo, ProductID, BuyingPrice, SellingPrice, Qty, ItemProfit, TotalProfit, TransactionDate, ShiftDate, UserName, PaymentMode) " +
+                "select s.InvoiceNo, s.ProductId, p.UnitPrice, sum(s.TAmount) / sum(s.QtySold), sum(s.QtySold), sum(s.TAmount) / sum(s.QtySold) - p.UnitPrice, sum(s.TAmount) - p.UnitPrice * sum(s.QtySold), @TransactionDate, max(s.ShiftDate), @UserName, i.PaymentMode " +
+                "from SIDetails s inner join Product p on p.ProductID = s.ProductId inner join Invoice i on i.InvoiceNo = s.InvoiceNo " +
+                "where s.InvoiceNo = @InvoiceNo and i.IsComplete = '1' and not exists (select * from ProfitAndLossLog where InvoiceNo = @InvoiceNo) group by s.InvoiceNo, s.ProductId, p.UnitPrice, i.PaymentMode",
+                ConString, new SqlParameter("@InvoiceNo", txtInvoiceNo.Text), new SqlParameter("@TransactionDate", DateTime.Now.ToString("yyyy/MM/dd")), new SqlParameter("@UserName", HazelUserName));
 
             if (sqlquantityupdates != "")
                 AmaliDs.ExcecuteQuery(sqlquantityupdates, false, HazelUserName, ConString);
@@ -583,6 +591,9 @@ namespace Hazel
             comboid.Text = "";
             ComboName.Text = "";
             ComboAddress.Text = "";
+            // As on Windows, clearing the text clears the choice, so the same client can be picked
+            // again.
+            ComboName.SelectedIndex = -1;
             if (chkAtoLogoff.Checked)
             {
                 this.Close();

@@ -231,6 +231,9 @@ namespace Hazel
                     this.comboid.Text = "";
                     this.ComboName.Text = "";
                     this.ComboAddress.Text = "";
+                    // As on Windows, clearing the text clears the choice, so the same client can be
+                    // picked again.
+                    this.ComboName.SelectedIndex = -1;
                 }
             }
             catch (Exception exception)

@@ -82,7 +82,7 @@ namespace Hazel
         private void btnSave_Click(object sender, EventArgs e)
         {
             decimal amount;
-            if (txtDescription.Text.Trim() == "" || cboCategory.SelectedIndex < 0 || txtRecipient.Text.Trim() == "")
+            if (txtDescription.Text.Trim() == "" || cboCategory.Text.Trim() == "" || txtRecipient.Text.Trim() == "")
             {
                 MyMessageBox.ShowBox("Enter the description, category and recipient.", "Expenses", BackgroundColour, false, wsdl, ButtonColour);
                 return;
@@ -93,10 +93,11 @@ namespace Hazel
                 return;
             }
 
-            DataRow category = dtCategories.Rows[cboCategory.SelectedIndex];
             // ExDate is text: yyyy-MM-dd reads back through CAST(ExDate AS datetime) in the report.
-            string sql = "insert into Expenses (ExDate, ShiftDate, Description, Category, CategoryCode, Recipient, Amount, Cashier, PaymentType, ClientID) " +
-                         "values (@ExDate, @ShiftDate, @Description, @Category, @CategoryCode, @Recipient, @Amount, @Cashier, @PaymentType, @ClientID)";
+            // A category typed in for the first time is added to ExpenseCategory before the expense.
+            string sql = "if not exists (select * from ExpenseCategory where CategoryName = @Category) insert into ExpenseCategory (CategoryName, ClientID) values (@Category, @ClientID); " +
+                         "insert into Expenses (ExDate, ShiftDate, Description, Category, CategoryCode, Recipient, Amount, Cashier, PaymentType, ClientID) " +
+                         "values (@ExDate, @ShiftDate, @Description, @Category, (select top 1 CategoryId from ExpenseCategory where CategoryName = @Category), @Recipient, @Amount, @Cashier, @PaymentType, @ClientID)";
             try
             {
                 using (SqlConnection cnn = new SqlConnection(ConString))
@@ -105,8 +106,7 @@ namespace Hazel
                     cmd.Parameters.AddWithValue("@ExDate", dtpExDate.Value.ToString("yyyy-MM-dd"));
                     cmd.Parameters.AddWithValue("@ShiftDate", dtpExDate.Value.ToString("yyyy/MMM/dd"));
                     cmd.Parameters.AddWithValue("@Description", txtDescription.Text.Trim());
-                    cmd.Parameters.AddWithValue("@Category", category["CategoryName"].ToString());
-                    cmd.Parameters.AddWithValue("@CategoryCode", category["CategoryId"].ToString());
+                    cmd.Parameters.AddWithValue("@Category", cboCategory.Text.Trim());
                     cmd.Parameters.AddWithValue("@Recipient", txtRecipient.Text.Trim());
                     cmd.Parameters.AddWithValue("@Amount", amount.ToString("0.00"));
                     cmd.Parameters.AddWithValue("@Cashier", HazelUserName);
@@ -123,6 +123,8 @@ namespace Hazel
                 return;
             }
 
+            if (!cboCategory.Items.Contains(cboCategory.Text.Trim()))
+                cboCategory.Items.Add(cboCategory.Text.Trim());
             txtDescription.Text = "";
             txtAmount.Text = "";
             txtRecipient.Text = "";

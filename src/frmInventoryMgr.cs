@@ -142,7 +142,7 @@ namespace Hazel
         /// <summary>
         /// Inserts a new product (the ID box is open after New), or updates the one loaded from
         /// the list. An empty family-and-friends price takes the selling price, as the schema
-        /// upgrade does.
+        /// upgrade does, once the prices have passed the number check.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -153,16 +153,18 @@ namespace Hazel
                 lblInfo.Text = "Product ID, description and category are required";
                 return;
             }
-            if (txtFandFSellingPrice.Text.Trim() == "")
-            {
-                txtFandFSellingPrice.Text = txtSellingPrice.Text;
-            }
-            decimal sellingPrice, fandfPrice, unitPrice, quantity;
-            if (!decimal.TryParse(txtSellingPrice.Text, out sellingPrice) || !decimal.TryParse(txtFandFSellingPrice.Text, out fandfPrice)
+            decimal sellingPrice, fandfPrice = 0, unitPrice, quantity;
+            bool fandfEmpty = txtFandFSellingPrice.Text.Trim() == "";
+            if (!decimal.TryParse(txtSellingPrice.Text, out sellingPrice) || !(fandfEmpty || decimal.TryParse(txtFandFSellingPrice.Text, out fandfPrice))
                 || !decimal.TryParse(txtUnitPrice.Text, out unitPrice) || !decimal.TryParse(txtQuantity.Text, out quantity))
             {
                 lblInfo.Text = "Prices and quantity must be numbers";
                 return;
+            }
+            if (fandfEmpty)
+            {
+                txtFandFSellingPrice.Text = txtSellingPrice.Text;
+                fandfPrice = sellingPrice;
             }
             try
             {
@@ -192,6 +194,11 @@ namespace Hazel
                         cmd.Parameters.AddWithValue("@ClientID", ClientID ?? "");
                     }
                     cmd.ExecuteNonQuery();
+                    // A category typed in for the first time is added to Category, where the user
+                    // categories, product edit and sales screens list it.
+                    SqlCommand categoryCmd = new SqlCommand("if not exists (select * from Category where CategoryID = @CategoryID) insert into Category (CategoryID, CategoryName, Hide) values (@CategoryID, @CategoryID, '0')", cn);
+                    categoryCmd.Parameters.AddWithValue("@CategoryID", cmbCategory.Text.Trim());
+                    categoryCmd.ExecuteNonQuery();
                     lblInfo.Text = (adding ? "Added " : "Saved ") + productID;
                 }
                 txtProductID.ReadOnly = true;
