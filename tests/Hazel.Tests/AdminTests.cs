@@ -57,6 +57,10 @@ namespace Hazel.Tests
             Set(frm, "txtQuantity", "12");
             Forms.Get<CheckBox>(frm, "chkQuantify").Checked = true;
             Forms.Get<CheckBox>(frm, "chkVAT").Checked = true;
+            Set(frm, "txtSellingPrice", "abc");
+            Forms.Click(frm, "btnSave_Click");
+            Assert.Equal("Prices and quantity must be numbers", Info(frm));
+            Set(frm, "txtSellingPrice", "300");
             Forms.Click(frm, "btnSave_Click");
             Assert.Equal("Added ADMSTOUT", Info(frm));
             Set(frm, "txtSellingPrice", "320");
@@ -65,6 +69,9 @@ namespace Hazel.Tests
             frm.Close();
             // An empty family-and-friends price took the first selling price.
             Assert.Equal("300", Data.GetValueFromTable("FandFSellingPrice", "Product", " where ProductID = 'ADMSTOUT'", Db.ConString));
+            // The new category was added where the product edit screen lists categories.
+            using (frmEdit edit = new frmEdit("ADMSTOUT", Db.ConString, false, "Black", "", "Red", "admin", "", "Edit"))
+                Assert.Contains("AdminBeer", Forms.Get<ComboBox>(edit, "cboCategory").Items.Cast<string>());
 
             using (frmBarPos pos = SalesScreen())
             {
@@ -170,6 +177,8 @@ namespace Hazel.Tests
             Forms.Click(frm, "btnBackup_Click");
             string file = Info(frm).Substring(Info(frm).LastIndexOf('\\') + 1);
             Assert.StartsWith("Database backup complete @ C:\\Hazel\\Hazel_", Info(frm));
+            // In Calibri, as on Windows, the whole text fits the panel.
+            Assert.True(Forms.Get<Label>(frm, "lblInfo").Right <= Forms.Get<GroupBox>(frm, "groupAdminPanel").Width);
             Assert.True(new FileInfo(Path.Combine(folder, file)).Length > 0);
             frm.Close();
         }

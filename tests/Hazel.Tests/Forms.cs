@@ -72,6 +72,10 @@ namespace Hazel.Tests
         /// </summary>
         public static string Printed(Action Run)
         {
+            // Jobs sent earlier (receipts of other tests) land first, so none is read as Run's.
+            for (int i = 0; i < 100 && Output("lpstat", "-o") != ""; i++)
+                Thread.Sleep(200);
+            Thread.Sleep(1000);
             DateTime start = DateTime.Now.AddSeconds(-1);
             using (new Dialogs(frm => frm.Close()))
                 Run();
@@ -88,7 +92,12 @@ namespace Hazel.Tests
 
         static string PdfText(string File)
         {
-            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + File + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            return Output("pdftotext", "-layout \"" + File + "\" -");
+        }
+
+        static string Output(string Command, string Arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo(Command, Arguments) { UseShellExecute = false, RedirectStandardOutput = true });
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return text;

@@ -39,8 +39,6 @@ namespace Hazel.Tests
             Run("insert into SIDetailsPaymentBreakdown (InvoiceNo, PaymentMode, Amount, TransactionDate, UserName) values (8002, 'M-PESA', 250, '2026-03-05 10:00:00', 'cashier1')");
             Run("insert into Inventory (ProductID, QtyReceived, UnitPrice, Supplier, InvoiceNo, TransactionDate, UserName) values ('RTUSKER', 24, 180, 'Keg Ltd', 'K-77', '2026-03-02 09:00:00', 'admin')");
             Run("insert into Inventory (ProductID, QtyReceived, UnitPrice, Supplier, InvoiceNo, TransactionDate, UserName) values ('RCHIPS', 10, 60, 'Farm Co', 'F-12', '2026-03-05 09:00:00', 'admin')");
-            Run("insert into ProfitAndLossLog (InvoiceNo, ProductID, BuyingPrice, SellingPrice, Qty, ItemProfit, TotalProfit, TransactionDate, PaymentMode) values ('8001', 'RTUSKER', '180', '250', '2', '70', '140', '2026/03/02 10:00:00', 'CASH')");
-            Run("insert into ProfitAndLossLog (InvoiceNo, ProductID, BuyingPrice, SellingPrice, Qty, ItemProfit, TotalProfit, TransactionDate, PaymentMode) values ('8002', 'RTUSKER', '180', '250', '1', '70', '70', '2026/03/05 10:00:00', 'CASH')");
             Run("insert into Expenses (ExDate, Description, Amount, Recipient, PaymentType, Cashier) values ('2026-03-02', 'Charcoal', '800', 'Coal Co', 'CASH', 'admin')");
         }
 
@@ -79,13 +77,6 @@ namespace Hazel.Tests
             Assert.Equal(new[] { "8001", "8004" }, Column(shown.Item1, "InvoiceNo"));
             Assert.Equal("Sales Report", shown.Item2);
             Assert.Equal("Hazel Bar", Data.GetValueFromTable("top 1 CorporateName", "Audit", " order by ID desc", Db.ConString));
-        }
-
-        [Fact]
-        public void ProfitAndLossFindsTheRangeInsideAYear()
-        {
-            Tuple<DataTable, string> shown = Forms.Preview(() => Forms.Click(Reports("ADMIN", "admin", Day2, Day2), "btnProfitandLossReport_Click"));
-            Assert.Equal("70.00", Assert.Single(shown.Item1.Rows.Cast<DataRow>())["TotalProfit"].ToString());
         }
 
         [Fact]

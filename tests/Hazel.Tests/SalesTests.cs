@@ -33,6 +33,7 @@ namespace Hazel.Tests
             Product("SWATER", "Sales Water", "SBeer", 50, 20, "1", 0, 0);
             Product("SSODA", "Sales Soda", "SBeer", 60, 20, "1", 0, 0);
             Run("insert into exk ([User Name], [Password], [User Level], Discount, CanCloseBill) values ('scashier', 'x', 'CASHIER', '1', '1')");
+            Run("insert into exk ([User Name], [Password], [User Level], CategoriesAssigned) values ('sbeer', 'x', 'CASHIER', ',SBeer')");
             Run("insert into Customers (CustomerName, CustomerAddress) values ('Sales Client', 'Box 9')");
         }
 
@@ -297,6 +298,7 @@ namespace Hazel.Tests
                 Assert.Equal("(350.00)", Text(pos, "txtChange"));
                 bill = Pay(pos, "100", "btnCash");
                 Assert.Equal("0 100.00", Rows("select IsComplete, Payments from Invoice where InvoiceNo = " + bill).Single());
+                Assert.Empty(Rows("select ProductID from ProfitAndLossLog where InvoiceNo = '" + bill + "'"));
 
                 using (Answer(bill))
                     Forms.Click(pos, "btnBills_Click");
@@ -313,10 +315,19 @@ namespace Hazel.Tests
                 Forms.Click(pos, "btnAdd_Click");
                 Assert.Equal(bill, Pay(pos, "500", "btnCash"));
             }
-            Assert.Equal(new[] { "SLAGER", "SLAGER" }, Rows("select ProductId from SIDetails where InvoiceNo = " + bill));
+            // The second round's row has the VAT of its own quantity.
+            Assert.Equal(new[] { "SLAGER 40.00", "SLAGER 40.00" }, Rows("select ProductId, VATAmount from SIDetails where InvoiceNo = " + bill));
             Assert.Equal("500.00 500.00 1", Rows("select Amount, Payments, IsComplete from Invoice where InvoiceNo = " + bill).Single());
             Assert.Equal(new[] { "CASH 500.00" }, Rows("select PaymentMode, cast(Amount as decimal(18,2)) from SIDetailsPaymentBreakdown where InvoiceNo = " + bill));
             Assert.Equal(new[] { lager - 2, sold + 2 }, new[] { Stock("SLAGER"), Sold("SLAGER") });
+
+            // Settled, the bill's line is logged once at its cost, and Profit and Loss reads the log.
+            Assert.Equal("SLAGER 180.00 250.00 2.00 70.00 140.00 CASH", Rows("select ProductID, cast(BuyingPrice as decimal(18,2)), cast(SellingPrice as decimal(18,2)), cast(Qty as decimal(18,2)), " +
+                "cast(ItemProfit as decimal(18,2)), cast(TotalProfit as decimal(18,2)), PaymentMode from ProfitAndLossLog where InvoiceNo = '" + bill + "'").Single());
+            frmReports reports = new frmReports("", Db.ConString, "Hazel Bar", "16", "", "", "Hazel Bar", "", "", "", "", "", "", "", "Black", "Red", "admin", "ADMIN", "PDF");
+            reports.Show();
+            DataRow shown = Forms.Preview(() => Forms.Click(reports, "btnProfitandLossReport_Click")).Item1.Rows.Cast<DataRow>().Single(r => r["ProductID"].ToString() == "SLAGER");
+            Assert.Equal(Convert.ToDecimal(Value("sum(cast(TotalProfit as decimal(18,2)))", "ProfitAndLossLog", "ProductID = 'SLAGER'")), Convert.ToDecimal(shown["TotalProfit"]));
         }
 
         [Fact]
@@ -328,6 +339,16 @@ namespace Hazel.Tests
                     Forms.Click(pos, "cmdSelectClient_Click");
                 Assert.Equal(Value("CustomerID", "Customers", "CustomerName = 'Sales Client'"), Text(pos, "comboid"));
                 Assert.Equal("Sales Client Box 9", Text(pos, "ComboName") + " " + Text(pos, "ComboAddress"));
+
+                // Picked from the name box, the same client can be picked again on the next bill.
+                ComboBox names = Forms.Get<ComboBox>(pos, "ComboName");
+                int client = names.Items.IndexOf("Sales Client");
+                names.SelectedIndex = client;
+                Sell(pos, "SWATER");
+                Pay(pos, "50", "btnCash");
+                Assert.Equal("", Text(pos, "comboid"));
+                names.SelectedIndex = client;
+                Assert.Equal(Value("CustomerID", "Customers", "CustomerName = 'Sales Client'"), Text(pos, "comboid"));
             }
         }
 
@@ -383,6 +404,21 @@ namespace Hazel.Tests
                 }))
                     pos.setNewUser("scashier", "CASHIER");
                 Assert.Equal(new[] { false, false, true }, seen);
+
+                // Handed on to a user kept to SBeer and back to the admin, the screen lists each
+                // category once, and the filter with its label.
+                string[] categories = null;
+                bool label = false;
+                foreach (string user in new[] { "sbeer", "admin" })
+                    using (new Dialogs(frm =>
+                    {
+                        categories = Forms.Get<ListView>(pos, "lstCategories").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                        label = Forms.Get<Label>(pos, "lblCategory").Visible;
+                        frm.Hide();
+                    }))
+                        pos.setNewUser(user, user == "admin" ? "ADMIN" : "CASHIER");
+                Assert.Equal(categories.Distinct(), categories);
+                Assert.True(label);
             }
         }
 

@@ -31,7 +31,6 @@ namespace Hazel.Tests
             Product("S7CHIPS", "S7Food", 0);
             Product("S7WINE", "S7Wine", 0);
             Run("insert into Suppliers (SName) values ('S7 Keg Ltd')");
-            Run("insert into ExpenseCategory (CategoryName) values ('S7 Fuel')");
         }
 
         void Run(string Sql)
@@ -135,7 +134,8 @@ namespace Hazel.Tests
         {
             frmExpenses frm = Expenses();
             ComboBox category = Get<ComboBox>(frm, "cboCategory");
-            category.SelectedIndex = category.Items.IndexOf("S7 Fuel");
+            Assert.DoesNotContain("S7 Fuel", category.Items.Cast<string>());
+            category.Text = "S7 Fuel";
             Get<TextBox>(frm, "txtDescription").Text = "S7 Charcoal";
             Get<TextBox>(frm, "txtAmount").Text = "1,250.50";
             Get<TextBox>(frm, "txtRecipient").Text = "S7 Coal Co";
@@ -146,6 +146,9 @@ namespace Hazel.Tests
             Assert.Equal("S7 Fuel", row["Category"]);
             Assert.Equal("admin", row["Cashier"]);
             Assert.Equal("CASH", row["PaymentType"]);
+            // The category typed in was added once, and is offered from then on.
+            Assert.Equal(Value("CategoryId", "ExpenseCategory", "CategoryName = 'S7 Fuel'"), Value("CategoryCode", "Expenses", "Description = 'S7 Charcoal'"));
+            Assert.Contains("S7 Fuel", Get<ComboBox>(Expenses(), "cboCategory").Items.Cast<string>());
             Assert.Contains(Get<ListView>(frm, "lvExpenses").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "S7 Charcoal" && i.Text == "2026/Apr/07");
 
             string report = Forms.SavedPdf(() => Forms.Click(Reports(new DateTime(2026, 4, 7)), "btnExpensesReport_Click"));
@@ -196,8 +199,7 @@ namespace Hazel.Tests
             Get<TextBox>(expenses, "txtRecipient").Text = "S7 Nobody";
             Get<TextBox>(expenses, "txtAmount").Text = "100";
             Assert.Contains("category", Answered(() => Forms.Click(expenses, "btnSave_Click"), "btnYes"));
-            ComboBox category = Get<ComboBox>(expenses, "cboCategory");
-            category.SelectedIndex = category.Items.IndexOf("S7 Fuel");
+            Get<ComboBox>(expenses, "cboCategory").Text = "S7 Fuel";
             Get<TextBox>(expenses, "txtAmount").Text = "0";
             Assert.Contains("above zero", Answered(() => Forms.Click(expenses, "btnSave_Click"), "btnYes"));
             Assert.Equal("", Value("ID", "Expenses", "Description = 'S7 Refused'"));

@@ -209,8 +209,17 @@ namespace Hazel.Tests
         {
             Run("delete from exk where [User Name] = 'utseller'");
             Run("insert into exk ([User Name], [User Level], FullNames) values ('utseller', 'CASHIER', 'Seller')");
+            // The categories come from products saved in the inventory screen.
+            frmInventoryMgr inventory = new frmInventoryMgr(Db.ConString, "admin", "", "PDF", "ADMIN");
+            inventory.Show();
             foreach (string name in new[] { "UtBeer", "UtFood", "UtWine" })
-                Run("if not exists (select * from Category where CategoryID = '" + name + "') insert into Category (CategoryID, CategoryName, Hide) values ('" + name + "', '" + name + "', '0')");
+            {
+                Forms.Click(inventory, "btnNew_Click");
+                Forms.Get<TextBox>(inventory, "txtProductID").Text = Forms.Get<TextBox>(inventory, "txtDescription").Text = name + "Item";
+                Forms.Get<ComboBox>(inventory, "cmbCategory").Text = name;
+                Forms.Click(inventory, "btnSave_Click");
+            }
+            inventory.Close();
             frmUsers users = Open();
             string[] ticked = null;
             using (new Dialogs(frm =>
