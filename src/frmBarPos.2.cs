@@ -24,7 +24,7 @@ namespace Hazel
             lstCategories.SmallImageList = imlSmallIcons;
             lstCategories.LargeImageList = imlLargeIcons;
 
-            // Mono loads the form again when setNewUser shows it for the next user: the lists start
+            // Load runs again each time setNewUser shows the form for the next user: the lists start
             // afresh, so each category shows once.
             cmbCategory.Items.Clear();
             lstCategories.Items.Clear();

@@ -395,30 +395,27 @@ namespace Hazel.Tests
             using (frmBarPos pos = Screen("admin", "ADMIN"))
             {
                 Assert.True(Forms.Get<Button>(pos, "btnAdminPanel").Visible);
-                pos.Hide();
-                bool[] seen = null;
-                using (new Dialogs(frm =>
-                {
-                    seen = new[] { Forms.Get<bool>(pos, "UserisAdmin"), Forms.Get<Button>(pos, "btnAdminPanel").Visible, pos.Enabled };
-                    frm.Hide();
-                }))
-                    pos.setNewUser("scashier", "CASHIER");
-                Assert.Equal(new[] { false, false, true }, seen);
+                int loads = 0;
+                pos.Load += (s, e) => loads++;
 
-                // Handed on to a user kept to SBeer and back to the admin, the screen lists each
-                // category once, and the filter with its label.
-                string[] categories = null;
-                bool label = false;
+                // Each hand-on loads the screen once for its user: the cashier kept to SBeer gets
+                // no admin rights, no other category and no filter, and the admin after it gets
+                // every category once, with the filter and its label.
                 foreach (string user in new[] { "sbeer", "admin" })
+                {
+                    pos.Hide();
+                    object[] seen = null;
                     using (new Dialogs(frm =>
                     {
-                        categories = Forms.Get<ListView>(pos, "lstCategories").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                        label = Forms.Get<Label>(pos, "lblCategory").Visible;
+                        string[] categories = Forms.Get<ListView>(pos, "lstCategories").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                        seen = new object[] { Forms.Get<bool>(pos, "UserisAdmin"), Forms.Get<Button>(pos, "btnAdminPanel").Visible, pos.Enabled,
+                            Forms.Get<Label>(pos, "lblCategory").Visible, categories.Contains("SFood"), categories.Distinct().Count() == categories.Length, loads };
                         frm.Hide();
                     }))
                         pos.setNewUser(user, user == "admin" ? "ADMIN" : "CASHIER");
-                Assert.Equal(categories.Distinct(), categories);
-                Assert.True(label);
+                    bool admin = user == "admin";
+                    Assert.Equal(new object[] { admin, admin, true, admin, admin, true, admin ? 2 : 1 }, seen);
+                }
             }
         }
 
