@@ -366,15 +366,15 @@ namespace Hazel
             GetHazelSettings();
 
 
-            // ShowDialog throws if the form is already visible, so the caller must have hidden or
-            // closed it first. Mono's ShowDialog disables every open form, this one too once it
-            // has been shown before, so it enables itself again when it becomes visible.
             // Windows' ShowDialog raises Load on every call; Mono's only when it creates the
             // handle, which a screen first opened with Show() still holds, so Mono drops it here.
             if (Type.GetType("Mono.Runtime") != null && IsHandleCreated)
             {
                 DestroyHandle();
             }
+            // ShowDialog throws if the form is already visible, so the caller must have hidden or
+            // closed it first. Mono's ShowDialog disables every open form, this one too once it
+            // has been shown before, so it enables itself again when it becomes visible.
             EventHandler enable = null;
             enable = (s, e) => { VisibleChanged -= enable; Enabled = true; };
             VisibleChanged += enable;
