@@ -121,7 +121,9 @@ namespace Hazel
                             using (MemoryStream ms = new MemoryStream(arr))
                             {
                                 Bitmap bmp = new Bitmap(ms);
-                                pictBusinessLogo.Image = bmp;
+                                // A bitmap needs its stream while it lives, and this one closes below: the
+                                // logo shown is a copy that needs none.
+                                pictBusinessLogo.Image = new Bitmap(bmp);
                                 bmp.Save(filePath);
                             }
                         }
@@ -301,8 +303,9 @@ namespace Hazel
             {
                 try
                 {
-                    Bitmap bmp = new Bitmap(ms);
-                    return bmp;
+                    // The stream closes on return, so the caller gets a copy that does not need it.
+                    using (Bitmap bmp = new Bitmap(ms))
+                        return new Bitmap(bmp);
                 }
                 catch (Exception ex)
                 {
@@ -722,15 +725,17 @@ namespace Hazel
         private System.Data.DataTable GetDataTableFromCommand(SqlCommand cmd, String ConnectionString)
         {
             DataTable tmp = new DataTable();
-            SqlConnection cn = new SqlConnection(ConnectionString);
-            SqlDataAdapter dsd = new SqlDataAdapter();
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandTimeout = 180;
-            cn.Open();
-            cmd.Connection = cn;
-            dsd.SelectCommand = cmd;
-            dsd.Fill(tmp);
-            cn.Close();
+            using (SqlConnection cn = new SqlConnection(ConnectionString))
+            {
+                SqlDataAdapter dsd = new SqlDataAdapter();
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandTimeout = 180;
+                cn.Open();
+                cmd.Connection = cn;
+                dsd.SelectCommand = cmd;
+                dsd.Fill(tmp);
+                cn.Close();
+            }
             return tmp;
         }
 

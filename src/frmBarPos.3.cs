@@ -114,7 +114,7 @@ namespace Hazel
                             }
                             
 
-                            if (PayMustBeComplete && UserLevel!= "DIRECTOR" && decimal.Parse(txtPayments.Text) > 0)
+                            if (PayMustBeComplete && UserLevel!= "DIRECTOR" && decimal.Parse(txtPayments.Text) > 0 && decimal.Parse(txtPayments.Text) < decimal.Parse(dBill.Text))
                             {
                                 if (decimal.Parse(txtPayments.Text) < decimal.Parse(dBill.Text)) lblError.Text = "Payment received must be complete." + Environment.NewLine + "Please contact the Admin or Director.";
                                 Cursor.Current = Cursors.Default;
@@ -173,7 +173,7 @@ namespace Hazel
                                             btnSave.Focus();
                                             return;
                                         }
-                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-Pesa"));
+                                        decimal.TryParse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-Pesa"), out mpesaAmount);
                                         if (mpesaAmount == 0) return;
                                         cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount;
                                         sPaymentMode = cashAndMpesa.ToString();
@@ -193,7 +193,7 @@ namespace Hazel
                                             return;
                                         }
                                         ref2 = mpesaTransactionID;
-                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-pesa"));
+                                        decimal.TryParse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-pesa"), out mpesaAmount);
                                         if (mpesaAmount == 0) return;
                                         mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
                                         if (mpesaTransactionID == "")
@@ -203,7 +203,7 @@ namespace Hazel
                                             btnSave.Focus();
                                             return;
                                         }
-                                        mpesaTransactionID = "M-Pesa Ref: " + ref2 + " Card " + mpesaTransactionID;
+                                        mpesaTransactionID = "M-Pesa Ref: " + ref2 + " Card **" + AmaliDs.Getlast(mpesaTransactionID, 4);
                                         cashAndMpesa = decimal.Parse(txtPayments.Text) - decimal.Parse(mpesaAmount.ToString());
                                         sRstCA = cashAndMpesa.ToString();
                                         lvPaymentDetails = "M-Pesa " + mpesaAmount.ToString() + " Card " + sRstCA;
@@ -221,9 +221,10 @@ namespace Hazel
                                             btnSave.Focus();
                                             return;
                                         }
+                                        mpesaTransactionID = "**" + AmaliDs.Getlast(mpesaTransactionID, 4);
 
                                         sRstCA = frmKB.GetKeyboardText("", false, "Please enter amount received from Card");
-                                        if (decimal.Parse(sRstCA) == 0) return;
+                                        if (!decimal.TryParse(sRstCA, out decimal cardAmount) || cardAmount == 0) return;
                                         cashAndMpesa = decimal.Parse(txtPayments.Text) - decimal.Parse(sRstCA);
 
                                         sPaymentMode = cashAndMpesa.ToString();
@@ -255,6 +256,7 @@ namespace Hazel
                                             btnSave.Focus();
                                             return;
                                         }
+                                        mpesaTransactionID = "**" + AmaliDs.Getlast(mpesaTransactionID, 4);
 
                                         sRstCA = txtPayments.Text;
                                         lvPaymentDetails = "Card " + sRstCA;
@@ -289,6 +291,7 @@ namespace Hazel
                                             return;
                                         }
                                         chequeAmount = frmKB.GetKeyboardText("", false, "Please enter amount received via Cheque");
+                                        if (!decimal.TryParse(chequeAmount, out _)) return;
                                         chqRef1 = "CHEQUE NO. " + mpesaTransactionID + " M-Pesa ID ";
                                         mpesaTransactionID = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
                                         if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
@@ -299,7 +302,7 @@ namespace Hazel
                                             return;
                                         }
                                         ref2 = mpesaTransactionID;
-                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"));
+                                        if (!decimal.TryParse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"), out mpesaAmount)) return;
                                         chqRef1 = mpesaTransactionID + " Card : ";
                                         mpesaTransactionID = chqRef1 + "**" + AmaliDs.Getlast(frmKB.GetKeyboardNumberText("", false, "Please enter Card Details").ToString(), 4);
                                         if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
@@ -331,6 +334,7 @@ namespace Hazel
                                             return;
                                         }
                                         chequeAmount = frmKB.GetKeyboardNumberText("", false, "Please enter amount received via Cheque").ToString(); 
+                                        if (!decimal.TryParse(chequeAmount, out _)) return;
                                         chqRef1 = "CHEQUE NO. " + mpesaTransactionID + " M-Pesa ID ";
                                         mpesaTransactionID = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID").ToString();
                                         if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
@@ -340,7 +344,7 @@ namespace Hazel
                                             Cursor.Current = Cursors.Default;
                                             return;
                                         }
-                                        mpesaAmount = decimal.Parse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"));
+                                        if (!decimal.TryParse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"), out mpesaAmount)) return;
                                         cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(chequeAmount);
                                         sPaymentMode = cashAndMpesa.ToString();
                                         lvPaymentDetails = "Cheque " + chequeAmount + " Cash " + sPaymentMode + " Mpesa " + mpesaAmount.ToString();
@@ -358,8 +362,9 @@ namespace Hazel
                                             return;
                                         }
                                         sRstCA = frmKB.GetKeyboardNumberText("", false, "Please enter amount received from the card payment").ToString(); ;
+                                        if (!decimal.TryParse(sRstCA, out _)) return;
 
-                                        chqRef1 = "Card No. " + mpesaTransactionID + " M-Pesa ID ";
+                                        chqRef1 = "Card No. **" + AmaliDs.Getlast(mpesaTransactionID, 4) + " M-Pesa ID ";
                                         mpesaTransactionID = chqRef1 + frmKB.GetKeyboardNumberText("", false, "Please enter M-PESA transaction ID").ToString();
 
                                         if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
@@ -376,6 +381,7 @@ namespace Hazel
                                         }
                                         catch (Exception er)
                                         {
+                                            return;
                                         }
                                         cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(sRstCA);
                                         sPaymentMode = cashAndMpesa.ToString();
@@ -590,6 +596,7 @@ namespace Hazel
                                                 {
                                                     lblError.Text = "You are not allowed to close a bill." + Environment.NewLine + "Please contact your supervisor";
                                                     Cursor.Current = Cursors.Default;
+                                                    myConn.Close();
                                                     return;
                                                 }
                                                 TransactionCompleted = true;
@@ -628,6 +635,10 @@ namespace Hazel
                                             catch (Exception ea)
                                             {
                                                 WriteLog(" Exception adding new invoice record : " + ea.Message);
+                                                myConn.Close();
+                                                lblError.Text = "The bill was not saved: " + ea.Message;
+                                                Cursor.Current = Cursors.Default;
+                                                return;
                                             }
 
 

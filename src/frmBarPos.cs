@@ -272,7 +272,7 @@ namespace Hazel
             {
                 bool AutoLogOffPOS = clsData.CheckBool( clsData.GetValueFromTable("AutoLogOffPOSScreen", "Options", "", ConString));
                 groupAdminPanel.Visible = false;
-                chkAtoLogoff.Checked = false;
+                chkAtoLogoff.Checked = AutoLogOffPOS;
                 chkAtoLogoff.Visible = true;
             }
 
@@ -721,13 +721,13 @@ namespace Hazel
         {
             foreach (System.Windows.Forms.Control myChild in myControl.Controls)
             {
-                if (myControl is TextBox)
+                if (myChild is TextBox)
                 {
                 }
                 else
                 {
-                    myControl.BackColor = BackGroundColour;
-                    myControl.ForeColor = Color.White;
+                    myChild.BackColor = BackGroundColour;
+                    myChild.ForeColor = Color.White;
                     UpdateColorControls(myChild, BackGroundColour);
                 }
             }

@@ -163,6 +163,18 @@ namespace Hazel.Tests
                 Assert.Contains("SBeer", Forms.Get<ListView>(pos, "lstCategories").Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Contains("Sales Client", Forms.Get<ComboBox>(pos, "ComboName").Items.Cast<string>());
                 Assert.Contains("SLAGER", Items(pos));
+                Assert.False(Forms.Get<CheckBox>(pos, "chkAtoLogoff").Checked);
+            }
+            // A cashier's screen follows the auto-logoff option.
+            Run("update Options set AutoLogOffPOSScreen = '1'");
+            try
+            {
+                using (frmBarPos pos = Screen())
+                    Assert.True(Forms.Get<CheckBox>(pos, "chkAtoLogoff").Checked);
+            }
+            finally
+            {
+                Run("update Options set AutoLogOffPOSScreen = '0'");
             }
         }
 
@@ -283,6 +295,15 @@ namespace Hazel.Tests
                 string split = Pay(pos, "300", "btnCashMpesa", "QX12AB", "100");
                 Assert.Equal("CASH AND M-PESA QX12AB", Value("PaymentMode + ' ' + PaymentReference", "Invoice", "InvoiceNo = " + split));
                 Assert.Equal(new[] { "CASH 200.00", "M-PESA 100.00" }, Rows("select PaymentMode, cast(Amount as decimal(18,2)) from SIDetailsPaymentBreakdown where InvoiceNo = " + split + " order by PaymentMode"));
+
+                // An M-Pesa amount that is no number, or is cancelled, stops the save. With complete
+                // payment required, a bill paid in full saves, and a card is kept by its last four digits.
+                Sell(pos, "SWATER");
+                Assert.Equal(split, Pay(pos, "50", "btnCashMpesa", "QX12AB", "abc"));
+                Assert.Equal(split, Pay(pos, "50", "btnCashMpesaAndCard", "4111111111111111", "20", "QX12AB"));
+                typeof(frmBarPos).GetField("PayMustBeComplete", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pos, true);
+                string card = Pay(pos, "50", "btnCard", "4111111111111111");
+                Assert.Equal("CARD **1111", Value("PaymentMode + ' ' + PaymentReference", "Invoice", "InvoiceNo = " + card));
             }
         }
 
