@@ -69,18 +69,17 @@ namespace Hazel
         }
         public void UpdateColorControls(Control myControl, System.Drawing.Color BackGroundColour)
         {
-            // The TextBox check tests the parent, not the child, so when the parent is a TextBox
-            // the walk stops there. A control with no children is never recoloured, because
-            // colours are set only inside the loop.
+            // Each child is recoloured and walked in turn; text boxes and what they hold keep
+            // their colours.
             foreach (Control thisControl in myControl.Controls)
             {
-                if (myControl is TextBox)
+                if (thisControl is TextBox)
                 {
                     //Dont set the textboxes colour
-                    return;
+                    continue;
                 }
-                myControl.BackColor = BackGroundColour;
-                myControl.ForeColor = System.Drawing.Color.White;
+                thisControl.BackColor = BackGroundColour;
+                thisControl.ForeColor = System.Drawing.Color.White;
                 UpdateColorControls(thisControl, BackGroundColour);
             }
         }
@@ -138,9 +137,9 @@ namespace Hazel
         }
         private void LoadBusinessOption()
         {
-            System.Data.SqlClient.SqlConnection retailConnection = new System.Data.SqlClient.SqlConnection(ConString);
+            using System.Data.SqlClient.SqlConnection retailConnection = new System.Data.SqlClient.SqlConnection(ConString);
             retailConnection.Open();
-            System.Data.SqlClient.SqlCommand retailCommand = new System.Data.SqlClient.SqlCommand("select AutoLogOffPOSScreen, VAT as VATEnabled, Pic, VATRate, InvoiceFooter1, ReportFooter, Company_Name, Slogan, Location, Address1, Address2, Address3, Telephone_Numbers, VAT_Number, ClientID from Options with(nolock)", retailConnection);
+            using System.Data.SqlClient.SqlCommand retailCommand = new System.Data.SqlClient.SqlCommand("select AutoLogOffPOSScreen, VAT as VATEnabled, Pic, VATRate, InvoiceFooter1, ReportFooter, Company_Name, Slogan, Location, Address1, Address2, Address3, Telephone_Numbers, VAT_Number, ClientID from Options with(nolock)", retailConnection);
             // Only the first row of Options is read; if the table is empty, every field keeps its
             // earlier value and the title is left unchanged.
             using (System.Data.SqlClient.SqlDataReader dr = retailCommand.ExecuteReader())
@@ -207,6 +206,7 @@ namespace Hazel
                         using (System.IO.MemoryStream ms = new System.IO.MemoryStream(imageBytes))
                         {
                             System.Drawing.Bitmap bm = new System.Drawing.Bitmap(ms);
+                            bm.Dispose();
                         }
                     }
                 }
@@ -289,7 +289,7 @@ namespace Hazel
         {
             try
             {
-                frmSystemSettings frm = new frmSystemSettings(HazelUserName, ClientID, BusinessName, ConString, BackgroundColour, ButtonColour);
+                using frmSystemSettings frm = new frmSystemSettings(HazelUserName, ClientID, BusinessName, ConString, BackgroundColour, ButtonColour);
                 lblInfo.Text = "Backing up database...";
 
                 // The server name and database name come from the connection string itself, so the

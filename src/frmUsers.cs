@@ -340,7 +340,8 @@ namespace Hazel
                         ChangesMade = ChangesMade + "Can Give Discount : True<br>";
                     }
                     cmdInsert.Parameters.AddWithValue("CreatedBy", HazelUserName);
-                    cmdInsert.Parameters.AddWithValue("@Password", txtUserName.Text);
+                    // The add form offers no password: a new user logs on with the access code chosen here.
+                    cmdInsert.Parameters.AddWithValue("@Password", DBNull.Value);
                     cmdInsert.Parameters.AddWithValue("@LoggedIn", "0");
                     cmdInsert.Parameters.AddWithValue("@IDNumber", txtIDNumber.Text);
                     cmdInsert.Parameters.AddWithValue("@Address", txtAddress.Text);
@@ -425,6 +426,7 @@ namespace Hazel
 
                         lblError.Text = "An error occurred while adding the user. Please check your entry. \n" + ex.Message;
                         WriteLog(" Exception adding user to the system : " + txtUserName.Text + " Exception " + ex.Message);
+                        cnn.Close();
                         return;
                     }
                     if (lblpicName.Text != "")
@@ -713,6 +715,7 @@ namespace Hazel
 
                         lblError.Text = "An error occurred while editing the user. Please check your entry. \n" + ex.Message;
                         WriteLog(" Exception editing user : " + txtUserName.Text + " Exception " + ex.Message);
+                        cnn.Close();
                         return;
                     }
                     if (lblpicName.Text != "")
@@ -1107,7 +1110,7 @@ namespace Hazel
                 chkWebAccess.Checked = false;
                 chkPOrders.Checked = true;
                 chkManageInventory.Checked = false;
-                chkManageUsers.Checked = true;
+                chkManageUsers.Checked = false;
                 chkDiscount.Checked = true;
                 chkCanCloseBill.Checked = false;
                 chkManageCustomers.Checked = false;

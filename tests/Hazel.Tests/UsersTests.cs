@@ -106,6 +106,8 @@ namespace Hazel.Tests
                 DataRow row = User("utcashier");
                 Assert.Equal("CASHIER", row["User Level"]);
                 Assert.Equal("4321", row["AccessCode"]);
+                // The user name is not stored as a password: the new user logs on with the access code.
+                Assert.Equal(DBNull.Value, row["Password"]);
                 Assert.Equal("1", row["Backup"]);
                 Assert.Equal("1", row["CanCloseBill"]);
                 Assert.Equal("0", row["Users"]);
@@ -196,6 +198,12 @@ namespace Hazel.Tests
             Fill(frm, "utpic", "CASHIER");
             Forms.Get<Label>(frm, "lblpicName").Text = photo;
             Answer(() => Forms.Click(frm, "btnSave_Click"), null);
+            // Waiters and POS assistants, like cashiers, are not given the right to manage users.
+            foreach (string group in new[] { "WAITER", "POS ASSISTANT" })
+            {
+                Fill(frm, "utnopic", group);
+                Assert.False(Forms.Get<CheckBox>(frm, "chkManageUsers").Checked);
+            }
             Fill(frm, "utnopic", "CASHIER");
             Assert.True(Forms.Get<CheckBox>(frm, "chkCanCloseBill").Checked);
             Answer(() => Forms.Click(frm, "btnSave_Click"), null);
