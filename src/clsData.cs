@@ -45,7 +45,7 @@ namespace Hazel
         /// </summary>
         public DataTable FillDataTable(string SQL, string ConnectionString)
         {
-            SqlConnection objConn = new SqlConnection(ConnectionString);
+            using SqlConnection objConn = new SqlConnection(ConnectionString);
 
             objConn.Open();
 
@@ -68,7 +68,7 @@ namespace Hazel
         /// </summary>
         public DataTable FillDataTable(string SQL, string ConnectionString, params SqlParameter[] Parameters)
         {
-            SqlConnection objConn = new SqlConnection(ConnectionString);
+            using SqlConnection objConn = new SqlConnection(ConnectionString);
 
             objConn.Open();
 
@@ -91,7 +91,7 @@ namespace Hazel
         {
             try
             {
-                SqlConnection objConn = new SqlConnection(ConnectionString);
+                using SqlConnection objConn = new SqlConnection(ConnectionString);
 
                 objConn.Open();
 
@@ -128,7 +128,7 @@ namespace Hazel
         {
             try
             {
-                SqlConnection objConn = new SqlConnection(ConnectionString);
+                using SqlConnection objConn = new SqlConnection(ConnectionString);
 
                 objConn.Open();
 
@@ -427,7 +427,7 @@ namespace Hazel
             {
                 WriteLog(" Debug Only : ExcecuteQuery SQL : " + SQLQuery);
 
-                SqlConnection objConn = new SqlConnection(ConnectionString);
+                using SqlConnection objConn = new SqlConnection(ConnectionString);
 
                 objConn.Open();
 
@@ -1086,7 +1086,7 @@ namespace Hazel
 
             objData.ExcecuteQuery("ALTER TABLE [Product] ADD Pic Image NULL", ConString);
 
-            objData.ExcecuteQuery("ALTER View SIDetailsReportView as SELECT top 100 percent   CONVERT(nvarchar(15), CAST(TransactionDate AS datetime), 111) TransactionDate,  Invoice.PaymentMode,  Invoice.InvoiceNo,Invoice.UserName, Product.KitchenOrder,  SIDetails.ProductId, Product.Name, Product.Description, SIDetails.QtySold, SIDetails.SChargeAmount, SIDetails.VATAmount, UnitRate = (Select case SIDetails.QtySold when NULL then '0' WHEN 0 THEN '0' ELSE SIDetails.TAmount/SIDetails.QtySold end) , SIDetails.TAmount, SellingPrice = SIDetails.TAmount/SIDetails.QtySold, SIDetails.TrainingLevy, SIDetails.Void, SIDetails.VoidReason, SIDetails.Category, SIDetails.TimeOfOrder, SIDetails.Specification, SIDetails.ShiftDate, SIDetails.UnitPrice FROM (Product RIGHT OUTER JOIN SIDetails ON Product.ProductId = SIDetails.ProductId) INNER JOIN Invoice ON SIDetails.InvoiceNo = Invoice.InvoiceNo  ORDER BY SIDetails.TimeOfOrder Asc, SIDetails.ProductId", ConString);
+            objData.ExcecuteQuery("ALTER View SIDetailsReportView as SELECT top 100 percent   CONVERT(nvarchar(15), CAST(TransactionDate AS datetime), 111) TransactionDate,  Invoice.PaymentMode,  Invoice.InvoiceNo,Invoice.UserName, Product.KitchenOrder,  SIDetails.ProductId, Product.Name, Product.Description, SIDetails.QtySold, SIDetails.SChargeAmount, SIDetails.VATAmount, UnitRate = (Select case SIDetails.QtySold when NULL then '0' WHEN 0 THEN '0' ELSE SIDetails.TAmount/SIDetails.QtySold end) , SIDetails.TAmount, SellingPrice = (Select case SIDetails.QtySold when NULL then '0' WHEN 0 THEN '0' ELSE SIDetails.TAmount/SIDetails.QtySold end), SIDetails.TrainingLevy, SIDetails.Void, SIDetails.VoidReason, SIDetails.Category, SIDetails.TimeOfOrder, SIDetails.Specification, SIDetails.ShiftDate, SIDetails.UnitPrice FROM (Product RIGHT OUTER JOIN SIDetails ON Product.ProductId = SIDetails.ProductId) INNER JOIN Invoice ON SIDetails.InvoiceNo = Invoice.InvoiceNo  ORDER BY SIDetails.TimeOfOrder Asc, SIDetails.ProductId", ConString);
 
 
             objData.ExcecuteQuery("ALTER TABLE [Exk] ADD MSRCOde varchar(Max) DEFAULT '' NOT NULL", ConString);
@@ -1135,7 +1135,7 @@ namespace Hazel
             objData.ExcecuteQuery("ALTER TABLE [SIDetailsArchive] ADD  Specification varchar(50) DEFAULT '' NOT NULL", ConString);
 
 
-            objData.ExcecuteQuery("ALTER View [dbo].[SalesRep] as SELECT Invoice.InvoiceDate,Invoice.InvoiceNo, SIDetails.ProductId, SIDetails.Specification, Product.Description, SIDetails.QtySold, SIDetails.SChargeAmount, SIDetails.VATAmount, SIDetails.TAmount/SIDetails.QtySold AS UnitRate, SIDetails.TAmount, Product.SellingPrice, SIDetails.TrainingLevy, SIDetails.Void, SIDetails.VoidReason, Invoice.UserName FROM (Product RIGHT JOIN SIDetails ON Product.ProductId = SIDetails.ProductId) INNER JOIN Invoice ON SIDetails.InvoiceNo = Invoice.InvoiceNo;", ConString);
+            objData.ExcecuteQuery("ALTER View [dbo].[SalesRep] as SELECT Invoice.InvoiceDate,Invoice.InvoiceNo, SIDetails.ProductId, SIDetails.Specification, Product.Description, SIDetails.QtySold, SIDetails.SChargeAmount, SIDetails.VATAmount, UnitRate = (Select case SIDetails.QtySold when NULL then '0' WHEN 0 THEN '0' ELSE SIDetails.TAmount/SIDetails.QtySold end), SIDetails.TAmount, Product.SellingPrice, SIDetails.TrainingLevy, SIDetails.Void, SIDetails.VoidReason, Invoice.UserName FROM (Product RIGHT JOIN SIDetails ON Product.ProductId = SIDetails.ProductId) INNER JOIN Invoice ON SIDetails.InvoiceNo = Invoice.InvoiceNo;", ConString);
 
             objData.ExcecuteQuery("ALTER VIEW SalesDetailsView AS SELECT TOP (100) PERCENT SIDetails.ProductId, Product.Description,  Product.CategoryId, SIDetails.QtySold, Invoice.InvoiceDate, Invoice.UserName, SIDetails.TimeOfOrder, SIDetails.ShiftDate, CONVERT(VARCHAR(10),InvoiceDate,110) As FormattedDate FROM Product  RIGHT OUTER  JOIN SIDetails ON Product.ProductId = SIDetails.ProductId INNER JOIN Invoice ON SIDetails.InvoiceNo = Invoice.InvoiceNo ORDER BY Invoice.InvoiceDate", ConString);
 

@@ -34,6 +34,11 @@ namespace Hazel.Tests
             SqlException missing = Assert.Throws<SqlException>(() => Data.FillDataTable("select * from NoSuchTable", Db.ConString));
             Assert.Contains("NoSuchTable", missing.Message);
             Assert.NotEqual("Success", Data.ExcecuteQuery("update NoSuchTable set x = 1", Db.ConString));
+
+            // A failed statement gives its connection back: with a pool of one, the next still runs.
+            string poolOfOne = Db.ConString + ";Max Pool Size=1;Connect Timeout=3";
+            Assert.NotEqual("Success", Data.ExcecuteQuery("update NoSuchTable set x = 1", poolOfOne));
+            Assert.Equal("Success", Data.ExcecuteQuery("update Options set VATRate = VATRate", poolOfOne));
         }
 
         [Fact]
@@ -80,6 +85,8 @@ namespace Hazel.Tests
         public void SchemaUpgradeRunsTwiceAndTheReportViewsStillAnswer()
         {
             string upgrade = Db.ConString.Replace("Initial Catalog=Hazel", "Initial Catalog=Upgrade");
+            Assert.Equal("Success", Data.ExcecuteQuery("insert into Invoice (InvoiceNo, Amount, InvoiceDate, UserName, IsComplete) values (9, '0', '2026/Mar/02 10:00:00', 'admin', '1')", upgrade));
+            Assert.Equal("Success", Data.ExcecuteQuery("insert into SIDetails (InvoiceNo, ProductId, QtySold, TAmount, TransactionDate, TimeOfOrder) values (9, 'ZEROQTY', 0, 0, '2026/Mar/02', '2026/Mar/02 10:00:00')", upgrade));
             using (new Dialogs(frm => frm.Close()))
             {
                 Data.UpdateHazelSQLTables(upgrade, "admin", "Black", "", "Red");
@@ -87,6 +94,9 @@ namespace Hazel.Tests
             }
             foreach (string view in new[] { "SIDetailsReportView", "SIDetailsView", "PQuery", "ProfitAndLossView" })
                 Assert.NotNull(Data.FillDataTable("select * from " + view, upgrade));
+            // A zero-quantity line's price and rate are 0, not a division by zero.
+            Assert.Equal("0", Data.FillDataTable("select SellingPrice from SIDetailsReportView where ProductId = 'ZEROQTY'", upgrade).Rows[0][0].ToString());
+            Assert.Equal("0", Data.FillDataTable("select UnitRate from SalesRep where ProductId = 'ZEROQTY'", upgrade).Rows[0][0].ToString());
             Assert.Equal("0", Microsoft.Win32.Registry.GetValue(DatabaseFixture.SettingsKey, "UpdateTables", null));
         }
     }
