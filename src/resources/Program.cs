@@ -80,7 +80,7 @@ namespace Hazel.resources
                         // is skipped.
                         foreach (string file in Directory.GetFiles(Path.GetTempPath(), "*.AOF", SearchOption.TopDirectoryOnly))
                         {
-                            if(file.Contains(".AOF"))
+                            if(file.ToUpper().Contains(".AOF"))
                                 HsPrior = true;
                         }
                         if(!HsPrior)
@@ -144,8 +144,8 @@ namespace Hazel.resources
             catch (Exception er) { }
         }
         /// <summary>
-        /// Appends the address both to the temp folder and next to the executable, so a later
-        /// non-network-deployed start can read it back.
+        /// Appends the address to the temp folder and writes it next to the executable, replacing
+        /// the last one, so a later non-network-deployed start can read it back.
         /// </summary>
         private static void WriteAppPath(string Message)
         {
@@ -160,7 +160,7 @@ namespace Hazel.resources
                 string LogPath = System.IO.Path.GetTempPath() + "PriberexPath.txt";
                 File.AppendAllText(LogPath, ms.ToString());
                 string P2 = System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "PriberexPath.txt";
-                File.AppendAllText(P2, ms.ToString());
+                File.WriteAllText(P2, ms.ToString());
             }
             catch (Exception er) { }
         }
@@ -170,11 +170,15 @@ namespace Hazel.resources
             Process[] procs = Process.GetProcessesByName(curr.ProcessName);
             foreach (Process p in procs)
             {
-                // Reading MainModule of another user's or an elevated process can throw, and
-                // nothing here catches that.
-                if ((p.Id != curr.Id) &&
-                         (p.MainModule.FileName == curr.MainModule.FileName))
-                    return p;
+                // Reading MainModule of another user's or an elevated process can throw; such a
+                // process is passed over.
+                try
+                {
+                    if ((p.Id != curr.Id) &&
+                             (p.MainModule.FileName == curr.MainModule.FileName))
+                        return p;
+                }
+                catch (Exception er) { }
             }
             return null;
         }
@@ -215,8 +219,7 @@ namespace Hazel.resources
                         ret = "";
                 }
             }
-            // Stripping newlines removes the line break WriteAppPath adds. Several appended
-            // addresses would run together into one string.
+            // Stripping newlines removes the line break WriteAppPath adds.
             return ret.Replace(Environment.NewLine, "");
         }
 

@@ -210,6 +210,29 @@ namespace Hazel.Tests
             }
         }
 
+        [Fact]
+        public void TheServiceAddressBesideTheProgramIsTheLastOneWritten()
+        {
+            Type start = typeof(frmAdminLogon).Assembly.GetType("Hazel.resources.Program");
+            string beside = Path.Combine(Path.GetDirectoryName(start.Assembly.Location), "PriberexPath.txt");
+            File.Delete(beside);
+            // Two network-deployed starts; a later start that is not reads this file when the temp copy is gone.
+            foreach (string till in new[] { "till1", "till2" })
+            {
+                File.Delete(Path.Combine(Path.GetTempPath(), "PriberexPath.txt"));
+                start.GetMethod("WriteAppPath", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "http://" + till + "/FileManager.asmx?wsdl" });
+            }
+            File.Delete(Path.Combine(Path.GetTempPath(), "PriberexPath.txt"));
+            try
+            {
+                Assert.Equal("http://till2/FileManager.asmx?wsdl", File.ReadAllText(beside).Replace(Environment.NewLine, ""));
+            }
+            finally
+            {
+                File.Delete(beside);
+            }
+        }
+
         static string TempFile(string Name)
         {
             return File.ReadAllText(Path.Combine(Path.GetTempPath(), Name));
