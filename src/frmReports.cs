@@ -204,8 +204,8 @@ namespace Hazel
         /// </summary>
         public static Image ResizeImage(string file, int width, int height)
         {
-            Image imgToResize = Image.FromFile(file);
-            return ResizeImage(imgToResize, width, height);
+            using (Image imgToResize = Image.FromFile(file))
+                return ResizeImage(imgToResize, width, height);
         }
 
 
@@ -239,8 +239,8 @@ namespace Hazel
             int destWidth = (int)(sourceWidth * nPercent);
             int destHeight = (int)(sourceHeight * nPercent);
 
-            // The caller owns the returned bitmap. The source image loaded by the file overload is
-            // not disposed here.
+            // The caller owns the returned bitmap. The source image is not disposed here; the
+            // file overload disposes the one it loads.
             Bitmap b = new Bitmap(destWidth, destHeight);
             Graphics g = Graphics.FromImage(b);
             g.InterpolationMode =
@@ -1032,7 +1032,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 // used. Receiving 5 units at 100 with a discounted price of 90 gives 450. The left
                 // join keeps inventory rows whose product no longer exists, with NULL product
                 // columns. Rows with QtyReceived of 0 are excluded.
-                string query1 = "Select *,(Select case Inventory.DiscountedUnitPrice when '0.0000' then QtyReceived * Inventory.UnitPrice else QtyReceived * Inventory.DiscountedUnitPrice end) TotalUnitPrice, Product.Quantity, Product.CategoryId, Product.Name ProductName from Inventory left outer join Product on product.ProductId = Inventory.ProductId  Where QtyReceived <> 0 and  (CONVERT(VARCHAR(11),Inventory.TransactionDate,111)) BETWEEN '" + Dt1 + "' and '" + DT2 + "' and Supplier  like '%" + SqlText(ddlSupplierName.Text) + "%' order by CONVERT(VARCHAR(11),Inventory.TransactionDate,111), Supplier, InvoiceNo, ID";
+                string query1 = "Select *,(Select case Inventory.DiscountedUnitPrice when '0.0000' then QtyReceived * Inventory.UnitPrice else QtyReceived * Inventory.DiscountedUnitPrice end) TotalUnitPrice, Product.Quantity, Product.CategoryId, Product.Name ProductName from Inventory left outer join Product on product.ProductId = Inventory.ProductId  Where QtyReceived <> 0 and  (CONVERT(VARCHAR(11),Inventory.TransactionDate,111)) BETWEEN '" + Dt1 + "' and '" + DT2 + "' and Supplier  like '%" + SqlText(ddlSupplierName.Text.Trim()) + "%' order by CONVERT(VARCHAR(11),Inventory.TransactionDate,111), Supplier, InvoiceNo, ID";
                 myDataTable = AmaliDs.FillDataTable(query1, ConString);
                 if (myDataTable.Rows.Count != 0)
                 {

@@ -38,7 +38,7 @@ namespace Hazel.Tests
             Run("insert into SIDetailsPaymentBreakdown (InvoiceNo, PaymentMode, Amount, TransactionDate, UserName) values (8001, 'CASH', 650, '2026-03-02 10:00:00', 'admin')");
             Run("insert into SIDetailsPaymentBreakdown (InvoiceNo, PaymentMode, Amount, TransactionDate, UserName) values (8002, 'M-PESA', 250, '2026-03-05 10:00:00', 'cashier1')");
             Run("insert into Inventory (ProductID, QtyReceived, UnitPrice, Supplier, InvoiceNo, TransactionDate, UserName) values ('RTUSKER', 24, 180, 'Keg Ltd', 'K-77', '2026-03-02 09:00:00', 'admin')");
-            Run("insert into Inventory (ProductID, QtyReceived, UnitPrice, Supplier, InvoiceNo, TransactionDate, UserName) values ('RCHIPS', 10, 60, 'Farm Co', 'F-12', '2026-03-05 09:00:00', 'admin')");
+            Run("insert into Inventory (ProductID, QtyReceived, UnitPrice, Supplier, InvoiceNo, TransactionDate, UserName) values ('RCHIPS', 10, 60, 'Farmers', 'F-12', '2026-03-05 09:00:00', 'admin')");
             Run("insert into Expenses (ExDate, Description, Amount, Recipient, PaymentType, Cashier) values ('2026-03-02', 'Charcoal', '800', 'Coal Co', 'CASH', 'admin')");
         }
 
@@ -92,6 +92,9 @@ namespace Hazel.Tests
         {
             frmReports frm = Reports("ADMIN", "admin", Day1, Day1);
             Assert.Equal(new[] { "K-77" }, Column(Forms.Preview(() => Forms.Click(frm, "btnReceivedStockReport_Click")).Item1, "InvoiceNo"));
+            frmReports all = Reports("ADMIN", "admin", Day1, Day2);
+            Forms.Get<ComboBox>(all, "ddlSupplierName").Text = " "; // the blank supplier entry: every supplier
+            Assert.Equal(new[] { "F-12", "K-77" }, Column(Forms.Preview(() => Forms.Click(all, "btnReceivedStockReport_Click")).Item1, "InvoiceNo"));
             DataTable changes = Forms.Preview(() => Forms.Click(frm, "btnInventoryChanges_Click")).Item1;
             Assert.Equal(new[] { "Tusker" }, Column(changes, "ProductName"));
             Assert.Equal(new[] { "8001" }, Column(Forms.Preview(() => Forms.Click(Reports("ADMIN", "admin", Day1, Day1), "btnPaymentBreakDownReport_Click")).Item1, "InvoiceNo"));
