@@ -96,8 +96,8 @@ namespace Hazel
         public static Image ResizeImage(string file, int width, int height)
         {
 
-            Image imgToResize = Image.FromFile(file);
-            return ResizeImage(imgToResize, width, height);
+            using (Image imgToResize = Image.FromFile(file))
+                return ResizeImage(imgToResize, width, height);
         }
         /// <summary>
         /// Scales by the smaller of the two ratios, so the aspect ratio is kept and the result fits
@@ -519,15 +519,15 @@ namespace Hazel
                 }
                 catch (Exception ex) { }
 
-                // An empty result, whether there is no row for this computer or its POS printer is
-                // blank, leads to an insert; otherwise this computer's row is updated.
-                string Pox = CL.GetValueFromTable("POSPrinter", "PrintOptions", " where ComputerName ='" + Environment.MachineName + "'", ConString);
+                // With no row for this computer the options are inserted; otherwise this computer's
+                // row is updated, even when its POS printer is blank.
+                string Pox = CL.GetValueFromTable("ComputerName", "PrintOptions", " where ComputerName ='" + Environment.MachineName + "'", ConString);
                 if (Pox == "")
                 {
                     string strInsert =
                        "INSERT INTO [PrintOptions]([POSPrinter],[CaptainOrderPrinter],[KitchenPrinter],ETRPrinter,[UserName],[ComputerName],DateOfEntry, SyncDirection)VALUES(@POSPrinter,@CaptainOrderPrinter,@KitchenPrinter,@ETRPrinter,@UserName,@ComputerName,@DateOfEntry,@SyncDirection)";
 
-                    SqlConnection cnn = new SqlConnection(ConString);
+                    using SqlConnection cnn = new SqlConnection(ConString);
                     cnn.Open();
 
                     SqlCommand cmdInsert = new SqlCommand(strInsert, cnn);
@@ -541,8 +541,8 @@ namespace Hazel
                     cmdInsert.Parameters.AddWithValue("@DateOfEntry", DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss"));
                     cmdInsert.Parameters.AddWithValue("@SyncDirection", "UP");
 
-                    // An insert failure is only logged, the success message is not set, and the
-                    // local files are still written below.
+                    // An insert failure is logged and passed on to the outer catch, which shows it,
+                    // so the local files below are not written.
                     try
                     {
 
@@ -555,6 +555,7 @@ namespace Hazel
                     catch (Exception ex)
                     {
                         WriteLog(" Save Printer exception " + ex.Message);
+                        throw;
                     }
 
                 }
@@ -564,7 +565,7 @@ namespace Hazel
                        "Update PrintOptions set ETRPrinter=@ETRPrinter,SyncDirection=@SyncDirection,POSPrinter=@POSPrinter,CaptainOrderPrinter=@CaptainOrderPrinter,KitchenPrinter=@KitchenPrinter, DateOfEntry=@DateOfEntry" +
                        "  where ComputerName=@ComputerName";
 
-                    SqlConnection cnn = new SqlConnection(ConString);
+                    using SqlConnection cnn = new SqlConnection(ConString);
                     cnn.Open();
 
                     SqlCommand cmdInsert = new SqlCommand(strInsert, cnn);

@@ -263,6 +263,14 @@ namespace Hazel.Tests
                 Run("update Options set DefaultPrinterName = 'PDF', CaptainOrderPrinterName = 'PDF', KitchenOrderPrinterName = 'PDF'");
                 frm = PrintOptions(Con);
                 Assert.Equal(new[] { "PDF", "PDF", "PDF", "EtrQ2" }, Choices(frm));
+                // A computer with no POS printer keeps its one row, and its ETR printer loads back.
+                Choose(frm, "", "PDF", "PDF", "EtrQ3");
+                Forms.Click(frm, "btnSave_Click");
+                Choose(frm, "", "PDF", "PDF", "EtrQ4");
+                Forms.Click(frm, "btnSave_Click");
+                frm.Close();
+                frm = PrintOptions(Con);
+                Assert.Equal("EtrQ4", Choices(frm)[3]);
                 frm.Close();
             });
         }
