@@ -138,17 +138,16 @@ namespace Hazel
         }
         private string MACAddress;
         /// <summary>
-        /// This recurses through the whole control tree. The TextBox test looks at the parent being
-        /// coloured, not at the child c.
+        /// This recurses through the whole control tree, colouring each child but text boxes.
         /// </summary>
         public void UpdateColorControls(Control myControl, Color BackGroundColour)
         {
             foreach (Control c in myControl.Controls)
             {
-                if (myControl is TextBox)
+                if (c is TextBox)
                     continue;
-                myControl.BackColor = BackGroundColour;
-                myControl.ForeColor = Color.White;
+                c.BackColor = BackGroundColour;
+                c.ForeColor = Color.White;
                 UpdateColorControls(c, BackGroundColour);
             }
         }
