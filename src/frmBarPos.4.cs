@@ -279,11 +279,14 @@ namespace Hazel
                 {
 
                     myCommand.ExecuteNonQuery();
-                    MyConnection2.Close();
                 }
                 catch (Exception ex7)
                 {
                     WriteLog(" Exception adding new invoice record : " + ex7.Message + " SQL = " + s2);
+                }
+                finally
+                {
+                    MyConnection2.Close();
                 }
                 // Doubled quotes are needed because the id is concatenated into SQL text rather
                 // than passed as a parameter.
@@ -296,7 +299,7 @@ namespace Hazel
                 if (newSelectWaiter != "")
                     if (UseShift)
                         SqlExecuteStr = "BEGIN if (NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + QuoteSqlText(HazelBusinessDate) + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + InventoryQty + "','" + QuoteSqlText(lblUserName.Text) + "', '" + QuoteSqlText(HazelBusinessDate) + "') " +
-                 "     END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + InventoryQty + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'  END    END";
+                 "     END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + InventoryQty + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + QuoteSqlText(HazelBusinessDate) + "'  END    END";
                     else
                         SqlExecuteStr = "BEGIN if (NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + InventoryQty + "','" + QuoteSqlText(lblUserName.Text) + "', '" + System.DateTime.Now.ToString("dd MMM yyyy") + "') " +
                  "     END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + InventoryQty + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'  END    END";
@@ -304,7 +307,7 @@ namespace Hazel
                 else
                 {
                     if (UseShift)
-                        SqlExecuteStr = "BEGIN if (NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + QuoteSqlText(HazelBusinessDate) + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + InventoryQty + "','" + QuoteSqlText(HazelUserName) + "', '" + System.DateTime.Now.ToString("dd MMM yyyy") + "')      END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + InventoryQty + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + QuoteSqlText(HazelBusinessDate) + "' " +
+                        SqlExecuteStr = "BEGIN if (NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + QuoteSqlText(HazelBusinessDate) + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + InventoryQty + "','" + QuoteSqlText(HazelUserName) + "', '" + QuoteSqlText(HazelBusinessDate) + "')      END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + InventoryQty + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + QuoteSqlText(HazelBusinessDate) + "' " +
                  "END END";
                     else
                         SqlExecuteStr = "BEGIN if (NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + InventoryQty + "','" + QuoteSqlText(HazelUserName) + "', '" + System.DateTime.Now.ToString("dd MMM yyyy") + "')      END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + InventoryQty + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "' " +
@@ -469,18 +472,21 @@ namespace Hazel
                     {
 
                         myCommand.ExecuteNonQuery();
-                        MyConnection2.Close();
                     }
                     catch (Exception ex7)
                     {
                         WriteLog(" Exception adding new invoice record : " + ex7.Message);
+                    }
+                    finally
+                    {
+                        MyConnection2.Close();
                     }
                     NewOrderItem = true;
                     if (newSelectWaiter != "")
                     {
                         if (UseShift)
                             SqlExecuteStr = "BEGIN if(NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + QuoteSqlText(HazelBusinessDate) + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + lvDiff.ToString() + "','" + QuoteSqlText(lblUserName.Text) + "', '" + QuoteSqlText(HazelBusinessDate) + "') " +
-                 "     END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + lvDiff.ToString() + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'  END    END";
+                 "     END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + lvDiff.ToString() + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + QuoteSqlText(HazelBusinessDate) + "'  END    END";
                         else
                             SqlExecuteStr = "BEGIN if(NOT EXISTS (SELECT top 1 * from Inventory with(nolock) where ProductID =  '" + InventoryProductId + "' and (TransactionDate = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'))) BEGIN INSERT INTO Inventory (productid, QtySold, UserName, TransactionDate) VALUES ('" + InventoryProductId + "', '" + lvDiff.ToString() + "','" + QuoteSqlText(lblUserName.Text) + "', '" + System.DateTime.Now.ToString("dd MMM yyyy") + "') " +
                  "     END    ELSE     BEGIN               Update Inventory Set [QtySold] = [QtySold] + " + lvDiff.ToString() + " where ProductID  = '" + InventoryProductId + "' and TransactionDate  = '" + System.DateTime.Now.ToString("dd MMM yyyy") + "'  END    END";
@@ -865,7 +871,7 @@ namespace Hazel
                         {
                             offline = true;
                             WriteLog(queue.IsOffline.ToString() + " name " + queue.FullName);
-                            return false;
+                            return true;
                         }
                         else
                         {

@@ -59,17 +59,17 @@ namespace Hazel
                         if (item != null)
                         {
                             // The columns read back here are 0 quantity, 3 unit price, 5 VAT and 6
-                            // line total. A repeat row adds 1 to the quantity, not its QtySoldAll.
-                            // The total becomes price × quantity, so 200 × 3 = 600.
-                            item.SubItems[0].Text = (decimal.Parse(item.SubItems[0].Text) + 1M).ToString();
+                            // line total. A repeat row adds its QtySoldAll to the quantity. The
+                            // total stays price × quantity, so 200 × 3 = 600, as the save finds the
+                            // stored rows by total ÷ quantity.
+                            item.SubItems[0].Text = (decimal.Parse(item.SubItems[0].Text) + decimal.Parse(table1.Rows[i]["QtySoldAll"].ToString())).ToString();
                             item.SubItems[6].Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(item.SubItems[3].Text) * decimal.Parse(item.SubItems[0].Text)).ToString());
                             d = decimal.Parse(item.SubItems[3].Text);
                             // A null VAT sum reads as "", so only a non-null sum reaches this
-                            // branch. VAT is then worked from the current rate on one unit, not
-                            // from the stored amount: 200 × 16 / 100 = 32.
+                            // branch. The row's stored VAT is added to the line's.
                             if (table1.Rows[i]["VATAmount1"].ToString().ToLower() != "")
                             {
-                                num2 = (d * decimal.Parse(this.hvCurrentVATRate.ToString())) / 100M;
+                                num2 = decimal.Parse(item.SubItems[5].Text) + decimal.Parse(table1.Rows[i]["VATAmount1"].ToString());
                                 item.SubItems[5].Text = this.PriberexDs.FormatCurrencyACStyle(num2.ToString());
                                 str2 = "True";
                             }
@@ -79,9 +79,9 @@ namespace Hazel
                         // 450.
                         num4 = decimal.Parse(table1.Rows[i]["QtySoldAll"].ToString());
                         d = decimal.Parse(num4.ToString()) * decimal.Parse(table1.Rows[i]["SellingPrice"].ToString());
-                        // The VAT flag is "True" only when the summed VAT is above zero. A null
-                        // sum makes Parse throw, and the catch then ends the load.
-                        if (decimal.Parse(table1.Rows[i]["VATAmount1"].ToString().ToLower()) > 0M)
+                        // The VAT flag is "True" only when the summed VAT is above zero; a null
+                        // sum counts as no VAT.
+                        if (table1.Rows[i]["VATAmount1"].ToString() != "" && decimal.Parse(table1.Rows[i]["VATAmount1"].ToString().ToLower()) > 0M)
                         {
                             num2 = decimal.Parse(table1.Rows[i]["VATAmount1"].ToString());
                             str2 = "True";
@@ -103,7 +103,7 @@ namespace Hazel
                     d2 += decimal.Parse(this.lvProd.Items[j].SubItems[5].Text);
                 }
                 // Amount is summed from the detail view, apart from the list total. Rows[0] throws
-                // when no Invoice row matches, and the catch ends the load.
+                // when no Invoice row matches, and the catch ends the load with a message.
                 DataTable table2 = this.PriberexDs.FillDataTable("select CustomerID, CustomerName,Discount, Amount = (select sum(tamount) from SIDetailsReportView with(nolock) where  invoiceno = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'), Payments, CustomerAddress, UserName, TableNumber, TotalBillBeforeDiscount, InvoiceDate from Invoice with(nolock) where InvoiceNo = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'", this.ConString);
                 this.txtAmount.Text = this.PriberexDs.FormatCurrencyACStyle(d1.ToString());
                 this.txtVAT.Text = this.PriberexDs.FormatCurrencyACStyle(d2.ToString());
@@ -152,6 +152,7 @@ namespace Hazel
             }
             catch (Exception exception)
             {
+                MyMessageBox.ShowBox(exception.Message, "Open Bill", this.BackgroundColour, false, this.wsdl, this.ButtonColour, 0, 0, 0, false);
             }
         }
 

@@ -331,6 +331,23 @@ namespace Hazel.Tests
         }
 
         [Fact]
+        public void ReloadedBillCountsAProductSoldAtTwoPricesAndTakesNoVatAsNone()
+        {
+            Run("insert into Invoice (InvoiceNo, Amount, Payments, InvoiceDate, UserName, IsComplete) values (9000, '1250.00', 0, '2026/Mar/09 10:00:00', 'scashier', '0')");
+            Run("insert into SIDetails (InvoiceNo, ProductId, QtySold, TAmount, VATAmount) values (9000, 'SLAGER', 2, 500, 80), (9000, 'SLAGER', 3, 600, 96), (9000, 'SFRIES', 1, 150, NULL)");
+            using (frmBarPos pos = Screen())
+            {
+                using (Answer("9000"))
+                    Forms.Click(pos, "btnBills_Click");
+                Assert.Equal("9000", Text(pos, "txtInvoiceNo"));
+                string[] lager = Line(pos, "SLAGER");
+                Assert.Equal(new[] { "5.00", "176.00" }, new[] { lager[0], lager[2] });
+                Assert.Equal(new[] { "1.00", "150.00", "0", "150.00" }, Line(pos, "SFRIES"));
+                Assert.Equal("176.00", Text(pos, "txtVAT"));
+            }
+        }
+
+        [Fact]
         public void ClientChosenFromTheListIsSetOnTheBill()
         {
             using (frmBarPos pos = Screen())
