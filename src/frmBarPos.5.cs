@@ -154,6 +154,7 @@ namespace Hazel
                     rdlViewer1.ShowRunButton(false);
 
                     rdlViewer1.Print(pd);
+                    frm.Dispose();
                 }
                 else
                 {
@@ -269,6 +270,7 @@ namespace Hazel
                     rdlViewer1.ShowRunButton(false);
 
                     rdlViewer1.Print(pd);
+                    frm.Dispose();
                 }
                 else
                 {

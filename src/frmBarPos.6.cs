@@ -174,6 +174,7 @@ namespace Hazel
                                 // needs the same key to show its picture.
                                 AddImageToImageList(imlLargeIcons, bmpi, dt.Rows[i]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
                                 AddImageToImageList(imlSmallIcons, bmpi, dt.Rows[i]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
+                                bmpi.Dispose();
                             }
                         }
 
@@ -225,6 +226,7 @@ namespace Hazel
 
                                 AddImageToImageList(imlLargeIcons, bmpi, dt.Rows[icd]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
                                 AddImageToImageList(imlSmallIcons, bmpi, dt.Rows[icd]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
+                                bmpi.Dispose();
                             }
                         }
 

@@ -448,6 +448,7 @@ namespace Hazel
                             {
                                 message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + status + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
                                 MyMessageBox.ShowBox(message, "Discount", BackgroundColour, false, wsdl, ButtonColour);
+                                this.KeyPreview = true;
                                 return;
                             }
 
