@@ -557,12 +557,17 @@ namespace Hazel
             objData.ExcecuteQuery("alter table DisplayLayoutOptions add ClientID nvarchar(30) default ''", ConString);
 
             // The primary key and the index on invoiceno are dropped first because SQL Server
-            // refuses to change the type of a column that a constraint or index depends on.
+            // refuses to change the type of a column that a constraint or index depends on; both
+            // are put back once the column is changed, which keeps it NOT NULL for the key.
             objData.ExcecuteQuery("alter table invoice drop constraint PK_Invoice", ConString);
 
             objData.ExcecuteQuery("DROP INDEX idxInvoiceNo ON invoice", ConString);
 
-            objData.ExcecuteQuery("alter table invoice alter column invoiceno nvarchar(50)", ConString);
+            objData.ExcecuteQuery("alter table invoice alter column invoiceno nvarchar(50) NOT NULL", ConString);
+
+            objData.ExcecuteQuery("alter table invoice add constraint PK_Invoice primary key (invoiceno)", ConString);
+
+            objData.ExcecuteQuery("CREATE INDEX idxInvoiceNo ON invoice (invoiceno)", ConString);
 
             objData.ExcecuteQuery("alter table email add Attachment1 nvarchar(650) default('')", ConString);
 

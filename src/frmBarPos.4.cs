@@ -157,8 +157,9 @@ namespace Hazel
                 if (MSSQLId == "")
                     MSSQLId = lvProd.Items[i].SubItems[1].Text;
 
-                // Unit price taken from the row, e.g. a line total of 30 for quantity 4 gives 7.5.
-                string SellingPriceTest = (decimal.Parse(lvProd.Items[i].SubItems[6].Text) / decimal.Parse(lvProd.Items[i].SubItems[0].Text)).ToString();
+                // Unit price taken from the row's price column, which a reloaded line sold at two
+                // prices keeps at a stored price while its total is the sum of both.
+                string SellingPriceTest = decimal.Parse(lvProd.Items[i].SubItems[3].Text).ToString();
 
                 // In grouped mode the price is matched with LIKE on the price text plus '%', so
                 // 7.5 also matches a stored 7.50. The match further requires the same

@@ -59,11 +59,10 @@ namespace Hazel
                         if (item != null)
                         {
                             // The columns read back here are 0 quantity, 3 unit price, 5 VAT and 6
-                            // line total. A repeat row adds its QtySoldAll to the quantity. The
-                            // total stays price × quantity, so 200 × 3 = 600, as the save finds the
-                            // stored rows by total ÷ quantity.
+                            // line total. A repeat row adds its QtySoldAll to the quantity and its
+                            // stored amount to the total, so 2 at 250 and 3 at 200 give 5 for 1,100.
                             item.SubItems[0].Text = (decimal.Parse(item.SubItems[0].Text) + decimal.Parse(table1.Rows[i]["QtySoldAll"].ToString())).ToString();
-                            item.SubItems[6].Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(item.SubItems[3].Text) * decimal.Parse(item.SubItems[0].Text)).ToString());
+                            item.SubItems[6].Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(item.SubItems[6].Text) + decimal.Parse(table1.Rows[i]["Tamount1"].ToString())).ToString());
                             d = decimal.Parse(item.SubItems[3].Text);
                             // A null VAT sum reads as "", so only a non-null sum reaches this
                             // branch. The row's stored VAT is added to the line's.
@@ -152,6 +151,17 @@ namespace Hazel
             }
             catch (Exception exception)
             {
+                // Nothing of a bill that did not load stays on the screen, so a save made next
+                // cannot write its number, client or lines under the bill shown before.
+                this.lvProd.Items.Clear();
+                this.txtAmount.Text = "0.00";
+                this.txtVAT.Text = "0.00";
+                this.lblInvoiceNo.Text = "";
+                this.txtInvoiceNo.Text = "";
+                this.comboid.Text = "";
+                this.ComboName.Text = "";
+                this.ComboAddress.Text = "";
+                this.ComboName.SelectedIndex = -1;
                 MyMessageBox.ShowBox(exception.Message, "Open Bill", this.BackgroundColour, false, this.wsdl, this.ButtonColour, 0, 0, 0, false);
             }
         }

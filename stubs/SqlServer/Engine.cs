@@ -175,6 +175,9 @@ sealed class Database : IDisposable
             case "CREATE" when t.Count > 1 && t[1].Is("TABLE"):
                 Query(tr.CreateTable(t));
                 break;
+            case "CREATE" when t.Count == 6 && t[1].Is("INDEX") && t[3].Is("ON") && t[5].Kind == K.Group:
+                Query("CREATE INDEX " + TSql.Id(t[2].Text) + " ON " + TSql.Id(t[4].Text) + " (" + string.Join(", ", TSql.Commas(t[5].Items).Select(c => TSql.Id(c[0].Text))) + ")");
+                break;
             case "CREATE" when t.Count > 1 && t[1].Is("VIEW"):
             case "ALTER" when t.Count > 1 && t[1].Is("VIEW"):
                 View(t);

@@ -362,10 +362,23 @@ namespace Hazel.Tests
                     Forms.Click(pos, "btnBills_Click");
                 Assert.Equal("9000", Text(pos, "txtInvoiceNo"));
                 string[] lager = Line(pos, "SLAGER");
-                Assert.Equal(new[] { "5.00", "176.00" }, new[] { lager[0], lager[2] });
+                Assert.Equal(new[] { "5.00", "176.00", "1,100.00" }, new[] { lager[0], lager[2], lager[3] });
                 Assert.Equal(new[] { "1.00", "150.00", "0", "150.00" }, Line(pos, "SFRIES"));
-                Assert.Equal("176.00", Text(pos, "txtVAT"));
+                Assert.Equal(new[] { "1,250.00", "176.00" }, new[] { Text(pos, "txtAmount"), Text(pos, "txtVAT") });
+
+                // A bill that does not load leaves nothing of itself beside the bill shown before.
+                using (Answer())
+                    pos.setInvoiceNo("9009 # Sales Client");
+                Assert.Equal(new[] { "", "", "", "0.00" }, new[] { Text(pos, "txtInvoiceNo"), Text(pos, "lblInvoiceNo"), Text(pos, "ComboName"), Text(pos, "txtAmount") });
+                Assert.Empty(Forms.Get<ListView>(pos, "lvProd").Items);
+
+                // Settled as reloaded, the bill keeps its stored lines and is charged their sum.
+                using (Answer("9000"))
+                    Forms.Click(pos, "btnBills_Click");
+                Pay(pos, "1250", "btnCash");
             }
+            Assert.Equal(new[] { "SFRIES 1.00 150.00", "SLAGER 2.00 500.00", "SLAGER 3.00 600.00" }, Rows("select ProductId, QtySold, TAmount from SIDetails where InvoiceNo = 9000 order by ProductId, TAmount"));
+            Assert.Equal("1250.00", Value("Amount", "Invoice", "InvoiceNo = 9000"));
         }
 
         [Fact]
