@@ -98,6 +98,8 @@ namespace Hazel.Tests
             Assert.Equal("0", Data.FillDataTable("select SellingPrice from SIDetailsReportView where ProductId = 'ZEROQTY'", upgrade).Rows[0][0].ToString());
             Assert.Equal("0", Data.FillDataTable("select UnitRate from SalesRep where ProductId = 'ZEROQTY'", upgrade).Rows[0][0].ToString());
             Assert.Equal("0", Microsoft.Win32.Registry.GetValue(DatabaseFixture.SettingsKey, "UpdateTables", null));
+            // The change of invoiceno leaves it indexed.
+            Assert.Equal("Success", Data.ExcecuteQuery("DROP INDEX idxInvoiceNo ON invoice", upgrade));
         }
     }
 }
