@@ -30,34 +30,30 @@ namespace Hazel
                     valueName: "LastConnectionUsed", defaultValue: null).ToString()
                     .Replace("Provider=SQLOLEDB.1;", "");
             }
-            catch (Exception RegEx)
+            catch (Exception Ex)
             {
-                w(" Exception LastConnectionUsed not retrievable" + RegEx.Message);
+                WriteLog(" Exception LastConnectionUsed not retrievable" + Ex.Message);
             }
             // Only an empty string triggers the prompt; any non-empty saved string is used as is.
             if (ConnString == "")
             {
-                w(" Connection is blank!.....");
-                string TPWD = "";
-                frmKeyboardInput msgEx = new frmKeyboardInput();
+                WriteLog(" Connection is blank!.....");
+                string AdminPassword = "";
+                frmKeyboardInput passwordInput = new frmKeyboardInput();
                 // The entered password is not used anywhere further in this method.
-                TPWD = msgEx.GetKeyboardText("", true, "Please enter Hazel Admin Password");
+                AdminPassword = passwordInput.GetKeyboardText("", true, "Please enter Hazel Admin Password");
                 Connection conn = new Connection();
-                object o = conn;
-                DataLinks _dl = new DataLinks();
+                object connObject = conn;
+                DataLinks dataLinks = new DataLinks();
                 // The OLE DB Data Link dialog edits the connection object in place through the ref
                 // argument, so its string is read back from conn afterwards. The provider prefix is
                 // stripped, as on the registry path, because SqlClient refuses it.
-                _dl.PromptEdit(ref o);
+                dataLinks.PromptEdit(ref connObject);
                 String ConnVar = conn.ConnectionString.Replace("Provider=SQLOLEDB.1;", "");
-                string WantProgram = "1";
-                if (WantProgram == "1")
-                {
-                    ConnString = ConnVar;
-                    // The string is stored without the provider prefix.
-                    Registry.SetValue(keyName: @"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\Hazel\Settings",
-                        "LastConnectionUsed", ConnVar);
-                }
+                ConnString = ConnVar;
+                // The string is stored without the provider prefix.
+                Registry.SetValue(keyName: @"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\Hazel\Settings",
+                    "LastConnectionUsed", ConnVar);
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -67,14 +63,14 @@ namespace Hazel
             }
             catch (Exception ew)
             {
-                w(" frmAdmin Exception " + ew.Message + ew.InnerException);
+                WriteLog(" frmAdmin Exception " + ew.Message + ew.InnerException);
             }
         }
         /// <summary>
         /// Appends a timestamped line to an hourly log file in the temp folder. Any failure is
         /// swallowed so logging never stops startup.
         /// </summary>
-        internal static void w(string Message)
+        internal static void WriteLog(string Message)
         {
             try
             {

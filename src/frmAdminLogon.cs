@@ -59,7 +59,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception checking the logon " + ex.Message);
+                Program.WriteLog(" Exception checking the logon " + ex.Message);
                 lblError.Text = "The database could not be reached.";
                 return;
             }

@@ -46,7 +46,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading the open bills " + ex.Message);
+                Program.WriteLog(" Exception loading the open bills " + ex.Message);
             }
         }
 

@@ -30,7 +30,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Clients load exception " + ex.Message);
+                Program.WriteLog(" Clients load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -116,7 +116,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Clients save exception " + ex.Message);
+                Program.WriteLog(" Clients save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -142,7 +142,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Clients delete exception " + ex.Message);
+                Program.WriteLog(" Clients delete exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }

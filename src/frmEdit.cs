@@ -66,7 +66,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading categories : " + ex.Message);
+                Program.WriteLog(" Exception loading categories : " + ex.Message);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Hazel
             DataTable dt = new clsData().GetItemDetailsFromProductIDDT(ProductID, ConString);
             if (dt == null || dt.Rows.Count == 0)
             {
-                Program.w(" Product not found or not readable : " + ProductID);
+                Program.WriteLog(" Product not found or not readable : " + ProductID);
                 btnSave.Enabled = false;
                 btnDelete.Enabled = false;
                 MyMessageBox.ShowBox("The product " + ProductID + " could not be read.", "Product", BackgroundColour, false, wsdl, ButtonColour);
@@ -141,7 +141,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception editing product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
+                Program.WriteLog(" Exception editing product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The product could not be saved.\n" + ex.Message, "Edit Product", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }
@@ -167,7 +167,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception deleting product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
+                Program.WriteLog(" Exception deleting product " + ProductID + " by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The product could not be deleted.\n" + ex.Message, "Delete Product", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }

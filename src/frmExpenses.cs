@@ -49,7 +49,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading expense categories : " + ex.Message);
+                Program.WriteLog(" Exception loading expense categories : " + ex.Message);
             }
 
             LoadExpenses();
@@ -61,7 +61,7 @@ namespace Hazel
             DataTable dt = new clsData().GetExpensesFromDT("", "", "", "", "", "", "", ConString);
             if (dt == null)
             {
-                Program.w(" Expenses could not be read");
+                Program.WriteLog(" Expenses could not be read");
                 return;
             }
             foreach (DataRow row in dt.Rows)
@@ -118,7 +118,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception saving expense by " + HazelUserName + " : " + ex.Message);
+                Program.WriteLog(" Exception saving expense by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The expense could not be saved.\n" + ex.Message, "Expenses", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }

@@ -39,7 +39,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Inventory load exception " + ex.Message);
+                Program.WriteLog(" Inventory load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -80,7 +80,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Inventory search exception " + ex.Message);
+                Program.WriteLog(" Inventory search exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -123,7 +123,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Inventory product load exception " + ex.Message);
+                Program.WriteLog(" Inventory product load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -212,7 +212,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Inventory save exception " + ex.Message);
+                Program.WriteLog(" Inventory save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }

@@ -37,7 +37,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Printer list exception " + ex.Message);
+                Program.WriteLog(" Printer list exception " + ex.Message);
             }
             // The sales screen reads this marker as "take the printer from this PC's settings".
             cmbDefaultPrinter.Items.Add("SETPERPC");
@@ -49,7 +49,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Options load exception " + ex.Message);
+                Program.WriteLog(" Options load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -124,7 +124,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Logo exception " + ex.Message);
+                Program.WriteLog(" Logo exception " + ex.Message);
                 lblInfo.Text = "Not a picture: " + ex.Message;
             }
         }
@@ -175,7 +175,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Options save exception " + ex.Message);
+                Program.WriteLog(" Options save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }

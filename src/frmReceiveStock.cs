@@ -53,7 +53,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading suppliers : " + ex.Message);
+                Program.WriteLog(" Exception loading suppliers : " + ex.Message);
             }
         }
 
@@ -91,7 +91,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading products : " + ex.Message);
+                Program.WriteLog(" Exception loading products : " + ex.Message);
             }
         }
 
@@ -143,7 +143,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception receiving stock of " + productID + " by " + HazelUserName + " : " + ex.Message);
+                Program.WriteLog(" Exception receiving stock of " + productID + " by " + HazelUserName + " : " + ex.Message);
                 MyMessageBox.ShowBox("The stock could not be saved.\n" + ex.Message, "Receive Stock", BackgroundColour, false, wsdl, ButtonColour);
                 return;
             }

@@ -33,7 +33,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading the completed bills " + ex.Message);
+                Program.WriteLog(" Exception loading the completed bills " + ex.Message);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading the clients " + ex.Message);
+                Program.WriteLog(" Exception loading the clients " + ex.Message);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" System settings load exception " + ex.Message);
+                Program.WriteLog(" System settings load exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -92,7 +92,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" System settings save exception " + ex.Message);
+                Program.WriteLog(" System settings save exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -128,7 +128,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Backup exception " + ex.Message);
+                Program.WriteLog(" Backup exception " + ex.Message);
                 lblInfo.Text = ex.Message;
             }
         }
@@ -150,7 +150,7 @@ namespace Hazel
                 cmd.Parameters.AddWithValue("@path", file);
                 cmd.ExecuteNonQuery();
             }
-            Program.w(" Backup of " + dbName + " written to " + file + " by " + HazelUserName);
+            Program.WriteLog(" Backup of " + dbName + " written to " + file + " by " + HazelUserName);
             return "Database backup complete @ " + file;
         }
 

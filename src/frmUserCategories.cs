@@ -40,7 +40,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception loading users and categories " + ex.Message);
+                Program.WriteLog(" Exception loading users and categories " + ex.Message);
             }
         }
 
@@ -63,7 +63,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception reading the categories of " + cboUsers.Text + " " + ex.Message);
+                Program.WriteLog(" Exception reading the categories of " + cboUsers.Text + " " + ex.Message);
             }
             string[] names = assigned.Split(',');
             for (int i = 0; i < chkCategories.Items.Count; i++)
@@ -94,7 +94,7 @@ namespace Hazel
             }
             catch (Exception ex)
             {
-                Program.w(" Exception saving the categories of " + cboUsers.Text + " " + ex.Message);
+                Program.WriteLog(" Exception saving the categories of " + cboUsers.Text + " " + ex.Message);
                 lblInfo.Text = "The categories could not be saved.";
             }
         }
