@@ -185,7 +185,7 @@ namespace Hazel
                     {
                         if (Em != "")
                         {
-                            Count = ++Count;
+                            Count++;
 
                             if (Count == 1)
                             {
@@ -501,9 +501,7 @@ namespace Hazel
            "	  Alter table Email add  SyncDirection nvarchar(20)  default('')" + "\r\n" +
            "END";
 
-           string obj3 = "";
-            
-            obj3 = objData.ExcecuteQuery(SQLEmail, ConString);
+            objData.ExcecuteQuery(SQLEmail, ConString);
 
             // The new row's ID is Max(ID) + 1 over SystemValues. WriteEmailsToDatabase reads this
             // key back by the exact spelling 'SharedSeverFolder', so the name must stay identical
@@ -676,11 +674,11 @@ namespace Hazel
 
             // The three updates run as one command. Empty or null SyncDirection becomes 'UP', and
             // a missing ClientID is taken from the first Options row.
-            string objCommand4 = "Update Suppliers set SyncDirection = 'UP' where SyncDirection is null;" + "\r\n " +
+            string SQLSuppliers = "Update Suppliers set SyncDirection = 'UP' where SyncDirection is null;" + "\r\n " +
                                  "Update Suppliers set SyncDirection = 'UP' where SyncDirection ='';" + "\r\n " +
                                 "Update Suppliers set ClientID = (select Top 1 clientID from options) where ClientID is null or ClientID = '';";
 
-            objData.ExcecuteQuery(objCommand4, ConString);
+            objData.ExcecuteQuery(SQLSuppliers, ConString);
 
             objData.ExcecuteQuery("update ProfitAndLossLog set ShiftDate  = TransactionDate where ShiftDate is null", ConString);
             objData.ExcecuteQuery("update ProfitAndLossLog set ShiftDate  = TransactionDate where ShiftDate =''", ConString);
@@ -1151,9 +1149,9 @@ namespace Hazel
 
             // Shown only after every statement has been attempted. It says nothing about how many
             // of them failed.
-            string obj4 = "Hazel update is complete. " + Environment.NewLine + Environment.NewLine + "Current Version is  :.: " + Application.ProductVersion;
+            string CompleteMessage = "Hazel update is complete. " + Environment.NewLine + Environment.NewLine + "Current Version is  :.: " + Application.ProductVersion;
 
-            MyMessageBox.ShowBox(obj4, "Success", BackgroundColour, false, wsdl, ButtonColour);
+            MyMessageBox.ShowBox(CompleteMessage, "Success", BackgroundColour, false, wsdl, ButtonColour);
 
             // The update flag is cleared even when individual statements above failed, because
             // every ExcecuteQuery overload catches its own errors and returns a message instead of
@@ -1167,7 +1165,7 @@ namespace Hazel
             return f.GetDataTableValue(dt, FieldName, FieldValue);
         }
 
-        public void ApplyThemeSettings(Form frm, Color DefaultBackground, Color DefaultTextColour, Color DefaultButtonaColour, string ConString)
+        public void ApplyThemeSettings(Form frm, Color DefaultBackground, Color DefaultTextColour, Color DefaultButtonColour, string ConString)
         {
             string color = "";
 
@@ -1207,50 +1205,50 @@ namespace Hazel
         /// </summary>
         public void UpdateColorControls(Control myControl, Color BackGroundColour)
         {
-            foreach (Control textBox in myControl.Controls)
+            foreach (Control child in myControl.Controls)
             {
-                if (textBox is TextBox)
+                if (child is TextBox)
                 {
-                    textBox.BackColor = Color.White;
+                    child.BackColor = Color.White;
                 }
                 else if (!(
-                    textBox is Button | textBox is Label | textBox is ListView | textBox is ComboBox | textBox is RadioButton | textBox is DateTimePicker))
+                    child is Button | child is Label | child is ListView | child is ComboBox | child is RadioButton | child is DateTimePicker))
                 {
-                    if (textBox is GroupBox)
+                    if (child is GroupBox)
                     {
-                        textBox.BackColor = BackGroundColour;
+                        child.BackColor = BackGroundColour;
                     }
                     else
                     {
-                        textBox.BackColor = BackGroundColour;
-                        textBox.ForeColor = Color.White;
+                        child.BackColor = BackGroundColour;
+                        child.ForeColor = Color.White;
                     }
                 }
 
                 // Recursion continues into skipped control types as well, so children of a skipped
                 // control are still recoloured.
-                UpdateColorControls(textBox, BackGroundColour);
+                UpdateColorControls(child, BackGroundColour);
             }
         }
 
         public void UpdateButtons(Control myControl, Color ButtonColour)
         {
-            foreach (Control button in myControl.Controls)
+            foreach (Control child in myControl.Controls)
             {
-                if (button is Button)
+                if (child is Button)
                 {
-                    WriteLog(" control name " + button.Name + " Type? " + button.GetType()?.ToString());
+                    WriteLog(" control name " + child.Name + " Type? " + child.GetType().ToString());
                     // Buttons whose names start with "btnn", in any case, keep their own colours.
                     // Every button is logged whether it is recoloured or not.
-                    if (!button.Name.ToLower().StartsWith("btnn"))
+                    if (!child.Name.ToLower().StartsWith("btnn"))
                     {
-                        button.BackColor = ButtonColour;
-                        button.ForeColor = Color.White;
+                        child.BackColor = ButtonColour;
+                        child.ForeColor = Color.White;
                     }
 
                 }
 
-                UpdateButtons(button, ButtonColour);
+                UpdateButtons(child, ButtonColour);
             }
         }
 
@@ -1318,19 +1316,19 @@ namespace Hazel
                 return false;
             }
 
-            if ((string)res.ToLower() == (string)"true")
+            if (res.ToLower() == "true")
             {
                 return true;
             }
-            else if ((string)res.ToLower() == (string)"false")
+            else if (res.ToLower() == "false")
             {
                 return false;
             }
-            else if ((string)res == (string)"0")
+            else if (res == "0")
             {
                 return false;
             }
-            else if ((string)res == (string)"1")
+            else if (res == "1")
             {
                 return true;
             }
@@ -1428,8 +1426,6 @@ namespace Hazel
 
         public string FormatCurrencyUGStyle(string Amount)
         {
-            string Value = "";
-
             try
             {
                 Decimal aDec = Decimal.Parse(Amount);
@@ -1437,9 +1433,7 @@ namespace Hazel
                 // No decimals are shown. For example, 1234.4 gives "1,234" and -1500 gives
                 // "(1,500)". On a parse failure the result is still "0.00", which is not in this
                 // format.
-                Value = string.Format("{0:#,##0;(#,##0);0}", aDec);
-
-                return Value;
+                return string.Format("{0:#,##0;(#,##0);0}", aDec);
             }
             catch (Exception)
             {
