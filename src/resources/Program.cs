@@ -26,9 +26,8 @@ namespace Hazel.resources
             bool IsTls12Supported = false;
             foreach (var protocol in Enum.GetValues(typeof(SecurityProtocolType)))
             {
-                // 3072 is the numeric value of Tls12, so this finds out whether the runtime's enum
-                // defines it.
-                if (protocol.GetHashCode() == 3072)
+                // Compares numeric values, so this finds out whether the runtime's enum defines Tls12.
+                if (protocol.GetHashCode() == (int)SecurityProtocolType.Tls12)
                 {
                     IsTls12Supported = true;
                 }
@@ -75,27 +74,27 @@ namespace Hazel.resources
                 {
                     try
                     {
-                        bool HsPrior = false;
+                        bool AofFileFound = false;
                         // If any *.AOF file sits in the temp folder, the temporary-image cleanup
                         // is skipped.
                         foreach (string file in Directory.GetFiles(Path.GetTempPath(), "*.AOF", SearchOption.TopDirectoryOnly))
                         {
                             if(file.ToUpper().Contains(".AOF"))
-                                HsPrior = true;
+                                AofFileFound = true;
                         }
-                        if(!HsPrior)
+                        if(!AofFileFound)
                         {
                             if(File.Exists(Path.Combine(Path.GetTempPath(), "Priberex Temporary Images File List")))
                             {
-                                string txt = File.ReadAllText(Path.Combine(Path.GetTempPath(), "Priberex Temporary Images File List"));
+                                string FileList = File.ReadAllText(Path.Combine(Path.GetTempPath(), "Priberex Temporary Images File List"));
                                 // The list holds one path per line. Blank or missing entries fail
                                 // File.Exists and are skipped.
-                                string[] strg = txt.Split(new[] { Environment.NewLine }, StringSplitOptions.None); 
-                                foreach (string st in strg)
+                                string[] ImageFiles = FileList.Split(new[] { Environment.NewLine }, StringSplitOptions.None); 
+                                foreach (string ImageFile in ImageFiles)
                                 {
-                                    if (File.Exists(st))
+                                    if (File.Exists(ImageFile))
                                     {
-                                        File.Delete(st);
+                                        File.Delete(ImageFile);
                                     }
                                 }
                                 // The list file is deleted after its entries, so a failure partway
@@ -129,13 +128,11 @@ namespace Hazel.resources
             try
             {
                 int currYear = DateTime.Now.Year;
-                int currMonth = DateTime.Now.Month;
                 int currDay = DateTime.Now.Day;
                 int currHr = DateTime.Now.Hour;
                 StringBuilder ms = new StringBuilder(120);
                 ms.Append(DateTime.Now).Append(Message).AppendLine();
-                // Example: "Hazel 2024 Mar 5 14 Hrs Log.txt". currMonth is computed but the name
-                // uses the month abbreviation.
+                // Example: "Hazel 2024 Mar 5 14 Hrs Log.txt".
                 string LogPath = System.IO.Path.GetTempPath() + "Hazel " + currYear.ToString() + " " + DateTime.Now.ToString("MMM") + " " + currDay.ToString()
                     + " " + currHr.ToString() + " Hrs Log.txt" ;
                 File.AppendAllText(LogPath, ms.ToString());
@@ -147,20 +144,16 @@ namespace Hazel.resources
         /// Appends the address to the temp folder and writes it next to the executable, replacing
         /// the last one, so a later non-network-deployed start can read it back.
         /// </summary>
-        private static void WriteAppPath(string Message)
+        private static void WriteAppPath(string Address)
         {
             try
             {
-                int currYear = DateTime.Now.Year;
-                int currMonth = DateTime.Now.Month;
-                int currDay = DateTime.Now.Day;
-                int currHr = DateTime.Now.Hour;
                 StringBuilder ms = new StringBuilder(120);
-                ms.Append(Message).AppendLine();
-                string LogPath = System.IO.Path.GetTempPath() + "PriberexPath.txt";
-                File.AppendAllText(LogPath, ms.ToString());
-                string P2 = System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "PriberexPath.txt";
-                File.WriteAllText(P2, ms.ToString());
+                ms.Append(Address).AppendLine();
+                string TempCopyPath = System.IO.Path.GetTempPath() + "PriberexPath.txt";
+                File.AppendAllText(TempCopyPath, ms.ToString());
+                string ExeFolderCopyPath = System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "PriberexPath.txt";
+                File.WriteAllText(ExeFolderCopyPath, ms.ToString());
             }
             catch (Exception er) { }
         }
@@ -190,7 +183,7 @@ namespace Hazel.resources
             {
                 string URLDetails = ApplicationDeployment.CurrentDeployment.UpdateLocation.OriginalString;
                 string uploc = URLDetails.Substring(0, URLDetails.LastIndexOf('/'));
-                ret = URLDetails.Replace("Hazel.application", "PriberexWebService/FileManager.asmx?wsdl").Replace(":74", "").Replace("http://", "http://");
+                ret = URLDetails.Replace("Hazel.application", "PriberexWebService/FileManager.asmx?wsdl").Replace(":74", "");
                 try
                 {
                     // The old temp copy is removed first, because WriteAppPath appends and would
@@ -202,7 +195,6 @@ namespace Hazel.resources
             }
             else
             {
-                ret = "";
                 // The temp-folder copy is preferred, then the copy beside the executable, then an
                 // empty result.
                 if (File.Exists(Path.GetTempPath() + "PriberexPath.txt"))
