@@ -9,7 +9,7 @@ namespace Hazel.Tests
     /// <summary>
     /// The three screens the sales screen opens for stock and spending: frmEdit (Edit and Delete
     /// from the hit list's menu), frmExpenses and frmReceiveStock, each built as the sales screen
-    /// builds it and driven through its own handlers. Rows use S7 names of their own.
+    /// builds it and driven through its own handlers. Rows use SE names of their own.
     /// </summary>
     [Collection("Database")]
     public class StockAndExpensesTests
@@ -24,13 +24,13 @@ namespace Hazel.Tests
             if (Seeded)
                 return;
             Seeded = true;
-            Product("S7EDIT", "S7Beer", 5);
-            Product("S7DEL", "S7Beer", 5);
-            Product("S7RULE", "S7Beer", 5);
-            Product("S7BEER", "S7Beer", 5);
-            Product("S7CHIPS", "S7Food", 0);
-            Product("S7WINE", "S7Wine", 0);
-            Run("insert into Suppliers (SName) values ('S7 Keg Ltd')");
+            Product("SEEDIT", "SEBeer", 5);
+            Product("SEDEL", "SEBeer", 5);
+            Product("SERULE", "SEBeer", 5);
+            Product("SEBEER", "SEBeer", 5);
+            Product("SECHIPS", "SEFood", 0);
+            Product("SEWINE", "SEWine", 0);
+            Run("insert into Suppliers (SName) values ('SE Keg Ltd')");
         }
 
         void Run(string Sql)
@@ -96,9 +96,9 @@ namespace Hazel.Tests
         [Fact]
         public void EditSavesTheFieldsTheSalesScreenReads()
         {
-            frmEdit frm = Edit("S7EDIT", "Edit");
+            frmEdit frm = Edit("SEEDIT", "Edit");
             Assert.Equal("250.00", Get<TextBox>(frm, "txtSellingPrice").Text);
-            Get<TextBox>(frm, "txtDescription").Text = "S7 Malt";
+            Get<TextBox>(frm, "txtDescription").Text = "SE Malt";
             Get<TextBox>(frm, "txtSellingPrice").Text = "275";
             Get<TextBox>(frm, "txtFandFSellingPrice").Text = "";
             Get<CheckBox>(frm, "chkVAT").Checked = true;
@@ -106,26 +106,26 @@ namespace Hazel.Tests
             Assert.Equal(DialogResult.OK, frm.DialogResult);
 
             // The columns the hit list's query selects and shows.
-            DataRow row = Data.FillDataTable("select Description, Cast(SellingPrice as nvarchar(30)) SellingPrice, FandFSellingPrice, VAT, Hide, CategoryID from Product where ProductID = 'S7EDIT'", Db.ConString).Rows[0];
-            Assert.Equal("S7 Malt", row["Description"]);
+            DataRow row = Data.FillDataTable("select Description, Cast(SellingPrice as nvarchar(30)) SellingPrice, FandFSellingPrice, VAT, Hide, CategoryID from Product where ProductID = 'SEEDIT'", Db.ConString).Rows[0];
+            Assert.Equal("SE Malt", row["Description"]);
             Assert.Equal(275m, decimal.Parse(row["SellingPrice"].ToString()));
             Assert.Equal("275", row["FandFSellingPrice"]);
             Assert.Equal(true, row["VAT"]);
             Assert.Equal("0", row["Hide"]);
-            Assert.Equal("S7Beer", row["CategoryID"]);
+            Assert.Equal("SEBeer", row["CategoryID"]);
         }
 
         [Fact]
         public void DeleteOnlyWhenConfirmed()
         {
-            frmEdit frm = Edit("S7DEL", "Delete");
+            frmEdit frm = Edit("SEDEL", "Delete");
             Assert.False(Get<Button>(frm, "btnSave").Visible);
-            Assert.Contains("S7DEL", Answered(() => Forms.Click(frm, "btnDelete_Click"), "btnNo"));
-            Assert.Equal("S7DEL", Value("ProductID", "Product", "ProductID = 'S7DEL'"));
+            Assert.Contains("SEDEL", Answered(() => Forms.Click(frm, "btnDelete_Click"), "btnNo"));
+            Assert.Equal("SEDEL", Value("ProductID", "Product", "ProductID = 'SEDEL'"));
             Assert.True(frm.Visible);
 
             Answered(() => Forms.Click(frm, "btnDelete_Click"), "btnYes");
-            Assert.Equal("", Value("ProductID", "Product", "ProductID = 'S7DEL'"));
+            Assert.Equal("", Value("ProductID", "Product", "ProductID = 'SEDEL'"));
             Assert.Equal(DialogResult.OK, frm.DialogResult);
         }
 
@@ -134,25 +134,25 @@ namespace Hazel.Tests
         {
             frmExpenses frm = Expenses();
             ComboBox category = Get<ComboBox>(frm, "cboCategory");
-            Assert.DoesNotContain("S7 Fuel", category.Items.Cast<string>());
-            category.Text = "S7 Fuel";
-            Get<TextBox>(frm, "txtDescription").Text = "S7 Charcoal";
+            Assert.DoesNotContain("SE Fuel", category.Items.Cast<string>());
+            category.Text = "SE Fuel";
+            Get<TextBox>(frm, "txtDescription").Text = "SE Charcoal";
             Get<TextBox>(frm, "txtAmount").Text = "1,250.50";
-            Get<TextBox>(frm, "txtRecipient").Text = "S7 Coal Co";
+            Get<TextBox>(frm, "txtRecipient").Text = "SE Coal Co";
             Forms.Click(frm, "btnSave_Click");
 
-            DataRow row = Data.GetExpensesFromDT("", "2026/04/07", "", "S7 Charcoal", "", "", "", Db.ConString).Rows.Cast<DataRow>().Single();
+            DataRow row = Data.GetExpensesFromDT("", "2026/04/07", "", "SE Charcoal", "", "", "", Db.ConString).Rows.Cast<DataRow>().Single();
             Assert.Equal("1250.50", row["Amount"]);
-            Assert.Equal("S7 Fuel", row["Category"]);
+            Assert.Equal("SE Fuel", row["Category"]);
             Assert.Equal("admin", row["Cashier"]);
             Assert.Equal("CASH", row["PaymentType"]);
             // The category typed in was added once, and is offered from then on.
-            Assert.Equal(Value("CategoryId", "ExpenseCategory", "CategoryName = 'S7 Fuel'"), Value("CategoryCode", "Expenses", "Description = 'S7 Charcoal'"));
-            Assert.Contains("S7 Fuel", Get<ComboBox>(Expenses(), "cboCategory").Items.Cast<string>());
-            Assert.Contains(Get<ListView>(frm, "lvExpenses").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "S7 Charcoal" && i.Text == "2026/Apr/07");
+            Assert.Equal(Value("CategoryId", "ExpenseCategory", "CategoryName = 'SE Fuel'"), Value("CategoryCode", "Expenses", "Description = 'SE Charcoal'"));
+            Assert.Contains("SE Fuel", Get<ComboBox>(Expenses(), "cboCategory").Items.Cast<string>());
+            Assert.Contains(Get<ListView>(frm, "lvExpenses").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "SE Charcoal" && i.Text == "2026/Apr/07");
 
             string report = Forms.SavedPdf(() => Forms.Click(Reports(new DateTime(2026, 4, 7)), "btnExpensesReport_Click"));
-            Assert.Contains("S7 Charcoal", report);
+            Assert.Contains("SE Charcoal", report);
             Assert.Contains("1250.50", report);
         }
 
@@ -160,25 +160,25 @@ namespace Hazel.Tests
         public void StockReceivedIsInTheReportAndAddsToTheQuantity()
         {
             frmReceiveStock all = Receive("");
-            Assert.Contains("S7WINE Item [S7WINE]", Get<ComboBox>(all, "cboProduct").Items.Cast<string>());
+            Assert.Contains("SEWINE Item [SEWINE]", Get<ComboBox>(all, "cboProduct").Items.Cast<string>());
 
-            frmReceiveStock frm = Receive("('S7Beer','S7Food')");
+            frmReceiveStock frm = Receive("('SEBeer','SEFood')");
             ComboBox product = Get<ComboBox>(frm, "cboProduct");
-            Assert.Equal(new[] { "S7BEER Item [S7BEER]", "S7CHIPS Item [S7CHIPS]" }, product.Items.Cast<string>().Where(p => p.Contains("S7BEER") || p.Contains("S7CHIPS") || p.Contains("S7WINE")).ToArray());
-            Assert.DoesNotContain(product.Items.Cast<string>(), p => !p.StartsWith("S7"));
-            product.SelectedIndex = product.Items.IndexOf("S7BEER Item [S7BEER]");
+            Assert.Equal(new[] { "SEBEER Item [SEBEER]", "SECHIPS Item [SECHIPS]" }, product.Items.Cast<string>().Where(p => p.Contains("SEBEER") || p.Contains("SECHIPS") || p.Contains("SEWINE")).ToArray());
+            Assert.DoesNotContain(product.Items.Cast<string>(), p => !p.StartsWith("SE"));
+            product.SelectedIndex = product.Items.IndexOf("SEBEER Item [SEBEER]");
             Assert.Equal("100.00", Get<TextBox>(frm, "txtUnitPrice").Text);
             Get<TextBox>(frm, "txtQuantity").Text = "12";
-            Get<ComboBox>(frm, "cboSupplier").Text = "S7 Keg Ltd";
-            Get<TextBox>(frm, "txtInvoiceNo").Text = "S7-101";
+            Get<ComboBox>(frm, "cboSupplier").Text = "SE Keg Ltd";
+            Get<TextBox>(frm, "txtInvoiceNo").Text = "SE-101";
             Forms.Click(frm, "btnSave_Click");
 
-            Assert.Equal(17m, decimal.Parse(Value("Quantity", "Product", "ProductID = 'S7BEER'")));
+            Assert.Equal(17m, decimal.Parse(Value("Quantity", "Product", "ProductID = 'SEBEER'")));
             frmReports reports = Reports(DateTime.Today);
-            Get<ComboBox>(reports, "ddlSupplierName").Text = "S7 Keg Ltd";
+            Get<ComboBox>(reports, "ddlSupplierName").Text = "SE Keg Ltd";
             DataRow row = Forms.Preview(() => Forms.Click(reports, "btnReceivedStockReport_Click")).Item1.Rows.Cast<DataRow>().Single();
-            Assert.Equal("S7BEER", row["ProductID"]);
-            Assert.Equal("S7-101", row["InvoiceNo"]);
+            Assert.Equal("SEBEER", row["ProductID"]);
+            Assert.Equal("SE-101", row["InvoiceNo"]);
             Assert.Equal(12m, Convert.ToDecimal(row["QtyReceived"]));
             Assert.Equal(1200m, Convert.ToDecimal(row["TotalUnitPrice"]));
         }
@@ -186,33 +186,33 @@ namespace Hazel.Tests
         [Fact]
         public void IncompleteEntriesAreRefusedAndNothingIsWritten()
         {
-            frmEdit edit = Edit("S7RULE", "Edit");
+            frmEdit edit = Edit("SERULE", "Edit");
             Get<TextBox>(edit, "txtDescription").Text = " ";
             Assert.Contains("description is required", Answered(() => Forms.Click(edit, "btnSave_Click"), "btnYes"));
-            Get<TextBox>(edit, "txtDescription").Text = "S7 Changed";
+            Get<TextBox>(edit, "txtDescription").Text = "SE Changed";
             Get<TextBox>(edit, "txtSellingPrice").Text = "cheap";
             Assert.Contains("must be numbers", Answered(() => Forms.Click(edit, "btnSave_Click"), "btnYes"));
-            Assert.Equal("S7RULE Item", Value("Description", "Product", "ProductID = 'S7RULE'"));
+            Assert.Equal("SERULE Item", Value("Description", "Product", "ProductID = 'SERULE'"));
 
             frmExpenses expenses = Expenses();
-            Get<TextBox>(expenses, "txtDescription").Text = "S7 Refused";
-            Get<TextBox>(expenses, "txtRecipient").Text = "S7 Nobody";
+            Get<TextBox>(expenses, "txtDescription").Text = "SE Refused";
+            Get<TextBox>(expenses, "txtRecipient").Text = "SE Nobody";
             Get<TextBox>(expenses, "txtAmount").Text = "100";
             Assert.Contains("category", Answered(() => Forms.Click(expenses, "btnSave_Click"), "btnYes"));
-            Get<ComboBox>(expenses, "cboCategory").Text = "S7 Fuel";
+            Get<ComboBox>(expenses, "cboCategory").Text = "SE Fuel";
             Get<TextBox>(expenses, "txtAmount").Text = "0";
             Assert.Contains("above zero", Answered(() => Forms.Click(expenses, "btnSave_Click"), "btnYes"));
-            Assert.Equal("", Value("ID", "Expenses", "Description = 'S7 Refused'"));
+            Assert.Equal("", Value("ID", "Expenses", "Description = 'SE Refused'"));
 
             frmReceiveStock stock = Receive("");
             Get<TextBox>(stock, "txtQuantity").Text = "5";
             Assert.Contains("Select the product", Answered(() => Forms.Click(stock, "btnSave_Click"), "btnYes"));
             ComboBox product = Get<ComboBox>(stock, "cboProduct");
-            product.SelectedIndex = product.Items.IndexOf("S7RULE Item [S7RULE]");
+            product.SelectedIndex = product.Items.IndexOf("SERULE Item [SERULE]");
             Get<TextBox>(stock, "txtQuantity").Text = "-5";
             Assert.Contains("above zero", Answered(() => Forms.Click(stock, "btnSave_Click"), "btnYes"));
-            Assert.Equal("", Value("ID", "Inventory", "ProductID = 'S7RULE'"));
-            Assert.Equal(5m, decimal.Parse(Value("Quantity", "Product", "ProductID = 'S7RULE'")));
+            Assert.Equal("", Value("ID", "Inventory", "ProductID = 'SERULE'"));
+            Assert.Equal(5m, decimal.Parse(Value("Quantity", "Product", "ProductID = 'SERULE'")));
         }
     }
 }
