@@ -77,7 +77,7 @@ namespace Hazel
             UserGroup = userGroup;
             ButtonColour = buttonColour;
             ConString = ConnectionString;
-            LoadSupliers(ConString);
+            LoadSuppliers(ConString);
             wsdl = WSDL;
             DefaultPOSPrinter = defaultPOSPrinterName;
             HazelUserName = currentUser;
@@ -99,7 +99,7 @@ namespace Hazel
             dtFrom.Value = DateTime.Now;
             dtTo.Value = DateTime.Now;
             GetAllPrinterList();
-            LoadPriterSettings();
+            LoadPrinterSettings();
             clsData mydata = new clsData();
             // This runs every time the form opens, before any report, so products arrive at the
             // brand-grouped summaries already sorted into BAR or KITCHEN. The order of the
@@ -133,8 +133,8 @@ namespace Hazel
             { }
             // A single fixed orange is passed for every theme colour. BackgroundColour and
             // ButtonColour are not used here.
-            Color ss = Color.FromArgb(255, 255, 128, 0);
-            mydata.ApplyThemeSettings(this, ss, ss, ss, ConString);
+            Color themeColour = Color.FromArgb(255, 255, 128, 0);
+            mydata.ApplyThemeSettings(this, themeColour, themeColour, themeColour, ConString);
         }
         private string MACAddress;
         /// <summary>
@@ -154,24 +154,24 @@ namespace Hazel
         /// <summary>
         /// This fills the supplier filter that the received stock report uses.
         /// </summary>
-        private void LoadSupliers(string ConString)
+        private void LoadSuppliers(string ConString)
         {
             clsData mydata = new clsData();
             string query = "select distinct SName from suppliers order by SName ";
-            DataTable Saccounts = mydata.FillDataTable(query, ConString);
-            if (Saccounts.Rows.Count > 0)
+            DataTable supplierNames = mydata.FillDataTable(query, ConString);
+            if (supplierNames.Rows.Count > 0)
             {
                 // A blank first entry is added only when there are at least two suppliers. A blank
                 // selection makes the LIKE filter in the received stock report match every
                 // supplier. With exactly one supplier, the box starts with empty text, which also
                 // matches all.
-                if(Saccounts.Rows.Count >1)
+                if(supplierNames.Rows.Count >1)
                 {
                     ddlSupplierName.Items.Add(" ");
                 }
-                for (int step = 0; step < Saccounts.Rows.Count; step++)
+                for (int step = 0; step < supplierNames.Rows.Count; step++)
                 {
-                    ddlSupplierName.Items.Add(Saccounts.Rows[step]["SName"].ToString());
+                    ddlSupplierName.Items.Add(supplierNames.Rows[step]["SName"].ToString());
                 }
             }
         }
@@ -285,8 +285,7 @@ namespace Hazel
                     // only while the exe file is named Hazel.exe, because the path is built by
                     // removing that name from the assembly location.
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "SalesReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     // The viewer takes its parameters as a string of "&Name=value" pairs. The
@@ -323,8 +322,8 @@ namespace Hazel
                     // The PDF gets a new GUID name in the temp folder on every run, so repeated
                     // runs never overwrite an earlier file. The file is written before the dialog
                     // is shown.
-                    string filePath2 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
-                    rdlViewer1.SaveAs(filePath2, OutputPresentationType.PDFOldStyle);
+                    string pdfPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
+                    rdlViewer1.SaveAs(pdfPath, OutputPresentationType.PDFOldStyle);
                     frmdis.Text = "Sales Report";
                     frmdis.Width = rdlViewer1.Width;
                     frmdis.ShowDialog();
@@ -335,9 +334,9 @@ namespace Hazel
                     MyMessageBox.ShowBox("No reports for the selected date...", "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
              
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         /// <summary>
@@ -365,8 +364,7 @@ namespace Hazel
                 {
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "ReceiptNoTax.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     string Business_Name = "SAMPLE TRADERS";
@@ -404,7 +402,7 @@ namespace Hazel
                     frmdis.Width = rdlViewer1.Width;
                     PrintDocument pd = new PrintDocument();
                     // This prints to whatever printer name is in the hidden ddlPrinters box.
-                    // LoadPriterSettings fills it from Options.DefaultPrinterName.
+                    // LoadPrinterSettings fills it from Options.DefaultPrinterName.
                     pd.PrinterSettings.PrinterName = ddlPrinters.Text;
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowWaitDialog = false;
@@ -418,9 +416,9 @@ namespace Hazel
                 }
 
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         private void btnClose_Click(object sender, EventArgs e)
@@ -452,8 +450,7 @@ namespace Hazel
 
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "ExpensesReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Value.ToString() + " To " + dtTo.Value.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
@@ -484,11 +481,11 @@ namespace Hazel
                     // SaveAs below.
                     rdlViewer1.ShowParameterPanel = false;
                     rdlViewer1.ShowWaitDialog = false;
-                    string filePath2 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
-                    rdlViewer1.SaveAs(filePath2, OutputPresentationType.PDFOldStyle);
+                    string pdfPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
+                    rdlViewer1.SaveAs(pdfPath, OutputPresentationType.PDFOldStyle);
                     // Process.Start opens the PDF with whatever program Windows associates with
                     // .pdf files. It throws if there is none, and the catch shows that error.
-                    Process.Start(filePath2);
+                    Process.Start(pdfPath);
                 }
                 else
                 {
@@ -496,9 +493,9 @@ namespace Hazel
 
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         /// <summary>
@@ -536,7 +533,7 @@ namespace Hazel
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
                     rdlViewer1.SourceFile = new Uri(new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + ReportFile).AbsoluteUri);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
-                    rdlViewer1.Parameters += "&Logo=" + Image2Base64((Bitmap)ResizeImage(filePath, 100, 100));
+                    rdlViewer1.Parameters += "&Logo=" + Image2Base64(ResizeImage(filePath, 100, 100));
                     rdlViewer1.ShowParameterPanel = true;
                     rdlViewer1.ShowFindPanel = false;
                     rdlViewer1.Name = "rdlViewer1";
@@ -558,10 +555,10 @@ namespace Hazel
                     MyMessageBox.ShowBox("No data for the selected period; From " + dtFrom.Text + " To " + dtTo.Text, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                WriteLog(" Report Exception " + A1.Message);
-                MyMessageBox.ShowBox(A1.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
+                WriteLog(" Report Exception " + ex.Message);
+                MyMessageBox.ShowBox(ex.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         /// <summary>
@@ -585,8 +582,7 @@ namespace Hazel
                 {
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "KitchenSalesReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Value.ToString() + " To " + dtTo.Value.ToString() + Environment.NewLine + "UserName : " + HazelUserName);
@@ -617,18 +613,18 @@ namespace Hazel
                     rdlViewer1.ShowWaitDialog = false;
                     // The file name carries the date range for readability. The GUID still keeps
                     // every file unique.
-                    string filePath2 = Path.Combine(Path.GetTempPath(), "Kitchen Sales " + dtFrom.Value.ToString("dd MMM yyyy") + "_to_" + dtTo.Value.ToString("dd MMM yyyy") + Guid.NewGuid().ToString() + ".pdf");
-                    rdlViewer1.SaveAs(filePath2, OutputPresentationType.PDFOldStyle);
-                    Process.Start(filePath2);
+                    string pdfPath = Path.Combine(Path.GetTempPath(), "Kitchen Sales " + dtFrom.Value.ToString("dd MMM yyyy") + "_to_" + dtTo.Value.ToString("dd MMM yyyy") + Guid.NewGuid().ToString() + ".pdf");
+                    rdlViewer1.SaveAs(pdfPath, OutputPresentationType.PDFOldStyle);
+                    Process.Start(pdfPath);
                 }
                 else
                 {
                     MyMessageBox.ShowBox("No reports for the selected date...", "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         /// <summary>
@@ -645,11 +641,11 @@ namespace Hazel
             bool boolPrintTotals = true;
             bool boolPrintSubTotals = true;
             bool boolIfIsRestaurant = true;
-            string ssLGM = "";
+            string itemsQuery = "";
             string sPrintSubCategory = "";
-            string ssLgM5 = "";
-            string ssLgMe = "";
-            string ssLgM7 = "";
+            string kitchenItemsQuery = "";
+            string nonKitchenItemsQuery = "";
+            string voidsQuery = "";
             bool boolPrintPageTotals = false;
             bool boolPrintSubWaiter = false;
             string saccdetails = "";
@@ -682,66 +678,66 @@ namespace Hazel
                 {
                     if (boolIfIsRestaurant)
                     {
-                        ssLGM = "Select Sum(qtysold) as QtySoldAll, Specification, name productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder,Specification,  name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
+                        itemsQuery = "Select Sum(qtysold) as QtySoldAll, Specification, name productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder,Specification,  name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
                     }
                     else
                     {
-                        ssLGM = "Select Sum(qtysold) as QtySoldAll, Specification, productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder,Specification, productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
+                        itemsQuery = "Select Sum(qtysold) as QtySoldAll, Specification, productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder,Specification, productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
                     }
                 }
                 else
                 {
-                    if (boolIfIsRestaurant) ssLGM = "Select Sum(qtysold) as QtySoldAll, name productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder,shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, productid";
+                    if (boolIfIsRestaurant) itemsQuery = "Select Sum(qtysold) as QtySoldAll, name productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder,shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, productid";
                     else
-                        ssLGM = "Select Sum(qtysold) as QtySoldAll, productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder,shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder,productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, productid";
+                        itemsQuery = "Select Sum(qtysold) as QtySoldAll, productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder,shiftdate from SIDetailsReportView WITH(NOLOCK) where invoiceno = " + sInvoiceNo + " group by TimeOfOrder,productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, productid";
                 }
 
                 if (sPrintSubCategory != "")
                 {
                     if (boolIfIsRestaurant)
-                        ssLgM5 = "Select Sum(qtysold) as QtySoldAll, Specification, name productid, invoiceno,name,  name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where KitchenOrder = '1' and invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
+                        kitchenItemsQuery = "Select Sum(qtysold) as QtySoldAll, Specification, name productid, invoiceno,name,  name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where KitchenOrder = '1' and invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
                     else
-                        ssLgM5 = "Select Sum(qtysold) as QtySoldAll, Specification, productid, invoiceno,name,  name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where KitchenOrder = '1' and invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
+                        kitchenItemsQuery = "Select Sum(qtysold) as QtySoldAll, Specification, productid, invoiceno,name,  name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where KitchenOrder = '1' and invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
                 }
 
                 if (boolPrintSubWaiter)
                 {
                     if (boolIfIsRestaurant)
-                        ssLgMe = "Select Sum(qtysold) as QtySoldAll, Specification, name productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where (ProductID not in(Select Product.ProductID from Product  WITH(NOLOCK) where KitchenOrder = '1')) and   invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
+                        nonKitchenItemsQuery = "Select Sum(qtysold) as QtySoldAll, Specification, name productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where (ProductID not in(Select Product.ProductID from Product  WITH(NOLOCK) where KitchenOrder = '1')) and   invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
                     else
-                        ssLgMe = "Select Sum(qtysold) as QtySoldAll, Specification, productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where (ProductID not in(Select Product.ProductID from Product  WITH(NOLOCK) where KitchenOrder = '1')) and   invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
+                        nonKitchenItemsQuery = "Select Sum(qtysold) as QtySoldAll, Specification, productid, invoiceno, name, name description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice = sum(convert(bigint,tamount))/sum(convert(bigint,qtysold)) , sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where (ProductID not in(Select Product.ProductID from Product  WITH(NOLOCK) where KitchenOrder = '1')) and   invoiceno = " + sInvoiceNo + "  AND TimeofOrder  = '" + sTimeOfOrder + "' group by TimeOfOrder,Specification, productid, name,  invoiceno, unitrate,   sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid";
                 }
 
                 if (boolPrintPageTotals)
                 {
                     if (boolIfIsRestaurant)
-                        ssLgM7 = "Select VoidedBy, ApprovedBy, Count(ProductID) as QtySoldAll, Specification, productid = (Select top 1 Name from Product with(nolock) where SIVoidDetails.ProductID = ProductId), invoiceno, Name =(Select top 1 Name from Product  with(nolock) where SIVoidDetails.ProductID = ProductId), Tamount1 = Count(ProductID) * (Select SellingPrice from Product  WITH(NOLOCK) where SIVoidDetails.ProductID = ProductId), sellingprice =  '', 0 as VATAmount1, 0 SChargeAmount, 0 TrainingLevy, 1 Void, VoidReason, TransactionTime TimeOfOrder, TransactionTime ShiftDate  from SIvOIDDetails WITH(NOLOCK) where invoiceno = '" + sInvoiceNo + "'  group by TransactionTime, ApprovedBy, Specification, productid, invoiceno, VoidReason, VoidedBy order by VoidedBy, TransactionTime Asc, productid ASC ";
+                        voidsQuery = "Select VoidedBy, ApprovedBy, Count(ProductID) as QtySoldAll, Specification, productid = (Select top 1 Name from Product with(nolock) where SIVoidDetails.ProductID = ProductId), invoiceno, Name =(Select top 1 Name from Product  with(nolock) where SIVoidDetails.ProductID = ProductId), Tamount1 = Count(ProductID) * (Select SellingPrice from Product  WITH(NOLOCK) where SIVoidDetails.ProductID = ProductId), sellingprice =  '', 0 as VATAmount1, 0 SChargeAmount, 0 TrainingLevy, 1 Void, VoidReason, TransactionTime TimeOfOrder, TransactionTime ShiftDate  from SIvOIDDetails WITH(NOLOCK) where invoiceno = '" + sInvoiceNo + "'  group by TransactionTime, ApprovedBy, Specification, productid, invoiceno, VoidReason, VoidedBy order by VoidedBy, TransactionTime Asc, productid ASC ";
                     else
-                        ssLgM7 = "Select VoidedBy, ApprovedBy, Count(ProductID) as QtySoldAll, Specification, productid, invoiceno, Name =(Select top 1 Name from Product  with(nolock) where SIVoidDetails.ProductID = ProductId), Tamount1 = Count(ProductID) * (Select SellingPrice from Product  with(nolock) where SIVoidDetails.ProductID = ProductId), sellingprice =  '', 0 as VATAmount1, 0 SChargeAmount, 0 TrainingLevy, 1 Void, VoidReason, TransactionTime TimeOfOrder, TransactionTime ShiftDate  from SIvOIDDetails WITH(NOLOCK) where invoiceno = '" + sInvoiceNo + "'  group by TransactionTime, ApprovedBy, Specification, productid, invoiceno, VoidReason, VoidedBy order by VoidedBy, TransactionTime Asc, productid ASC ";
+                        voidsQuery = "Select VoidedBy, ApprovedBy, Count(ProductID) as QtySoldAll, Specification, productid, invoiceno, Name =(Select top 1 Name from Product  with(nolock) where SIVoidDetails.ProductID = ProductId), Tamount1 = Count(ProductID) * (Select SellingPrice from Product  with(nolock) where SIVoidDetails.ProductID = ProductId), sellingprice =  '', 0 as VATAmount1, 0 SChargeAmount, 0 TrainingLevy, 1 Void, VoidReason, TransactionTime TimeOfOrder, TransactionTime ShiftDate  from SIvOIDDetails WITH(NOLOCK) where invoiceno = '" + sInvoiceNo + "'  group by TransactionTime, ApprovedBy, Specification, productid, invoiceno, VoidReason, VoidedBy order by VoidedBy, TransactionTime Asc, productid ASC ";
                 }
 
-                string sInvoiceNoPrint = "";
+                string invoiceAmount = "";
                 // The BillTotal sum is taken first, then immediately replaced by Invoice.amount on
                 // the next statement.
-                string stringname = mydata.GetValueFromTable("Sum(Cast(TAmount as decimal(18, 2))) BillTotal", "SIDetails", " where InvoiceNo  = '" + sInvoiceNo + "'", ConString);
-                if (sInvoiceNoPrint == "")
-                    sInvoiceNoPrint = stringname;
+                string billTotal = mydata.GetValueFromTable("Sum(Cast(TAmount as decimal(18, 2))) BillTotal", "SIDetails", " where InvoiceNo  = '" + sInvoiceNo + "'", ConString);
+                if (invoiceAmount == "")
+                    invoiceAmount = billTotal;
 
-                sInvoiceNoPrint = mydata.GetValueFromTable("amount", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
-                stringname = sInvoiceNoPrint;
+                invoiceAmount = mydata.GetValueFromTable("amount", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
+                billTotal = invoiceAmount;
 
                 string sPayments = mydata.GetValueFromTable("Payments", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
-                string sInvoiceNoPrint6 = mydata.GetValueFromTable("Discount", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
-                string sInvoiceNoPrint7 = mydata.GetValueFromTable("Balance", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
+                string discount = mydata.GetValueFromTable("Discount", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
+                string balance = mydata.GetValueFromTable("Balance", "Invoice", " where [InvoiceNo]= " + sInvoiceNo, ConString);
                 // Decimal.Parse throws if Balance is empty or not numeric. Both branches remove
                 // the minus sign, so the balance is always shown unsigned.
-                if (Decimal.Parse(sInvoiceNoPrint7) < 0)
+                if (Decimal.Parse(balance) < 0)
                 {
-                    sInvoiceNoPrint7 = sInvoiceNoPrint7.Replace("-", "");
+                    balance = balance.Replace("-", "");
                 }
                 else
                 {
-                    sInvoiceNoPrint7 = sInvoiceNoPrint7.Replace("-", "");
+                    balance = balance.Replace("-", "");
                 }
 
                 if (PrintCaption1 == "") PrintCaption1 = HazelUserName;
@@ -793,7 +789,7 @@ namespace Hazel
 
                     if (!stopPrinting)
                     {
-                        if (sPrintSubCategory != "") if (ssLgM5 != "") if (boolPrintSubTotalCashier)
+                        if (sPrintSubCategory != "") if (kitchenItemsQuery != "") if (boolPrintSubTotalCashier)
                                 {
                                     if (sPrintCaption != "")
                                     {
@@ -843,8 +839,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
 
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "WaiterSummaryReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     // This header uses BusinessName, which the constructor sets equal to
@@ -875,9 +870,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     PrintDocument pd = new PrintDocument();
                     rdlViewer1.ShowParameterPanel = false;
                     rdlViewer1.ShowWaitDialog = false;
-                    string filePath2 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
-                    rdlViewer1.SaveAs(filePath2, OutputPresentationType.PDFOldStyle);
-                    Process.Start(filePath2);
+                    string pdfPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".pdf");
+                    rdlViewer1.SaveAs(pdfPath, OutputPresentationType.PDFOldStyle);
+                    Process.Start(pdfPath);
                 }
                 else
                 {
@@ -885,9 +880,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
 
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         private void label1_Click(object sender, EventArgs e)
@@ -901,7 +896,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
         /// AmaliDs is used. Only the first Options row with IsDefault = '1' is read. With no such
         /// row, the printer box stays empty.
         /// </summary>
-        private void LoadPriterSettings()
+        private void LoadPrinterSettings()
         {
             string query = "SELECT * FROM [Options] WITH(NOLOCK) where [IsDefault]= '1'";
             DataTable myDataTable = AmaliDs.FillDataTable(query, ConString);
@@ -969,8 +964,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
 
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "ProfitAndLossReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
@@ -1007,11 +1001,11 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     MyMessageBox.ShowBox("No data for the selected period; From " + dtFrom.Text + " To " + dtTo.Text, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
                 // Exceptions from this report go both to the hourly log file and to a message box.
-                WriteLog(" Report Exception " + A1.Message);
-                MyMessageBox.ShowBox(A1.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
+                WriteLog(" Report Exception " + ex.Message);
+                MyMessageBox.ShowBox(ex.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         /// <summary>
@@ -1039,8 +1033,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
 
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "ReceivedStockReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
@@ -1077,10 +1070,10 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     MyMessageBox.ShowBox("No data for the selected period; From " + dtFrom.Text + " To " + dtTo.Text, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                WriteLog(" Report Exception " + A1.Message);
-                MyMessageBox.ShowBox(A1.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
+                WriteLog(" Report Exception " + ex.Message);
+                MyMessageBox.ShowBox(ex.Message, "Report Exception", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         private void ddlSupplierName_SelectedIndexChanged(object sender, EventArgs e)
@@ -1137,8 +1130,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     // between here and the reset, the form keeps the wait cursor.
                     Cursor = Cursors.WaitCursor;
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "PriceCheck.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
@@ -1175,9 +1167,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     MyMessageBox.ShowBox("No price check report for dates " + dtFrom.Text + " To " + dtTo.Text, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
                 }
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
 
@@ -1195,9 +1187,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 else
                     return File.ReadAllText(Path.GetTempPath() + FileName);
             }
-            catch (Exception errmsg)
+            catch (Exception ex)
             {
-                WriteLog(" Error reading file " + FileName + "; Exception  : " + errmsg.Message);
+                WriteLog(" Error reading file " + FileName + "; Exception  : " + ex.Message);
                 return "";
             }
         }
@@ -1229,29 +1221,28 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 DataTable myDataTable = AmaliDs.FillDataTable(Query, ConString);
                 if (myDataTable.Rows.Count != 0)
                 {
-                    int a = 0;
+                    int rowIndex = 0;
                     // This total feeds the "Totals" footer. Commas are removed before parsing, so
                     // "1,250.00" plus "300" gives 1550.00. A value that is not numeric throws into
                     // the catch, and nothing is printed.
                     foreach (DataRow row in myDataTable.Rows)
                     {
-                        amt = amt + decimal.Parse(myDataTable.Rows[a]["Tamount1"].ToString().Replace(",", ""));
-                        a = a + 1;
+                        amt = amt + decimal.Parse(myDataTable.Rows[rowIndex]["Tamount1"].ToString().Replace(",", ""));
+                        rowIndex = rowIndex + 1;
                     }
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "OpenBills.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     string ReportHeader = mydata.GetValueFromTable("Slogan", "Options", "", ConString);
                     string ReportHeader1 = mydata.GetValueFromTable("Address1", "Options", "", ConString);
                     // When an InvoiceFooter1 file exists and has content, it replaces
                     // Options.Address1 in the second header line.
-                    string InvoiceFooter11 = GetPrinterSettings("InvoiceFooter1");
-                    if (InvoiceFooter11 != "")
+                    string invoiceFooterText = GetPrinterSettings("InvoiceFooter1");
+                    if (invoiceFooterText != "")
                     {
-                        ReportHeader1 = InvoiceFooter11;
+                        ReportHeader1 = invoiceFooterText;
                     }
                     string ReportHeader2 = mydata.GetValueFromTable("Address2", "Options", "", ConString);
                     string ReportHeader7 = HazelUserName;
@@ -1299,9 +1290,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 else
                     MyMessageBox.ShowBox("That receipt number is missing, please contact the System Administrator.", "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Print Report", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Print Report", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         private void btnOpenBillsReport_Click(object sender, EventArgs e)
@@ -1335,24 +1326,23 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 DataTable myDataTable = AmaliDs.FillDataTable(Query, ConString);
                 if (myDataTable.Rows.Count != 0)
                 {
-                    int a = 0;
+                    int rowIndex = 0;
                     foreach (DataRow row in myDataTable.Rows)
                     {
-                        amt = amt + decimal.Parse(myDataTable.Rows[a]["Tamount1"].ToString().Replace(",", ""));
-                        a = a + 1;
+                        amt = amt + decimal.Parse(myDataTable.Rows[rowIndex]["Tamount1"].ToString().Replace(",", ""));
+                        rowIndex = rowIndex + 1;
                     }
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "ClosedBills.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     string ReportHeader = mydata.GetValueFromTable("Slogan", "Options", "", ConString);
                     string ReportHeader1 = mydata.GetValueFromTable("Address1", "Options", "", ConString);
-                    string InvoiceFooter11 = GetPrinterSettings("InvoiceFooter1");
-                    if (InvoiceFooter11 != "")
+                    string invoiceFooterText = GetPrinterSettings("InvoiceFooter1");
+                    if (invoiceFooterText != "")
                     {
-                        ReportHeader1 = InvoiceFooter11;
+                        ReportHeader1 = invoiceFooterText;
                     }
                     string ReportHeader2 = mydata.GetValueFromTable("Address2", "Options", "", ConString);
                     string ReportHeader7 = HazelUserName;
@@ -1398,9 +1388,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 else
                     MyMessageBox.ShowBox("No reports for the selected date range.", "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Print Report", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Print Report", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         private void button2_Click(object sender, EventArgs e)
@@ -1432,8 +1422,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
 
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "InventoryReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
@@ -1471,9 +1460,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 }
             }
 
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
 
@@ -1507,8 +1496,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
 
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "SalesSummaryReportGrouped1.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
@@ -1550,9 +1538,9 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                 }
 
             }
-            catch (Exception A1)
+            catch (Exception ex)
             {
-                MyMessageBox.ShowBox(A1.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
+                MyMessageBox.ShowBox(ex.Message, "Report Filter", BackgroundColour, false, wsdl, ButtonColour);
             }
         }
         /// <summary>
@@ -1580,8 +1568,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
                     frmPrintForm frmdis = new frmPrintForm(myDataTable, wsdl, BackgroundColour, ButtonColour);
 
                     Uri uri = new Uri(Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "SalesSummaryReport.rdlc");
-                    string path = uri.AbsoluteUri;
-                    rdlViewer1.SourceFile = new Uri(path);
+                    rdlViewer1.SourceFile = new Uri(uri.AbsoluteUri);
                     Bitmap LogoPic = (Bitmap)ResizeImage(filePath, 100, 100);
                     string logoString = Image2Base64(LogoPic);
                     rdlViewer1.Parameters += string.Format("&BankName={0}", Company_Name + Environment.NewLine + "From " + dtFrom.Text + " To " + dtTo.Text + Environment.NewLine + "UserName : " + HazelUserName);
@@ -1665,7 +1652,7 @@ where Invoice.UserName like '%" + "%' and" + "(CONVERT(nvarchar(25), CAST(LEFT(T
             return "No network adapters with an IPv4 address in the system!";
         }
         /// <summary>
-        /// This lists every installed printer in the hidden printer box. LoadPriterSettings then
+        /// This lists every installed printer in the hidden printer box. LoadPrinterSettings then
         /// sets the default name as text, even if that name is not in the list.
         /// </summary>
         private void GetAllPrinterList()

@@ -32,7 +32,7 @@ namespace Hazel
             clsData td = new clsData();
             // One opaque orange (alpha 255, R 255, G 128, B 0) is passed for all three colour
             // arguments.
-            Color color = Color.FromArgb(255, 255, 128, 00);
+            Color color = Color.FromArgb(255, 255, 128, 0);
             td.ApplyThemeSettings(this, color,color,color,ConString);           
             // Blocks until the dialog closes, either through a button setting DialogResult or
             // through Close.

@@ -130,7 +130,7 @@ namespace Hazel
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
 
-            return (Image)b;
+            return b;
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Hazel
             wsdl = WSDL;
             GetAllPrinterList();
 
-            LoadPriterSettings();
+            LoadPrinterSettings();
             try
             {
                 // A missing registry value makes ToString throw on null; the catch then keeps the
@@ -161,13 +161,13 @@ namespace Hazel
                     @"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\Hazel\Settings", "LastConnectionUsed", null).ToString()
                     .Replace("Provider=SQLOLEDB.1;", "");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
-            Color backgroundcolour;
-            backgroundcolour = Color.FromArgb(255, 255, 128, 0);
-            data.ApplyThemeSettings(this, backgroundcolour, backgroundcolour, backgroundcolour, ConString);
+            Color themeColour;
+            themeColour = Color.FromArgb(255, 255, 128, 0);
+            data.ApplyThemeSettings(this, themeColour, themeColour, themeColour, ConString);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Hazel
         /// the real name is read from this computer's own row in PrintOptions, looked up by machine
         /// name.
         /// </summary>
-        void LoadPriterSettings()
+        void LoadPrinterSettings()
         {
             string query = "SELECT * FROM [Options] WITH(NOLOCK) where [IsDefault]= '1'";
             DataTable results = AmaliDs.FillDataTable(query, ConString);
@@ -271,9 +271,9 @@ namespace Hazel
                       false, HazelUserName, ConString);
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                };
+                }
                 DataTable mDataTable = mData.FillDataTable(Query, ConString);
                 frmPrintForm mForm = new frmPrintForm(mDataTable, wsdl, BackgroundColour, ButtonColour);
 
@@ -296,10 +296,10 @@ namespace Hazel
                 string Address1 = CL.GetValueFromTable("Address1", "Options", "", ConString);
 
                 // A non-empty footer file takes the place of the Address1 value from the database.
-                string HRAddress1 = GetPrinterSettings("InvoiceFooter1");
-                if (HRAddress1 != "")
+                string invoiceFooterText = GetPrinterSettings("InvoiceFooter1");
+                if (invoiceFooterText != "")
                 {
-                    Address1 = HRAddress1;
+                    Address1 = invoiceFooterText;
                 }
 
 
@@ -453,7 +453,6 @@ namespace Hazel
             try
             {
                 int year = DateTime.Now.Year;
-                int month = DateTime.Now.Month;
                 int day = DateTime.Now.Day;
                 int hour = DateTime.Now.Hour;
                 StringBuilder textToWrite = new StringBuilder(120);
@@ -468,7 +467,7 @@ namespace Hazel
 
                 File.AppendAllText(FileToWriteTo.ToString(), textToWrite.ToString());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // ignored
             }
@@ -517,12 +516,12 @@ namespace Hazel
                     CL.ExcecuteQuery(@"Alter table PrintOptions add ETRPrinter nvarchar(70) default('')", ConString);
 
                 }
-                catch (Exception ex) { }
+                catch (Exception) { }
 
                 // With no row for this computer the options are inserted; otherwise this computer's
                 // row is updated, even when its POS printer is blank.
-                string Pox = CL.GetValueFromTable("ComputerName", "PrintOptions", " where ComputerName ='" + Environment.MachineName + "'", ConString);
-                if (Pox == "")
+                string savedComputerName = CL.GetValueFromTable("ComputerName", "PrintOptions", " where ComputerName ='" + Environment.MachineName + "'", ConString);
+                if (savedComputerName == "")
                 {
                     string strInsert =
                        "INSERT INTO [PrintOptions]([POSPrinter],[CaptainOrderPrinter],[KitchenPrinter],ETRPrinter,[UserName],[ComputerName],DateOfEntry, SyncDirection)VALUES(@POSPrinter,@CaptainOrderPrinter,@KitchenPrinter,@ETRPrinter,@UserName,@ComputerName,@DateOfEntry,@SyncDirection)";
@@ -561,23 +560,23 @@ namespace Hazel
                 }
                 else
                 {
-                    string strInsert =
+                    string strUpdate =
                        "Update PrintOptions set ETRPrinter=@ETRPrinter,SyncDirection=@SyncDirection,POSPrinter=@POSPrinter,CaptainOrderPrinter=@CaptainOrderPrinter,KitchenPrinter=@KitchenPrinter, DateOfEntry=@DateOfEntry" +
                        "  where ComputerName=@ComputerName";
 
                     using SqlConnection cnn = new SqlConnection(ConString);
                     cnn.Open();
 
-                    SqlCommand cmdInsert = new SqlCommand(strInsert, cnn);
-                    cmdInsert.Parameters.AddWithValue("@POSPrinter", ddlDefaultPOSPrinter.Text);
-                    cmdInsert.Parameters.AddWithValue("@CaptainOrderPrinter", ddlDefaultCaptainOrderPrinter.Text);
-                    cmdInsert.Parameters.AddWithValue("@KitchenPrinter", ddlDefaultKitchenOrdersPrinter.Text);
-                    cmdInsert.Parameters.AddWithValue("@ETRPrinter", ddlETRPrinter.Text);
-                    cmdInsert.Parameters.AddWithValue("@UserName", HazelUserName);
-                    cmdInsert.Parameters.AddWithValue("@ComputerName", Environment.MachineName);
-                    cmdInsert.Parameters.AddWithValue("@DateOfEntry", DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss"));
-                    cmdInsert.Parameters.AddWithValue("@SyncDirection", "UP");
-                    cmdInsert.ExecuteNonQuery();
+                    SqlCommand cmdUpdate = new SqlCommand(strUpdate, cnn);
+                    cmdUpdate.Parameters.AddWithValue("@POSPrinter", ddlDefaultPOSPrinter.Text);
+                    cmdUpdate.Parameters.AddWithValue("@CaptainOrderPrinter", ddlDefaultCaptainOrderPrinter.Text);
+                    cmdUpdate.Parameters.AddWithValue("@KitchenPrinter", ddlDefaultKitchenOrdersPrinter.Text);
+                    cmdUpdate.Parameters.AddWithValue("@ETRPrinter", ddlETRPrinter.Text);
+                    cmdUpdate.Parameters.AddWithValue("@UserName", HazelUserName);
+                    cmdUpdate.Parameters.AddWithValue("@ComputerName", Environment.MachineName);
+                    cmdUpdate.Parameters.AddWithValue("@DateOfEntry", DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss"));
+                    cmdUpdate.Parameters.AddWithValue("@SyncDirection", "UP");
+                    cmdUpdate.ExecuteNonQuery();
                     cnn.Close();
                     lblError.Text = "Successfully updated the print options.";
                 }
