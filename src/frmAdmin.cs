@@ -164,11 +164,11 @@ namespace Hazel
                     InvoiceFooter1 = dr["InvoiceFooter1"] as string;
                     // A footer file named InvoiceFooter1, when present and non-empty, overrides
                     // the footer stored in Options.
-                    string GetRecPrinterValueFile = GetPrinterSettings("InvoiceFooter1");
+                    string footerFromFile = GetPrinterSettings("InvoiceFooter1");
 
-                    if (GetRecPrinterValueFile != "")
+                    if (footerFromFile != "")
                     {
-                        InvoiceFooter1 = GetRecPrinterValueFile;
+                        InvoiceFooter1 = footerFromFile;
                     }
                     ReportFooter = dr["ReportFooter"] as string;
                     Company_Name = dr["Company_Name"] as string;
@@ -223,7 +223,7 @@ namespace Hazel
             frmUsers frmUser = new frmUsers(HazelUserName, ClientID, BusinessName, ConString, BackgroundColour, ButtonColour, UserGroup);
             frmUser.ShowDialog();
         }
-        private async void OpenInventory()
+        private void OpenInventory()
         {
             try
             {
@@ -296,7 +296,6 @@ namespace Hazel
                 // backup always targets the catalogue this screen is connected to.
                 System.Data.SqlClient.SqlConnectionStringBuilder sqlConStr = new System.Data.SqlClient.SqlConnectionStringBuilder();
                 sqlConStr.ConnectionString = ConString;
-                string server1 = sqlConStr.DataSource;
                 string DBName = sqlConStr.InitialCatalog;
                 lblInfo.Text = "Backup " + DBName + " ...";
                 // The backup folder is fixed at C:\Hazel\. BackupDatabase throws on failure, so

@@ -1,21 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Priberex.DataServer;
-using System.Net.Security;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.IO;
 using System.Linq;
-using Microsoft.Win32;
-using System.Management;
-using System.Net.NetworkInformation;
-using System.Reflection.Emit;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 
 namespace Hazel
 {
@@ -38,7 +30,6 @@ namespace Hazel
         string ButtonColour = "";
         string wsdl = "";
         string HazelUserName = "";
-        string filePath = System.IO.Path.Combine(Path.GetTempPath(), "HazelLogoPic.Png");
         string VAT_Number = "";
         string clientID = "";
         string UserLevel = "";
@@ -47,14 +38,14 @@ namespace Hazel
         DataServer PriberexDs = new DataServer();
         string UserGroupB = "";
 
-        public frmUsers(string hazelUserame, string ClientID, string BusinessName, string ConnnectionString, string backgroundColour, string buttonColour, string userGroup)
+        public frmUsers(string hazelUserName, string ClientID, string BusinessName, string connectionString, string backgroundColour, string buttonColour, string userGroup)
         {
 
             InitializeComponent();
             UserGroupB = userGroup;
             BackgroundColour = backgroundColour; ButtonColour = buttonColour;
-            ConString = ConnnectionString;
-            HazelUserName = hazelUserame;
+            ConString = connectionString;
+            HazelUserName = hazelUserName;
             clientID = ClientID;
             clsData cls = new clsData();
             Color textColor = Color.FromArgb(255, 255, 128, 0);
@@ -191,34 +182,34 @@ namespace Hazel
                 }
                 else
                 {
-                    string res2 = MyMessageBox.ShowBox("Do you want to change the user's access code??", "Access Code", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
-                    string res = "";
-                    string accanc = "";
-                    if (res2 == "1")
+                    string changeCodeAnswer = MyMessageBox.ShowBox("Do you want to change the user's access code??", "Access Code", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
+                    string insertSql = "";
+                    string accessCode = "";
+                    if (changeCodeAnswer == "1")
                     {
                         do
                         {
                             frmKeyboardInput frmKeyboardInput1 = new frmKeyboardInput();
-                            accanc = frmKeyboardInput1.GetKeyboardNumberText("", true, txtUserName.Text + " , Please choose a new access code (password)").ToString();
+                            accessCode = frmKeyboardInput1.GetKeyboardNumberText("", true, txtUserName.Text + " , Please choose a new access code (password)");
                         }
-                        while (accanc == "578446578446");
+                        while (accessCode == "578446578446");
                     }
 
 
-                    if (accanc != "")
+                    if (accessCode != "")
                     {
-                        res = "INSERT INTO [dbo].[Exk]([User Name],[Password],[User Level],[IDNumber],[Address],[Email],[MobileNo],[DateTime],[DateCreated],[UpdatedBy],[LoggedIn],[Add],[Delete],[Edit],[Inventory],[Reports],[Locked],[Logs],[Users],[CanChangePwd],[MustChangePwd],[Accounts],[Void],[Backup],[Restore],[Customers],[POS],[SystemAdmin],[Orders],[CreatedBy],[WebAccess],[FullNames],[RolNotify],[AccessCode],[CanCloseBill],[Discount],[ClientID],[Rooms],SyncDirection)" +
+                        insertSql = "INSERT INTO [dbo].[Exk]([User Name],[Password],[User Level],[IDNumber],[Address],[Email],[MobileNo],[DateTime],[DateCreated],[UpdatedBy],[LoggedIn],[Add],[Delete],[Edit],[Inventory],[Reports],[Locked],[Logs],[Users],[CanChangePwd],[MustChangePwd],[Accounts],[Void],[Backup],[Restore],[Customers],[POS],[SystemAdmin],[Orders],[CreatedBy],[WebAccess],[FullNames],[RolNotify],[AccessCode],[CanCloseBill],[Discount],[ClientID],[Rooms],SyncDirection)" +
                             "VALUES(@UserName,@Password,@UserLevel,@IDNumber,@Address,@Email,@MobileNo,@DateTime,@DateCreated,@UpdatedBy,@LoggedIn,@Add,@Delete,@Edit,@Inventory,@Reports,@Locked,@Logs,@Users,@CanChangePwd,@MustChangePwd,@Accounts,@Void,@Backup,@Restore,@Customers,@POS,@SystemAdmin,@Orders,@CreatedBy,@WebAccess,@FullNames,@RolNotify,@AccessCode, @CanCloseBill,@Discount,@ClientID,@Rooms,@SyncDirection)";
                     }
                     else
                     {
-                        res = "INSERT INTO [dbo].[Exk]([User Name],[Password],[User Level],[IDNumber],[Address],[Email],[MobileNo],[DateTime],[DateCreated],[UpdatedBy],[LoggedIn],[Add],[Delete],[Edit],[Inventory],[Reports],[Locked],[Logs],[Users],[CanChangePwd],[MustChangePwd],[Accounts],[Void],[Backup],[Restore],[Customers],[POS],[SystemAdmin],[Orders],[CreatedBy],[WebAccess],[FullNames],[RolNotify],[AccessCode],[CanCloseBill],[Discount],[ClientID],[Rooms],SyncDirection)" +
+                        insertSql = "INSERT INTO [dbo].[Exk]([User Name],[Password],[User Level],[IDNumber],[Address],[Email],[MobileNo],[DateTime],[DateCreated],[UpdatedBy],[LoggedIn],[Add],[Delete],[Edit],[Inventory],[Reports],[Locked],[Logs],[Users],[CanChangePwd],[MustChangePwd],[Accounts],[Void],[Backup],[Restore],[Customers],[POS],[SystemAdmin],[Orders],[CreatedBy],[WebAccess],[FullNames],[RolNotify],[AccessCode],[CanCloseBill],[Discount],[ClientID],[Rooms],SyncDirection)" +
                             "VALUES(@UserName,@Password,@UserLevel,@IDNumber,@Address,@Email,@MobileNo,@DateTime,@DateCreated,@UpdatedBy,@LoggedIn,@Add,@Delete,@Edit,@Inventory,@Reports,@Locked,@Logs,@Users,@CanChangePwd,@MustChangePwd,@Accounts,@Void,@Backup,@Restore,@Customers,@POS,@SystemAdmin,@Orders,@CreatedBy,@WebAccess,@FullNames,@RolNotify,@AccessCode,@CanCloseBill,@Discount,@ClientID,@Rooms,@SyncDirection)";
                     }
                     SqlConnection cnn;
                     cnn = new SqlConnection(ConString);
                     cnn.Open();
-                    SqlCommand cmdInsert = new SqlCommand(res, cnn);
+                    SqlCommand cmdInsert = new SqlCommand(insertSql, cnn);
                     string add = "0";
                     string delete = "0";
                     string edit = "0";
@@ -371,7 +362,7 @@ namespace Hazel
                     cmdInsert.Parameters.AddWithValue("@Orders", orders);
                     cmdInsert.Parameters.AddWithValue("@WebAccess", webAccess);
                     cmdInsert.Parameters.AddWithValue("@RolNotify", rolNotify);
-                    cmdInsert.Parameters.AddWithValue("@AccessCode", accanc);
+                    cmdInsert.Parameters.AddWithValue("@AccessCode", accessCode);
                     cmdInsert.Parameters.AddWithValue("@CanCloseBill", canClose);
                     cmdInsert.Parameters.AddWithValue("@CategoriesAssigned", "");
                     cmdInsert.Parameters.AddWithValue("@ClientID", clientID);
@@ -390,8 +381,8 @@ namespace Hazel
                         if (EmailUserRoles == true)
                         {
                             #region Email
-                            string directorEmails = "Select Email FROM [exk] with(nolock) where [User Level] = 'DIRECTOR' and Email <> ''";
-                            DataTable dtbl = PriberexDs.FillDataTable(directorEmails, ConString);
+                            string emailSql = "Select Email FROM [exk] with(nolock) where [User Level] = 'DIRECTOR' and Email <> ''";
+                            DataTable dtbl = PriberexDs.FillDataTable(emailSql, ConString);
                             string emails = "";
                             if (dtbl.Rows.Count > 0)
                             {
@@ -402,8 +393,8 @@ namespace Hazel
                                 }
                             }
 
-                            directorEmails = "select SMTPDefaultRecipientEmail, SMTPOptions, SMTPDefaultRecipientName, SMTPServer, SMTPPort, SMTPSignature from Options";
-                            dtbl = PriberexDs.FillDataTable(directorEmails, ConString);
+                            emailSql = "select SMTPDefaultRecipientEmail, SMTPOptions, SMTPDefaultRecipientName, SMTPServer, SMTPPort, SMTPSignature from Options";
+                            dtbl = PriberexDs.FillDataTable(emailSql, ConString);
                             if (dtbl.Rows.Count > 0)
                             {
                                 for (int r = 0; r < dtbl.Rows.Count; r++)
@@ -484,12 +475,12 @@ namespace Hazel
                 }
                 else
                 {
-                    string res2 = MyMessageBox.ShowBox("Do you want to change the user's access code??", "Access Code", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
-                    string accanc = "";
-                    if (res2 == "1")
+                    string changeCodeAnswer = MyMessageBox.ShowBox("Do you want to change the user's access code??", "Access Code", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
+                    string accessCode = "";
+                    if (changeCodeAnswer == "1")
                     {
                         frmKeyboardNumberInput frmKeyboardNumberInput1 = new frmKeyboardNumberInput();
-                        accanc = frmKeyboardNumberInput1.GetKeyboardNumberText("", true, txtUserName.Text + " , Please choose a new pass code)").ToString();
+                        accessCode = frmKeyboardNumberInput1.GetKeyboardNumberText("", true, txtUserName.Text + " , Please choose a new pass code)");
                     }
 
                     string add = "0";
@@ -620,22 +611,22 @@ namespace Hazel
                     SqlConnection cnn;
                     cnn = new SqlConnection(ConString);
                     cnn.Open();
-                    string res3 = "";
-                    if (accanc != "")
+                    string updateSql = "";
+                    if (accessCode != "")
                     {
-                        res3 = "Update [Exk] set [User Level] = @UserLevel,[IDNumber]=@IDNumber,[Address]=@Address,[Email]=@Email, MobileNo = @MobileNo,UpdatedBy = @UpdatedBy," +
+                        updateSql = "Update [Exk] set [User Level] = @UserLevel,[IDNumber]=@IDNumber,[Address]=@Address,[Email]=@Email, MobileNo = @MobileNo,UpdatedBy = @UpdatedBy," +
                             "[Add] = @Add,[Delete] = @Delete,[Edit] = @Edit,Inventory = @Inventory,[Reports] = @Reports,Locked = @Locked,Logs = @Logs,[Users] =@Users,CanChangePwd = @CanChangePwd,MustChangePwd =@MustChangePwd," +
                             "[Accounts] = @Accounts,[Void] = @Void,[Backup] = @Backup,[Restore] = @Restore,Customers = @Customers,POS = @POS,SystemAdmin = @SystemAdmin,Orders = @Orders,WebAccess = @WebAccess," +
                             "FullNames = @FullNames,RolNotify = @RolNotify,AccessCode = @AccessCode,CanCloseBill = @CanCloseBill,Discount = @Discount,ClientID = @ClientID, [Rooms] = @Rooms, SyncDirection=@SyncDirection where [User Name] = @UserName";
                     }
                     else
                     {
-                        res3 = "Update [Exk] set [User Level] = @UserLevel,[IDNumber]=@IDNumber,[Address]=@Address,[Email]=@Email, MobileNo = @MobileNo,UpdatedBy = @UpdatedBy," +
+                        updateSql = "Update [Exk] set [User Level] = @UserLevel,[IDNumber]=@IDNumber,[Address]=@Address,[Email]=@Email, MobileNo = @MobileNo,UpdatedBy = @UpdatedBy," +
                             "[Add] = @Add,[Delete] = @Delete,[Edit] = @Edit,Inventory = @Inventory,[Reports] = @Reports,Locked = @Locked,Logs = @Logs,[Users] =@Users,CanChangePwd = @CanChangePwd,MustChangePwd =@MustChangePwd," +
                             "[Accounts] = @Accounts,[Void] = @Void,[Backup] = @Backup,[Restore] = @Restore,Customers = @Customers,POS = @POS,SystemAdmin = @SystemAdmin,Orders = @Orders,WebAccess = @WebAccess," +
                             "FullNames = @FullNames,RolNotify = @RolNotify,CanCloseBill = @CanCloseBill,Discount = @Discount,ClientID = @ClientID, [Rooms] = @Rooms, SyncDirection=@SyncDirection where [User Name] = @UserName";
                     }
-                    SqlCommand CMD = new SqlCommand(res3, cnn);
+                    SqlCommand CMD = new SqlCommand(updateSql, cnn);
                     CMD.Parameters.AddWithValue("@IDNumber", txtIDNumber.Text);
                     CMD.Parameters.AddWithValue("@Address", txtAddress.Text);
                     CMD.Parameters.AddWithValue("@Email", txtEmail.Text);
@@ -662,8 +653,8 @@ namespace Hazel
                     CMD.Parameters.AddWithValue("@Orders", orders);
                     CMD.Parameters.AddWithValue("@WebAccess", webAccess);
                     CMD.Parameters.AddWithValue("@RolNotify", rolNotify);
-                    if (accanc != "")
-                        CMD.Parameters.AddWithValue("@AccessCode", accanc);
+                    if (accessCode != "")
+                        CMD.Parameters.AddWithValue("@AccessCode", accessCode);
                     CMD.Parameters.AddWithValue("@CanCloseBill", canClose);
                     CMD.Parameters.AddWithValue("@ClientID", clientID);
                     CMD.Parameters.AddWithValue("@Discount", canDiscount);
@@ -680,8 +671,8 @@ namespace Hazel
                         if(EmailUserRoles == true)
                         {
                             #region Email
-                            string directorEmails = "Select Email FROM [exk] with(nolock) where [User Level] = 'DIRECTOR' and Email <> ''";
-                            DataTable dtbl = PriberexDs.FillDataTable(directorEmails, ConString);
+                            string emailSql = "Select Email FROM [exk] with(nolock) where [User Level] = 'DIRECTOR' and Email <> ''";
+                            DataTable dtbl = PriberexDs.FillDataTable(emailSql, ConString);
                             string emails = "";
                             if (dtbl.Rows.Count > 0)
                             {
@@ -692,8 +683,8 @@ namespace Hazel
                                 }
                             }
 
-                            directorEmails = "select SMTPDefaultRecipientEmail, SMTPOptions, SMTPDefaultRecipientName, SMTPServer, SMTPPort, SMTPSignature from Options";
-                            dtbl = PriberexDs.FillDataTable(directorEmails, ConString);
+                            emailSql = "select SMTPDefaultRecipientEmail, SMTPOptions, SMTPDefaultRecipientName, SMTPServer, SMTPPort, SMTPSignature from Options";
+                            dtbl = PriberexDs.FillDataTable(emailSql, ConString);
                             if (dtbl.Rows.Count > 0)
                             {
                                 for (int r = 0; r < dtbl.Rows.Count; r++)
@@ -751,9 +742,9 @@ namespace Hazel
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            string delProd = MyMessageBox.ShowBox("Are you sure you want to delete the user \n" + txtUserName.Text + " - " + txtNames.Text + "\n from the system?", "Please Confirm Delete", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
+            string confirmDelete = MyMessageBox.ShowBox("Are you sure you want to delete the user \n" + txtUserName.Text + " - " + txtNames.Text + "\n from the system?", "Please Confirm Delete", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
 
-            if (delProd == "1")
+            if (confirmDelete == "1")
             {
                 clsData cls = new clsData();
                 lblError.Text = cls.ExcecuteQuery("Delete from exk where [User Name] = '" + txtUserName.Text.Replace("'", "''") + "'", ConString);
@@ -888,8 +879,8 @@ namespace Hazel
                     {
                         #region Email
 
-                        string directorEmails = "Select Email FROM [exk] with(nolock) where [User Level] = 'DIRECTOR' and Email <> ''";
-                        DataTable dtbl = PriberexDs.FillDataTable(directorEmails, ConString);
+                        string emailSql = "Select Email FROM [exk] with(nolock) where [User Level] = 'DIRECTOR' and Email <> ''";
+                        DataTable dtbl = PriberexDs.FillDataTable(emailSql, ConString);
                         string emails = "";
                         if (dtbl.Rows.Count > 0)
                         {
@@ -900,8 +891,8 @@ namespace Hazel
                             }
                         }
 
-                        directorEmails = "select SMTPDefaultRecipientEmail, SMTPOptions, SMTPDefaultRecipientName, SMTPServer, SMTPPort, SMTPSignature from Options";
-                        dtbl = PriberexDs.FillDataTable(directorEmails, ConString);
+                        emailSql = "select SMTPDefaultRecipientEmail, SMTPOptions, SMTPDefaultRecipientName, SMTPServer, SMTPPort, SMTPSignature from Options";
+                        dtbl = PriberexDs.FillDataTable(emailSql, ConString);
                         if (dtbl.Rows.Count > 0)
                         {
                             for (int r = 0; r < dtbl.Rows.Count; r++)
@@ -940,7 +931,6 @@ namespace Hazel
                 switch (p.SqlDbType)
                 {
                     case SqlDbType.Bit:
-                        int intBooleanValue = ((bool)p.Value) ? 1 : 0;
                         query = query.Replace(p.ParameterName, string.Format("{0}", ((bool)p.Value) ? 1 : 0));
                         break;
                     case SqlDbType.Int:
@@ -1043,7 +1033,7 @@ namespace Hazel
         private void btnNew_Click(object sender, EventArgs e)
         {
             clearAllFields();
-            btnSave.Enabled = true; ;
+            btnSave.Enabled = true;
             txtUserName.Focus();
         }
 
@@ -1055,7 +1045,7 @@ namespace Hazel
             {
                 pictProductLogo.Image = new Bitmap(dialog.FileName);
                 lblpicName.Text = dialog.FileName;
-            };
+            }
         }
 
         private void lblError_Click(object sender, EventArgs e)
@@ -1063,7 +1053,7 @@ namespace Hazel
 
         }
 
-        private void RessetCheckboxes()
+        private void ResetCheckboxes()
         {
             foreach (Control ctrl in groupBox2.Controls)
             {
@@ -1077,7 +1067,7 @@ namespace Hazel
 
         private void ddlUserGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
-            RessetCheckboxes();
+            ResetCheckboxes();
 
             if (ddlUserGroup.Text == "ADMIN")
             {
@@ -1133,7 +1123,7 @@ namespace Hazel
                 chkCanCloseBill.Checked = true;
                 chkManageCustomers.Checked = true;
                 chkAuthorise.Checked = true;
-                chkPOrders.Checked = true; ;
+                chkPOrders.Checked = true;
             }
 
             if ((ddlUserGroup.Text == "CASHIER") || (ddlUserGroup.Text == "SUPERVISOR"))
@@ -1296,7 +1286,6 @@ namespace Hazel
                     sql = "Select * FROM [exk] with(nolock) where ([User Name] LIKE '%" + txtSearch.Text.Replace("'", "").Replace(";", "") + "%' or FullNames like '%" + txtSearch.Text.Replace("'", "").Replace(";", "") + "%'  ) and [User Level] LIKE '%" + ddlCategorySearch.Text.Replace("'", "").Replace(";", "") + "%'  order by [User Level], [User Name]";
                 DataServer PriberexDs = new DataServer();
                 DataTable dt = PriberexDs.FillDataTable(sql, ConString);
-                string path = @"C:\Program Files (x86)\Hazel";
                 lvProd.View = View.Details;
                 lblRecordCount.Text = dt.Rows.Count.ToString();
 
