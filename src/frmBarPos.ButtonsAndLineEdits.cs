@@ -33,10 +33,10 @@ namespace Hazel
 
         private void btnReports_Click(object sender, System.EventArgs e)
         {
-            frmReports closefrm = new frmReports(wsdl, ConString, BusinessName, VATRate,
+            frmReports frm = new frmReports(wsdl, ConString, BusinessName, VATRate,
             InvoiceFooter1, ReportFooter, Company_Name,
              Slogan, location, Address1, Address2, Address3, Telephone_Numbers, VAT_Number, BackgroundColour, ButtonColour, HazelUserName, UserGroup, DefaultPOSPrinterName);
-            closefrm.ShowDialog();
+            frm.ShowDialog();
         }
 
         private void cmdSelectClient_Click(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace Hazel
 
         private void txtPayments_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 txtPayments_TextChanged(null, null);
                 btnSave.Focus();
@@ -333,9 +333,7 @@ namespace Hazel
             try
             {
                 clsData DS = new clsData();
-                string productid2 = lvProd.SelectedItems[0].SubItems[1].Text;
-
-                string productid = lvProd.SelectedItems[0].SubItems[0].Text;
+                string productId = lvProd.SelectedItems[0].SubItems[1].Text;
 
 
                 string UnitCost = DS.FormatCurrencyACStyle(GetItemUnitPrice(lvProd.SelectedItems[0].SubItems[1].Text));
@@ -353,7 +351,7 @@ namespace Hazel
                     + (decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text) * decimal.Parse(lvProd.SelectedItems[0].SubItems[3].Text)).ToString()
                     + Environment.NewLine
                     + Environment.NewLine
-                    + "Available Quantity : " + GetItemQuantity(productid2)
+                    + "Available Quantity : " + GetItemQuantity(productId)
                     + Environment.NewLine
                     + "Category : " + category;
 
@@ -390,23 +388,22 @@ namespace Hazel
                             }
                             else
                             {
-                                string Discount = frmKI.GetKeyboardText(SellingPrice, false, "Please enter Discounted Unit Price for " + productid2);
-                                string test = UnitCost;
-                                string status = "";
+                                string Discount = frmKI.GetKeyboardText(SellingPrice, false, "Please enter Discounted Unit Price for " + productId);
+                                string minimumPrice = "";
 
-                                status = (decimal.Parse(test) + decimal.Parse(test) * (decimal.Parse(MaxDiscount) / 100)).ToString();
+                                minimumPrice = (decimal.Parse(UnitCost) + decimal.Parse(UnitCost) * (decimal.Parse(MaxDiscount) / 100)).ToString();
 
 
-                                if (decimal.Parse(Discount) < decimal.Parse(status))
+                                if (decimal.Parse(Discount) < decimal.Parse(minimumPrice))
                                 {
-                                    message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + status + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
+                                    message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + minimumPrice + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
                                     MyMessageBox.ShowBox(message, "Discount", BackgroundColour, false, wsdl, ButtonColour);
                                 }
                                 else
                                 {
-                                    string tox = lvProd.SelectedItems[0].SubItems[0].Text;
+                                    string quantityText = lvProd.SelectedItems[0].SubItems[0].Text;
                                     lvProd.SelectedItems[0].SubItems[0].Text = decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text).ToString();
-                                    lvProd.SelectedItems[0].SubItems[6].Text = AmaliDs.FormatCurrencyACStyle((decimal.Parse(Discount) * decimal.Parse(tox)).ToString());
+                                    lvProd.SelectedItems[0].SubItems[6].Text = AmaliDs.FormatCurrencyACStyle((decimal.Parse(Discount) * decimal.Parse(quantityText)).ToString());
 
 
                                     lvProd.SelectedItems[0].SubItems[3].Text = AmaliDs.FormatCurrencyACStyle(Discount);// Discount;
@@ -414,20 +411,20 @@ namespace Hazel
                                     if (lvProd.SelectedItems[0].SubItems[4].Text == "True")
                                     {
 
-                                        decimal LineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * decimal.Parse(hvCurrentVATRate.ToString())) / 100;
+                                        decimal LineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * hvCurrentVATRate) / 100;
                                         lvProd.SelectedItems[0].SubItems[5].Text = AmaliDs.FormatCurrencyACStyle((LineVAT).ToString());
 
                                     }
-                                    decimal totAmount1 = default(decimal);
-                                    decimal totAmount2 = default(decimal);
+                                    decimal totalAmount = default(decimal);
+                                    decimal totalVAT = default(decimal);
                                     for (int i = 0; i < this.lvProd.Items.Count; i++)
                                     {
-                                        totAmount1 += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
-                                        totAmount2 += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
+                                        totalAmount += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
+                                        totalVAT += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
                                     }
 
-                                    txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totAmount1.ToString());
-                                    txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totAmount2.ToString());
+                                    txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totalAmount.ToString());
+                                    txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totalVAT.ToString());
                                 }
                             }
 
@@ -437,24 +434,23 @@ namespace Hazel
                         {
                             this.KeyPreview = false;
                             frmKeyboardNumberInput frmKI = new frmKeyboardNumberInput();
-                            string Discount = frmKI.GetKeyboardText(SellingPrice, false, "Please enter Discounted Unit Price for " + productid2);
-                            string test = UnitCost;
-                            string status = "";
+                            string Discount = frmKI.GetKeyboardText(SellingPrice, false, "Please enter Discounted Unit Price for " + productId);
+                            string minimumPrice = "";
 
-                            status = (decimal.Parse(test) + decimal.Parse(test) * (decimal.Parse(MaxDiscount) / 100)).ToString();
+                            minimumPrice = (decimal.Parse(UnitCost) + decimal.Parse(UnitCost) * (decimal.Parse(MaxDiscount) / 100)).ToString();
 
 
-                            if (decimal.Parse(Discount) < decimal.Parse(status))
+                            if (decimal.Parse(Discount) < decimal.Parse(minimumPrice))
                             {
-                                message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + status + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
+                                message = "This discount exceeds the maximum discount allowed by the Administrator for this item (" + minimumPrice + ") Please adjust the discount. This is based on the System Option 'MaxDiscount'";
                                 MyMessageBox.ShowBox(message, "Discount", BackgroundColour, false, wsdl, ButtonColour);
                                 this.KeyPreview = true;
                                 return;
                             }
 
-                            string tox = lvProd.SelectedItems[0].SubItems[0].Text;
+                            string quantityText = lvProd.SelectedItems[0].SubItems[0].Text;
                             lvProd.SelectedItems[0].SubItems[0].Text = decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text).ToString();
-                            lvProd.SelectedItems[0].SubItems[6].Text = AmaliDs.FormatCurrencyACStyle((decimal.Parse(Discount) * decimal.Parse(tox)).ToString());
+                            lvProd.SelectedItems[0].SubItems[6].Text = AmaliDs.FormatCurrencyACStyle((decimal.Parse(Discount) * decimal.Parse(quantityText)).ToString());
 
 
                             lvProd.SelectedItems[0].SubItems[3].Text = AmaliDs.FormatCurrencyACStyle(Discount);// Discount;
@@ -462,20 +458,20 @@ namespace Hazel
                             if (lvProd.SelectedItems[0].SubItems[4].Text == "True")
                             {
 
-                                decimal LineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * decimal.Parse(hvCurrentVATRate.ToString())) / 100;
+                                decimal LineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * hvCurrentVATRate) / 100;
                                 lvProd.SelectedItems[0].SubItems[5].Text = AmaliDs.FormatCurrencyACStyle((LineVAT).ToString());
 
                             }
-                            decimal totAmount1 = default(decimal);
-                            decimal totAmount2 = default(decimal);
+                            decimal totalAmount = default(decimal);
+                            decimal totalVAT = default(decimal);
                             for (int i = 0; i < this.lvProd.Items.Count; i++)
                             {
-                                totAmount1 += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
-                                totAmount2 += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
+                                totalAmount += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
+                                totalVAT += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
                             }
 
-                            txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totAmount1.ToString());
-                            txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totAmount2.ToString());
+                            txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totalAmount.ToString());
+                            txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totalVAT.ToString());
                         }
                 }
                 this.KeyPreview = true;
@@ -521,31 +517,31 @@ namespace Hazel
                 }
 
                 string productid = lvProd.SelectedItems[0].SubItems[1].Text;
-                string productid2 = lvProd.SelectedItems[0].SubItems[0].Text;
+                string currentQuantity = lvProd.SelectedItems[0].SubItems[0].Text;
                 frmKeyboardNumberInput frmKI = new frmKeyboardNumberInput();
 
                 this.KeyPreview = false;
-                string quantity = frmKI.GetKeyboardNumberText(productid2, false, "Please enter new quantity").ToString();
+                string quantity = frmKI.GetKeyboardNumberText(currentQuantity, false, "Please enter new quantity");
                 lvProd.SelectedItems[0].SubItems[0].Text = decimal.Parse(quantity).ToString();
                 lvProd.SelectedItems[0].SubItems[6].Text = (decimal.Parse(lvProd.SelectedItems[0].SubItems[3].Text) *
                     decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text)).ToString();
 
                 if (lvProd.SelectedItems[0].SubItems[4].Text == "True")
                 {
-                    decimal LineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * decimal.Parse(hvCurrentVATRate.ToString())) / 100;
+                    decimal LineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * hvCurrentVATRate) / 100;
                     lvProd.SelectedItems[0].SubItems[5].Text = AmaliDs.FormatCurrencyACStyle((LineVAT).ToString());
 
                 }
-                decimal totAmount4 = default(decimal);
-                decimal totAmount3 = default(decimal);
+                decimal totalAmount = default(decimal);
+                decimal totalVAT = default(decimal);
                 for (int i = 0; i < this.lvProd.Items.Count; i++)
                 {
-                    totAmount4 += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
-                    totAmount3 += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
+                    totalAmount += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
+                    totalVAT += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
                 }
 
-                txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totAmount4.ToString());
-                txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totAmount3.ToString());
+                txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totalAmount.ToString());
+                txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totalVAT.ToString());
 
                 this.DialogResult = DialogResult.None;
 

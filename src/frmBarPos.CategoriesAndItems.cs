@@ -189,7 +189,7 @@ namespace Hazel
             // The parameterised command is used only when categories are assigned to the user.
             // Otherwise the plain SQL string is run.
             DataTable tmpCategories = categoryCmd != null ? GetDataTableFromCommand(categoryCmd, ConString) : ds.FillDataTable(sql, ConString);
-            String hvTempFolder = "C:\\Program Files (x86)\\Hazel";
+            String installFolder = "C:\\Program Files (x86)\\Hazel";
 
             if (tmpCategories.Rows.Count > 0)
             {
@@ -200,9 +200,9 @@ namespace Hazel
                     // Windows file names) and newlines replaced by spaces, so "Beer/Cider" looks
                     // for "Beer`Cider.Jpg". The image itself is keyed by the unmodified
                     // CategoryID.
-                    if (File.Exists(hvTempFolder + "\\Images\\CategoryID\\" + tmpCategories.Rows[i]["CategoryID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
+                    if (File.Exists(installFolder + "\\Images\\CategoryID\\" + tmpCategories.Rows[i]["CategoryID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
                     {
-                        String fname = hvTempFolder + "\\Images\\CategoryID\\" + tmpCategories.Rows[i]["CategoryID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
+                        String fname = installFolder + "\\Images\\CategoryID\\" + tmpCategories.Rows[i]["CategoryID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
 
                         try
                         {
@@ -428,14 +428,14 @@ namespace Hazel
 
             String fname;
 
-            string path3 = "C:\\Program Files (x86)\\Hazel";
+            string installFolder = "C:\\Program Files (x86)\\Hazel";
             if (tmp.Rows.Count > 0)
             {
                 for (int i = 0; i < tmp.Rows.Count; i++)
                 {
-                    if (File.Exists(path3 + "\\Images\\ProductID\\" + tmp.Rows[i]["ProductID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
+                    if (File.Exists(installFolder + "\\Images\\ProductID\\" + tmp.Rows[i]["ProductID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
                     {
-                        fname = path3 + "\\Images\\ProductID\\" + tmp.Rows[i]["ProductID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
+                        fname = installFolder + "\\Images\\ProductID\\" + tmp.Rows[i]["ProductID"].ToString().Replace("/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
                         
                         Byte[] _BinaryData; // Photo file Binary Data *
 
@@ -443,7 +443,6 @@ namespace Hazel
                         Bitmap a = BytesToImage(_BinaryData);
                         if (a != null)
                         {
-                            float aAspect = (float)a.Width / (float)a.Height;
                             AddImageToImageList(imlLargeIcons, a, tmp.Rows[i]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
                             // AddImageToImageList draws at the target list's own ImageSize, so the
                             // small list gets a small-sized copy whatever width and height are
@@ -556,7 +555,6 @@ namespace Hazel
                 SqlCommand cmd = new SqlCommand(sql);
                 cmd.Parameters.AddWithValue("@ProductID", selectedSubItem.Replace(Environment.NewLine, " ").Trim());
                 DataTable dt = GetDataTableFromCommand(cmd, ConString);
-                string path3 = "C:\\Program Files (x86)\\Hazel";
 
                 lvProd.View = View.Details;
 
@@ -564,8 +562,8 @@ namespace Hazel
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        decimal dBalance = 0;
-                        decimal dStockVAT = 0;
+                        decimal lineVAT = 0;
+                        decimal lineTotal = 0;
                         int iProductCount = 1;
 
                         // An existing sale line is matched on either its text or SubItems[1], so
@@ -583,7 +581,7 @@ namespace Hazel
                             //Subitems[6] is the total amount column
                             myItem.SubItems[6].Text = ds.FormatCurrencyACStyle((decimal.Parse(myItem.SubItems[3].Text) * decimal.Parse(myItem.SubItems[0].Text)).ToString());
 
-                            dStockVAT = decimal.Parse(myItem.SubItems[6].Text) ;
+                            lineTotal = decimal.Parse(myItem.SubItems[6].Text) ;
 
                             // The VAT flag comes from a bit column, whose string form is "True",
                             // so the comparison is done in lower case.
@@ -591,8 +589,8 @@ namespace Hazel
                             {
                                 // VAT is line total × rate / 100. For example 7.50 at rate 20
                                 // gives 1.50.
-                                dBalance = dStockVAT * decimal.Parse(hvCurrentVATRate.ToString()) / 100 ;
-                                myItem.SubItems[5].Text = ds.FormatCurrencyACStyle(dBalance.ToString());
+                                lineVAT = lineTotal * hvCurrentVATRate / 100 ;
+                                myItem.SubItems[5].Text = ds.FormatCurrencyACStyle(lineVAT.ToString());
                             }
                             else
                             {
@@ -601,25 +599,25 @@ namespace Hazel
                         }
                         else//Create a new row
                         {
-                            dStockVAT = decimal.Parse(dt.Rows[i]["SellingPrice"].ToString());
+                            lineTotal = decimal.Parse(dt.Rows[i]["SellingPrice"].ToString());
 
                             if ((dt.Rows[i]["VAT"].ToString()).ToLower() == "true")
                             {
-                                // If the flag is not true, dBalance stays 0 and the line carries
+                                // If the flag is not true, lineVAT stays 0 and the line carries
                                 // no VAT.
-                                dBalance = decimal.Parse(dt.Rows[i]["SellingPrice"].ToString()) * decimal.Parse(hvCurrentVATRate.ToString()) / 100;
+                                lineVAT = decimal.Parse(dt.Rows[i]["SellingPrice"].ToString()) * hvCurrentVATRate / 100;
                             }
                             WriteLog(" VAT Value " + dt.Rows[i]["VAT"].ToString());
 
-                            //Balance is VAT part of calculation - SellingPrice is price per item;
+                            //SellingPrice is price per item;
 
                             //Function below adds the item to the POS list
                             lvProd.AddRow("1", iProductCount.ToString(), new string[] { dt.Rows[i]["ProductID"].ToString(), 
                                 dt.Rows[i]["Description"].ToString(),
                                 ds.FormatCurrencyACStyle(dt.Rows[i]["SellingPrice"].ToString()),
                                 dt.Rows[i]["VAT"].ToString(), 
-                                ds.FormatCurrencyACStyle(dBalance.ToString()),
-                                ds.FormatCurrencyACStyle(dStockVAT.ToString()), "", dt.Rows[i]["CategoryID"].ToString(), DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss") 
+                                ds.FormatCurrencyACStyle(lineVAT.ToString()),
+                                ds.FormatCurrencyACStyle(lineTotal.ToString()), "", dt.Rows[i]["CategoryID"].ToString(), DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss") 
                             });
                         }
                     }

@@ -128,16 +128,11 @@ namespace Hazel
 
 
             CalculateTotals();
-            string NetAmount = txtAmount.Text;
-            string TaxTotal = "";
 
-            string InvoiceNum = txtInvoiceNo.Text;
             string UserN = "";
             if (UserN == "")
                 UserN = HazelUserName;
-            string CurrentStaff = "YES";
-            string TransDate = "";
-            string MSSQLId = "";
+            string productId = "";
 
             if (AdvancedLog)
                 WriteLog(" Preparing SIDetails entries ... ");
@@ -152,10 +147,10 @@ namespace Hazel
                     AmaliDs.ExcecuteQuery("delete from SIDetails where ProductID = @ProductID and InvoiceNo = @InvoiceNo", ConString, new SqlParameter("@ProductID", lvProd.Items[i].SubItems[1].Text), new SqlParameter("@InvoiceNo", txtInvoiceNo.Text));
                     continue;
                 }
-                MSSQLId = lvProd.Items[i].SubItems[1].Text;
+                productId = lvProd.Items[i].SubItems[1].Text;
 
-                if (MSSQLId == "")
-                    MSSQLId = lvProd.Items[i].SubItems[1].Text;
+                if (productId == "")
+                    productId = lvProd.Items[i].SubItems[1].Text;
 
                 // Unit price taken from the row's price column, which a reloaded line sold at two
                 // prices keeps at a stored price while its total is the sum of both.
@@ -175,7 +170,7 @@ namespace Hazel
 
                 // The existence check makes saving the same invoice again a no-op for lines
                 // already stored with the same product and price.
-                string Qins = "IF NOT EXISTS (" + filterQuery + ") BEGIN " +
+                string insertSql = "IF NOT EXISTS (" + filterQuery + ") BEGIN " +
                 "INSERT INTO [dbo].[SIDetails]" +
                             "([InvoiceNo]" +
                             ",[ProductId]" +
@@ -219,9 +214,9 @@ namespace Hazel
 
                 SqlConnection MyConnection2 = new SqlConnection(ConString);
                 MyConnection2.Open();
-                SqlCommand myCommand = new SqlCommand(Qins, MyConnection2);
+                SqlCommand myCommand = new SqlCommand(insertSql, MyConnection2);
                 myCommand.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
-                myCommand.Parameters.AddWithValue("@ProductId", MSSQLId);
+                myCommand.Parameters.AddWithValue("@ProductId", productId);
                 if (UseGroupedReceipt)
                 {
                     myCommand.Parameters.AddWithValue("@SellingPriceFilter", SellingPriceTest + "%");
@@ -254,7 +249,7 @@ namespace Hazel
                 // the exact format and the current culture's month names.
                 myCommand.Parameters.AddWithValue("@TransactionDate", System.DateTime.Now.ToString("yyyy/MMM/dd"));
                 myCommand.Parameters.AddWithValue("@TransactionTime", System.DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss"));
-                myCommand.Parameters.AddWithValue("@Category", GetItemCategory(MSSQLId));
+                myCommand.Parameters.AddWithValue("@Category", GetItemCategory(productId));
                 myCommand.Parameters.AddWithValue("@Void", chkVoid.Checked);
                 myCommand.Parameters.AddWithValue("@VoidReason", cmbVoidReason.Text);
                 myCommand.Parameters.AddWithValue("@BusinessDate", HazelBusinessDate);
@@ -291,7 +286,7 @@ namespace Hazel
                 }
                 // Doubled quotes are needed because the id is concatenated into SQL text rather
                 // than passed as a parameter.
-                string InventoryProductId = QuoteSqlText(MSSQLId);
+                string InventoryProductId = QuoteSqlText(productId);
                 string InventoryQty = decimal.Parse(lvProd.Items[i].SubItems[0].Text).ToString();
                 // There are four variants. With a waiter selected the user is taken from
                 // lblUserName, otherwise from HazelUserName. With UseShift the row is keyed by
@@ -331,7 +326,7 @@ namespace Hazel
                     using (SqlDataAdapter da = new SqlDataAdapter(filterQuery, ConString))
                     {
                         da.SelectCommand.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
-                        da.SelectCommand.Parameters.AddWithValue("@ProductId", MSSQLId);
+                        da.SelectCommand.Parameters.AddWithValue("@ProductId", productId);
                         da.SelectCommand.Parameters.AddWithValue("@TimeOfOrder", lvTimeOfOrder);
                         da.Fill(dt);
                     }
@@ -372,7 +367,7 @@ namespace Hazel
                         // Only products with Quantify = '1' lose stock. SyncDirection is set to
                         // 'UP' with the change. The statement is queued in sqlquantityupdates and
                         // runs after the loop, whether or not the receipt is printed.
-                        sqlquantityupdates = sqlquantityupdates + "Update Product set SyncDirection  = 'UP', Quantity =  Cast(Quantity as decimal(18,2)) - '" + decimal.Parse(lvProd.Items[i].SubItems[0].Text).ToString() + "' where [Quantify]  = '1' AND [ProductId] ='" + QuoteSqlText(MSSQLId) + "';";
+                        sqlquantityupdates = sqlquantityupdates + "Update Product set SyncDirection  = 'UP', Quantity =  Cast(Quantity as decimal(18,2)) - '" + decimal.Parse(lvProd.Items[i].SubItems[0].Text).ToString() + "' where [Quantify]  = '1' AND [ProductId] ='" + QuoteSqlText(productId) + "';";
                         // The Inventory statement for the row's quantity is queued with it, one per
                         // line, each ended with ';'; both queues run after the loop.
                         lvSQLUpdate = lvSQLUpdate + this.SqlExecuteStr + ";" + Environment.NewLine;
@@ -429,7 +424,7 @@ namespace Hazel
                                   ",@CurrentUser" +
                                   ",@ClientID)", MyConnection2);
                     myCommand.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
-                    myCommand.Parameters.AddWithValue("@ProductId", MSSQLId);
+                    myCommand.Parameters.AddWithValue("@ProductId", productId);
                     myCommand.Parameters.AddWithValue("QtySold", lvDiff);
                     // Unit price times the added quantity, e.g. a line of 30.00 for 4 with lvDiff
                     // 3 gives 7.50 × 3 = 22.50, and the line's VAT likewise. Unlike the first insert
@@ -455,7 +450,7 @@ namespace Hazel
 
                     myCommand.Parameters.AddWithValue("@TransactionDate", System.DateTime.Now.ToString("yyyy/MMM/dd"));
                     myCommand.Parameters.AddWithValue("@TransactionTime", System.DateTime.Now.ToString("yyyy/MMM/dd HH:mm:ss"));
-                    myCommand.Parameters.AddWithValue("@Category", GetItemCategory(MSSQLId));
+                    myCommand.Parameters.AddWithValue("@Category", GetItemCategory(productId));
                     myCommand.Parameters.AddWithValue("@Void", chkVoid.Checked);
                     myCommand.Parameters.AddWithValue("@VoidReason", cmbVoidReason.Text);
                     myCommand.Parameters.AddWithValue("@BusinessDate", HazelBusinessDate);
@@ -510,16 +505,16 @@ namespace Hazel
                     // When the product has a row with a non-empty MasterProductID, the amount to
                     // subtract becomes its MasterQtyToReduce instead of lvDiff, and the
                     // MasterProductID field is set as a side effect.
-                    getMasterProductQuantity = GetMasterQuantity(MSSQLId, getMasterProductQuantity);
+                    getMasterProductQuantity = GetMasterQuantity(productId, getMasterProductQuantity);
 
-                    if (MSSQLId == "")
-                        MSSQLId = lvProd.Items[i].SubItems[1].Text;
+                    if (productId == "")
+                        productId = lvProd.Items[i].SubItems[1].Text;
 
                     // An empty MasterQtyToReduce falls back to lvDiff, so the decrement text never
                     // holds an empty quantity.
                     if (getMasterProductQuantity == "")
                         getMasterProductQuantity = lvDiff.ToString();
-                    sqlquantityupdates = sqlquantityupdates + "Update Product set SyncDirection  = 'UP', Quantity =  Cast(Quantity as decimal(18,2)) - '" + QuoteSqlText(getMasterProductQuantity) + "' where [Quantify]  = '1' AND [ProductId] ='" + QuoteSqlText(MSSQLId) + "';";
+                    sqlquantityupdates = sqlquantityupdates + "Update Product set SyncDirection  = 'UP', Quantity =  Cast(Quantity as decimal(18,2)) - '" + QuoteSqlText(getMasterProductQuantity) + "' where [Quantify]  = '1' AND [ProductId] ='" + QuoteSqlText(productId) + "';";
 
 
                 }
@@ -536,10 +531,10 @@ namespace Hazel
             bool PrintReceipt = true;
             if (ConfirmOnEvryPrint)
             {
-                string mpesaCode = MyMessageBox.ShowBox("Do you want to print the receipt " + txtInvoiceNo.Text + " ?", "Please Confirm", BackgroundColour, true, this.wsdl, ButtonColour, 0, 0, 0, false);
+                string confirmResult = MyMessageBox.ShowBox("Do you want to print the receipt " + txtInvoiceNo.Text + " ?", "Please Confirm", BackgroundColour, true, this.wsdl, ButtonColour, 0, 0, 0, false);
                 // Only a reply of "1" prints. The invoice total and stock updates below run
                 // either way.
-                if (mpesaCode != "1")
+                if (confirmResult != "1")
                 {
                     Cursor.Current = Cursors.Default;
                     PrintReceipt = false;
@@ -632,13 +627,11 @@ namespace Hazel
             // 1Reason or 'False'Reason.
             foreach (SqlParameter p in prams.OrderByDescending(p => p.ParameterName.Length))
             {
-                int test;
                 switch (p.SqlDbType)
                 {
                     case SqlDbType.Bit:
                         // The cast throws InvalidCastException if a Bit parameter holds anything
                         // but a bool.
-                        test = (bool)(p.Value) ? 1 : 0;
                         q = q.Replace(p.ParameterName, String.Format("{0}", (bool)(p.Value) ? 1 : 0));
                         break;
                     case SqlDbType.Int:
@@ -676,7 +669,7 @@ namespace Hazel
                 Amali.DataServer.DataServer AmaliDs = new Amali.DataServer.DataServer();
                 WriteLog(" sql " + mySql3);
                 // Audit failures are ignored so that they never block printing.
-                try { AmaliDs.ExcecuteQuery("INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + QuoteSqlText(HazelUserName) + "','','" + QuoteSqlText(Environment.MachineName) + "','" + QuoteSqlText(Environment.UserDomainName) + "','" + QuoteSqlText(Convert.ToString(MACAddress)) + "','" + QuoteSqlText(Convert.ToString(iPAddress)) + "','" + QuoteSqlText(BusinessName) + "')", false, HazelUserName, ConString); } catch (Exception exa) { }
+                try { AmaliDs.ExcecuteQuery("INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)VALUES ('R','Outclearing','','Amali Capture','','View Local Reports  to ',GETDATE(),'" + QuoteSqlText(HazelUserName) + "','','" + QuoteSqlText(Environment.MachineName) + "','" + QuoteSqlText(Environment.UserDomainName) + "','" + QuoteSqlText(MACAddress) + "','" + QuoteSqlText(iPAddress) + "','" + QuoteSqlText(BusinessName) + "')", false, HazelUserName, ConString); } catch (Exception exa) { }
                 DataTable myreport = new DataTable();
                 using (SqlDataAdapter da = new SqlDataAdapter(mySql3, ConString))
                 {
@@ -704,8 +697,7 @@ namespace Hazel
                     WriteLog(" picking report from " + System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "ReceiptNoTax.rdlc");
                     WriteLog(" the URI becomes " + u.ToString());
                     WriteLog(" the URI becomes " + u.AbsoluteUri);
-                    string fileName = u.AbsoluteUri;
-                    rdl.SourceFile = new Uri(fileName);
+                    rdl.SourceFile = new Uri(u.AbsoluteUri);
 
                     // The logo is scaled to 100×100 and passed as Base64 text inside the parameter
                     // string.
@@ -796,21 +788,21 @@ namespace Hazel
 
                         // A form without a control named panel1 gives null here, and the
                         // NullReferenceException that follows ends in the message box.
-                        Panel my234 = fs.Controls.Find("panel1", true).FirstOrDefault() as Panel;
-                        my234.Dock = DockStyle.None;
-                        my234.Left = 0;
-                        my234.Top = 70;
-                        my234.Width = 1200;
+                        Panel reportPanel = fs.Controls.Find("panel1", true).FirstOrDefault() as Panel;
+                        reportPanel.Dock = DockStyle.None;
+                        reportPanel.Left = 0;
+                        reportPanel.Top = 70;
+                        reportPanel.Width = 1200;
 
                         rdl.ScrollMode = fyiReporting.RdlViewer.ScrollModeEnum.Continuous;
                         rdl.AutoSize = false;
-                        rdl.Width = my234.Width;
+                        rdl.Width = reportPanel.Width;
                         rdl.ZoomMode = fyiReporting.RdlViewer.ZoomEnum.FitWidth;
                         rdl.Dock = DockStyle.Left;
                         rdl.Rebuild();
-                        my234.Controls.Add(rdl);
+                        reportPanel.Controls.Add(rdl);
 
-                        my234.ResumeLayout(false);
+                        reportPanel.ResumeLayout(false);
 
 
 
@@ -856,8 +848,6 @@ namespace Hazel
             try
             {
 
-                bool offline = true;
-
                 if (PrinterName.EndsWith("PDF"))
                 {
                     return false;
@@ -870,14 +860,12 @@ namespace Hazel
                     {
                         if (queue.IsOffline)
                         {
-                            offline = true;
                             WriteLog(queue.IsOffline.ToString() + " name " + queue.FullName);
                             return true;
                         }
                         else
                         {
                             WriteLog(" " + PrinterName + " is not offline ");
-                            offline = false;
                             return false;
 
                         }

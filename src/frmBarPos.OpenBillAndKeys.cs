@@ -9,13 +9,12 @@ namespace Hazel
 
     public partial class frmBarPos : Form
     {
-        // Methods
         private async void OpenInventory()
         {
             try
             {
                 frmInventoryMgr inventoryMgr = new frmInventoryMgr(this.ConString, this.HazelUserName, this.ClientID, this.DefaultPOSPrinterName, this.UserGroup);
-                inventoryMgr.ShowDialog((IWin32Window)this);
+                inventoryMgr.ShowDialog(this);
                 this.Cursor = Cursors.Default;
             }
             catch (Exception ex)
@@ -32,8 +31,7 @@ namespace Hazel
                 this.ComboName.Text = SelectedItem.Split('#')[1].Trim();
                 this.comboid.Text = this.GetCustomerID(this.ComboName.Text);
                 this.ComboAddress.Text = this.GetCustomerAddress(this.ComboName.Text);
-                string str = SelectedItem.Split('#')[0].Trim();
-                this.lblInvoiceNo.Text = str;
+                this.lblInvoiceNo.Text = SelectedItem.Split('#')[0].Trim();
                 this.Enabled = false;
                 this.lvProd.Items.Clear();
                 this.IsPreviousBill = true;
@@ -43,108 +41,108 @@ namespace Hazel
                 // commas are stripped from tamount before the cast.
                 string sSQLString = "select sum(qtysold) as QtySoldAll, UserName, Specification, Category = (select top 1 CategoryId from product where Product.ProductId = SIDetailsReportView.ProductId),productid, invoiceno, ltrim(description) as description, Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)), sellingprice, sum(VATAmount) as VATAmount1, SChargeAmount, TrainingLevy, Void, VoidReason from SIDetailsReportView with(nolock) where invoiceno = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "' group by productid, Specification, description, UserName, invoiceno, unitrate, sellingprice, SChargeAmount, TrainingLevy, Void, VoidReason order by description, productid";
                 this.WriteLog(" setinvoiceno sql " + sSQLString);
-                DataTable table1 = new Priberex.DataServer.DataServer().FillDataTable(sSQLString, this.ConString);
+                DataTable billLines = new Priberex.DataServer.DataServer().FillDataTable(sSQLString, this.ConString);
                 this.lvProd.View = View.Details;
-                if (table1.Rows.Count > 0)
+                if (billLines.Rows.Count > 0)
                 {
-                    for (int i = 0; i < table1.Rows.Count; i++)
+                    for (int i = 0; i < billLines.Rows.Count; i++)
                     {
-                        decimal num2 = 0M;
-                        decimal d = 0M;
-                        decimal num4 = 1M;
-                        string str2 = "False";
+                        decimal lineVAT = 0M;
+                        decimal lineTotal = 0M;
+                        decimal quantity = 1M;
+                        string vatFlag = "False";
                         // A product already on the list is matched on its Text or its second
                         // column. Such a row is adjusted in place and no new row is added.
-                        ListViewItem item = this.lvProd.Items.Cast<ListViewItem>().Where<ListViewItem>(x => x.Text == table1.Rows[i]["ProductID"].ToString() || x.SubItems[1].Text == table1.Rows[i]["ProductID"].ToString()).FirstOrDefault();
+                        ListViewItem item = this.lvProd.Items.Cast<ListViewItem>().Where<ListViewItem>(x => x.Text == billLines.Rows[i]["ProductID"].ToString() || x.SubItems[1].Text == billLines.Rows[i]["ProductID"].ToString()).FirstOrDefault();
                         if (item != null)
                         {
                             // The columns read back here are 0 quantity, 3 unit price, 5 VAT and 6
                             // line total. A repeat row adds its QtySoldAll to the quantity and its
                             // stored amount to the total, so 2 at 250 and 3 at 200 give 5 for 1,100.
-                            item.SubItems[0].Text = (decimal.Parse(item.SubItems[0].Text) + decimal.Parse(table1.Rows[i]["QtySoldAll"].ToString())).ToString();
-                            item.SubItems[6].Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(item.SubItems[6].Text) + decimal.Parse(table1.Rows[i]["Tamount1"].ToString())).ToString());
-                            d = decimal.Parse(item.SubItems[3].Text);
+                            item.SubItems[0].Text = (decimal.Parse(item.SubItems[0].Text) + decimal.Parse(billLines.Rows[i]["QtySoldAll"].ToString())).ToString();
+                            item.SubItems[6].Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(item.SubItems[6].Text) + decimal.Parse(billLines.Rows[i]["Tamount1"].ToString())).ToString());
+                            lineTotal = decimal.Parse(item.SubItems[3].Text);
                             // A null VAT sum reads as "", so only a non-null sum reaches this
                             // branch. The row's stored VAT is added to the line's.
-                            if (table1.Rows[i]["VATAmount1"].ToString().ToLower() != "")
+                            if (billLines.Rows[i]["VATAmount1"].ToString().ToLower() != "")
                             {
-                                num2 = decimal.Parse(item.SubItems[5].Text) + decimal.Parse(table1.Rows[i]["VATAmount1"].ToString());
-                                item.SubItems[5].Text = this.PriberexDs.FormatCurrencyACStyle(num2.ToString());
-                                str2 = "True";
+                                lineVAT = decimal.Parse(item.SubItems[5].Text) + decimal.Parse(billLines.Rows[i]["VATAmount1"].ToString());
+                                item.SubItems[5].Text = this.PriberexDs.FormatCurrencyACStyle(lineVAT.ToString());
+                                vatFlag = "True";
                             }
                             continue;
                         }
                         // A new row takes line total = QtySoldAll × SellingPrice, so 3 × 150 =
                         // 450.
-                        num4 = decimal.Parse(table1.Rows[i]["QtySoldAll"].ToString());
-                        d = decimal.Parse(num4.ToString()) * decimal.Parse(table1.Rows[i]["SellingPrice"].ToString());
+                        quantity = decimal.Parse(billLines.Rows[i]["QtySoldAll"].ToString());
+                        lineTotal = quantity * decimal.Parse(billLines.Rows[i]["SellingPrice"].ToString());
                         // The VAT flag is "True" only when the summed VAT is above zero; a null
                         // sum counts as no VAT.
-                        if (table1.Rows[i]["VATAmount1"].ToString() != "" && decimal.Parse(table1.Rows[i]["VATAmount1"].ToString().ToLower()) > 0M)
+                        if (billLines.Rows[i]["VATAmount1"].ToString() != "" && decimal.Parse(billLines.Rows[i]["VATAmount1"].ToString().ToLower()) > 0M)
                         {
-                            num2 = decimal.Parse(table1.Rows[i]["VATAmount1"].ToString());
-                            str2 = "True";
+                            lineVAT = decimal.Parse(billLines.Rows[i]["VATAmount1"].ToString());
+                            vatFlag = "True";
                         }
                         else
                         {
-                            str2 = "False";
+                            vatFlag = "False";
                         }
-                        this.lvProd.AddRow(num4.ToString(), num4.ToString(), new string[] { table1.Rows[i]["ProductID"].ToString(), table1.Rows[i]["Description"].ToString(), this.PriberexDs.FormatCurrencyACStyle(decimal.Parse(table1.Rows[i]["SellingPrice"].ToString()).ToString()), str2, this.PriberexDs.FormatCurrencyACStyle(num2.ToString()), this.PriberexDs.FormatCurrencyACStyle(d.ToString()), "", table1.Rows[i]["Category"].ToString() });
+                        this.lvProd.AddRow(quantity.ToString(), quantity.ToString(), new string[] { billLines.Rows[i]["ProductID"].ToString(), billLines.Rows[i]["Description"].ToString(), this.PriberexDs.FormatCurrencyACStyle(decimal.Parse(billLines.Rows[i]["SellingPrice"].ToString()).ToString()), vatFlag, this.PriberexDs.FormatCurrencyACStyle(lineVAT.ToString()), this.PriberexDs.FormatCurrencyACStyle(lineTotal.ToString()), "", billLines.Rows[i]["Category"].ToString() });
                     }
                 }
                 // Totals are summed from the list columns after loading, so they include any
                 // repeat-row adjustments.
-                decimal d1 = 0M;
-                decimal d2 = 0M;
+                decimal totalAmount = 0M;
+                decimal totalVAT = 0M;
                 for (int j = 0; j < this.lvProd.Items.Count; j++)
                 {
-                    d1 += decimal.Parse(this.lvProd.Items[j].SubItems[6].Text);
-                    d2 += decimal.Parse(this.lvProd.Items[j].SubItems[5].Text);
+                    totalAmount += decimal.Parse(this.lvProd.Items[j].SubItems[6].Text);
+                    totalVAT += decimal.Parse(this.lvProd.Items[j].SubItems[5].Text);
                 }
                 // Amount is summed from the detail view, apart from the list total. Rows[0] throws
                 // when no Invoice row matches, and the catch ends the load with a message.
-                DataTable table2 = this.PriberexDs.FillDataTable("select CustomerID, CustomerName,Discount, Amount = (select sum(tamount) from SIDetailsReportView with(nolock) where  invoiceno = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'), Payments, CustomerAddress, UserName, TableNumber, TotalBillBeforeDiscount, InvoiceDate from Invoice with(nolock) where InvoiceNo = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'", this.ConString);
-                this.txtAmount.Text = this.PriberexDs.FormatCurrencyACStyle(d1.ToString());
-                this.txtVAT.Text = this.PriberexDs.FormatCurrencyACStyle(d2.ToString());
-                string str3 = "";
-                string str4 = "";
+                DataTable invoiceTable = this.PriberexDs.FillDataTable("select CustomerID, CustomerName,Discount, Amount = (select sum(tamount) from SIDetailsReportView with(nolock) where  invoiceno = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'), Payments, CustomerAddress, UserName, TableNumber, TotalBillBeforeDiscount, InvoiceDate from Invoice with(nolock) where InvoiceNo = '" + this.lblInvoiceNo.Text.Replace("'", "''") + "'", this.ConString);
+                this.txtAmount.Text = this.PriberexDs.FormatCurrencyACStyle(totalAmount.ToString());
+                this.txtVAT.Text = this.PriberexDs.FormatCurrencyACStyle(totalVAT.ToString());
+                string paymentsText = "";
+                string amountText = "";
                 string message = "";
-                if (table2.Rows[0]["TableNumber"].ToString() == "")
+                if (invoiceTable.Rows[0]["TableNumber"].ToString() == "")
                 {
                     this.lblTableNo.Text = "";
-                    this.lblUserName.Text = table2.Rows[0]["UserName"].ToString();
+                    this.lblUserName.Text = invoiceTable.Rows[0]["UserName"].ToString();
                     // A payment counts as made when its formatted value is not "0". The balance is
                     // Amount − Payments with commas removed, so 1,500.00 − 500.00 leaves 1000.00
                     // under "Balance Due:".
-                    if (this.PriberexDs.FormatCurrencyACStyle(table2.Rows[0]["Payments"].ToString()) != "0")
+                    if (this.PriberexDs.FormatCurrencyACStyle(invoiceTable.Rows[0]["Payments"].ToString()) != "0")
                     {
-                        str3 = table2.Rows[0]["Payments"].ToString().Replace(",", "");
-                        str4 = table2.Rows[0]["Amount"].ToString().Replace(",", "");
+                        paymentsText = invoiceTable.Rows[0]["Payments"].ToString().Replace(",", "");
+                        amountText = invoiceTable.Rows[0]["Amount"].ToString().Replace(",", "");
                         this.lblChange.Text = "Balance Due:";
-                        message = "You had previously received a payment of " + this.PriberexDs.FormatCurrencyACStyle(table2.Rows[0]["Payments"].ToString()) + Environment.NewLine + " for this transaction";
+                        message = "You had previously received a payment of " + this.PriberexDs.FormatCurrencyACStyle(invoiceTable.Rows[0]["Payments"].ToString()) + Environment.NewLine + " for this transaction";
                         MyMessageBox.ShowBox(message, "Previous Payment", this.BackgroundColour, false, this.wsdl, this.ButtonColour, 0, 0, 0, false);
-                        this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(str4) - decimal.Parse(str3)).ToString());
+                        this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(amountText) - decimal.Parse(paymentsText)).ToString());
                     }
                     else
                     {
-                        str4 = table2.Rows[0]["Amount"].ToString();
+                        amountText = invoiceTable.Rows[0]["Amount"].ToString();
                     }
                 }
                 else
                 {
-                    this.lblTableNo.Text = table2.Rows[0]["TableNumber"].ToString();
-                    this.lblUserName.Text = table2.Rows[0]["UserName"].ToString();
-                    if (this.PriberexDs.FormatCurrencyACStyle(table2.Rows[0]["Payments"].ToString()) != "0")
+                    this.lblTableNo.Text = invoiceTable.Rows[0]["TableNumber"].ToString();
+                    this.lblUserName.Text = invoiceTable.Rows[0]["UserName"].ToString();
+                    if (this.PriberexDs.FormatCurrencyACStyle(invoiceTable.Rows[0]["Payments"].ToString()) != "0")
                     {
-                        str3 = table2.Rows[0]["Payments"].ToString().Replace(",", "");
-                        str4 = table2.Rows[0]["Amount"].ToString().Replace(",", "");
+                        paymentsText = invoiceTable.Rows[0]["Payments"].ToString().Replace(",", "");
+                        amountText = invoiceTable.Rows[0]["Amount"].ToString().Replace(",", "");
                         this.lblChange.Text = "Balance Due:";
-                        message = "You had previously received a payment of " + table2.Rows[0]["Payments"].ToString() + Environment.NewLine + " for this transaction";
-                        this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(str4) - decimal.Parse(str3)).ToString());
+                        message = "You had previously received a payment of " + invoiceTable.Rows[0]["Payments"].ToString() + Environment.NewLine + " for this transaction";
+                        this.txtChange.Text = this.PriberexDs.FormatCurrencyACStyle((decimal.Parse(amountText) - decimal.Parse(paymentsText)).ToString());
                         MyMessageBox.ShowBox(message, "Previous Payment", this.BackgroundColour, false, this.wsdl, this.ButtonColour, 0, 0, 0, false);
                     }
                 }
-                this.lblDateOfBill.Text = table2.Rows[0]["InvoiceDate"].ToString();
+                this.lblDateOfBill.Text = invoiceTable.Rows[0]["InvoiceDate"].ToString();
                 this.txtInvoiceNo.Text = this.lblInvoiceNo.Text;
                 this.lstItems.Enabled = true;
                 this.lvProd.Enabled = true;
@@ -227,10 +225,10 @@ namespace Hazel
         {
             try
             {
-                string str = MyMessageBox.ShowBox("Remove all items?", "Please Confirm", this.BackgroundColour, true, this.wsdl, this.ButtonColour, 0, 0, 0, false);
+                string confirmResult = MyMessageBox.ShowBox("Remove all items?", "Please Confirm", this.BackgroundColour, true, this.wsdl, this.ButtonColour, 0, 0, 0, false);
                 // "1" is the confirm answer from ShowBox. Table, server, date and IsPreviousBill
                 // are left as they are.
-                if (str == "1")
+                if (confirmResult == "1")
                 {
                     this.lvProd.Items.Clear();
                     // Setting txtAmount also resets dBill through txtAmount_TextChanged.
@@ -299,8 +297,8 @@ namespace Hazel
             // the dialog closes.
             if (Environment.MachineName == "PRIBEREX")
             {
-                frmInventoryMgr menuMgr = new frmInventoryMgr(this.ConString, this.HazelUserName, this.ClientID, this.DefaultPOSPrinterName, this.UserGroup);
-                menuMgr.ShowDialog((IWin32Window)this);
+                frmInventoryMgr inventoryMgr = new frmInventoryMgr(this.ConString, this.HazelUserName, this.ClientID, this.DefaultPOSPrinterName, this.UserGroup);
+                inventoryMgr.ShowDialog(this);
                 this.Cursor = Cursors.Default;
             }
             else

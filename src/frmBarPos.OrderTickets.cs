@@ -56,15 +56,14 @@ namespace Hazel
                 {
                     // Every row shares this value because the query filters on a single
                     // TimeofOrder.
-                    string ToO = DtReport.Rows[0]["TimeOfOrder"].ToString();
+                    string timeOfOrder = DtReport.Rows[0]["TimeOfOrder"].ToString();
 
                     frmPrintForm frm = new frmPrintForm(DtReport, wsdl, BackgroundColour, ButtonColour);
                     // The report file must sit beside the executable. The folder is found by
                     // cutting "Hazel.exe" out of the assembly path, so this works only under that
                     // file name.
                     Uri uri1 = new Uri(System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "CaptainOrder.rdlc");
-                    string path1 = uri1.AbsoluteUri;
-                    rdlViewer1.SourceFile = new System.Uri(path1);
+                    rdlViewer1.SourceFile = new System.Uri(uri1.AbsoluteUri);
 
                     string Slogan = Cls.GetValueFromTable("Slogan", "Options", "", ConString);
                     string Address1 = Cls.GetValueFromTable("Address1", "Options", "", ConString);
@@ -92,7 +91,7 @@ namespace Hazel
                     rdlViewer1.Parameters =
                         string.Format("&BankName={0}", sReportHeader) + "&ReportHeader=" + Slogan + "&ReportHeader1=" + InvoiceFooter1 + "&ReportHeader2=" + Address2
                     + "&ReportHeader3=" + System.DateTime.Now.ToString("yyyy/MMM/dd  HH:mm:ss") + "&ReportHeaderBarcode=Barcode&UserName=" + HazelUserName + "&InvoiceNumber=" + txtInvoiceNo.Text +
-                    "&ReportFooter1=Total Bill : " + txtAmount.Text + "&ReportFooter2=Paid : " + txtPayments.Text + "&ReportFooter3=Change : " + txtChange.Text + "&ReportFooter4=" + ReportFooter3 + "&ReportFooter5=" + ReportFooter5 + "&ReportFooter6=Time Of Order " + ToO + "" +
+                    "&ReportFooter1=Total Bill : " + txtAmount.Text + "&ReportFooter2=Paid : " + txtPayments.Text + "&ReportFooter3=Change : " + txtChange.Text + "&ReportFooter4=" + ReportFooter3 + "&ReportFooter5=" + ReportFooter5 + "&ReportFooter6=Time Of Order " + timeOfOrder + "" +
                     "&ReportHeader7=" + CashierName + "" +
                     "&ApplicationName=Hazel&Logo=" + filePath;
 
@@ -198,12 +197,11 @@ namespace Hazel
                 DataTable DtReport = Ds.FillDataTable(query, ConString);
                 if (DtReport.Rows.Count != 0)
                 {
-                    string ToO = DtReport.Rows[0]["TimeOfOrder"].ToString();
+                    string timeOfOrder = DtReport.Rows[0]["TimeOfOrder"].ToString();
 
                     frmPrintForm frm = new frmPrintForm(DtReport, wsdl, BackgroundColour, ButtonColour);
                     Uri uri1 = new Uri(System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("Hazel.exe", "") + "KitchenOrder.rdlc");
-                    string path1 = uri1.AbsoluteUri;
-                    rdlViewer1.SourceFile = new System.Uri(path1);
+                    rdlViewer1.SourceFile = new System.Uri(uri1.AbsoluteUri);
 
                     string Slogan = Cls.GetValueFromTable("Slogan", "Options", "", ConString);
                     string Address1 = Cls.GetValueFromTable("Address1", "Options", "", ConString);
@@ -226,7 +224,7 @@ namespace Hazel
                     rdlViewer1.Parameters =
                         string.Format("&BankName={0}", sReportHeader) + "&ReportHeader=" + Slogan + "&ReportHeader1=" + InvoiceFooter1 + "&ReportHeader2=" + Address2
                     + "&ReportHeader3=" + System.DateTime.Now.ToString("yyyy/MMM/dd  HH:mm:ss") + "&ReportHeaderBarcode=Barcode&UserName=" + HazelUserName + "&InvoiceNumber=" + txtInvoiceNo.Text +
-                    "&ReportFooter1=Total Bill : " + txtAmount.Text + "&ReportFooter2=Paid : " + txtPayments.Text + "&ReportFooter3=Change : " + txtChange.Text + "&ReportFooter4=" + ReportFooter3 + "&ReportFooter5=" + ReportFooter5 + "&ReportFooter6=Time Of Order " + ToO + "" +
+                    "&ReportFooter1=Total Bill : " + txtAmount.Text + "&ReportFooter2=Paid : " + txtPayments.Text + "&ReportFooter3=Change : " + txtChange.Text + "&ReportFooter4=" + ReportFooter3 + "&ReportFooter5=" + ReportFooter5 + "&ReportFooter6=Time Of Order " + timeOfOrder + "" +
                     "&ReportHeader7=" + CashierName + "" +
                     "&ApplicationName=Hazel&Logo=" + filePath;
 
@@ -320,12 +318,11 @@ namespace Hazel
                 // Columns used here: 0 is quantity, 1 is product ID, 3 is unit price, 5 is VAT,
                 // and 6 is line total.
                 string ProdID = lvProd.SelectedItems[0].SubItems[1].Text;
-                string sQty = lvProd.SelectedItems[0].SubItems[0].Text;
                 // Form-level key handling is switched off while the confirmation box is open.
                 KeyPreview = false;
-                string pwd = MyMessageBox.ShowBox("Remove this item " + ProdID + " ?", "Please Confirm", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
+                string confirmResult = MyMessageBox.ShowBox("Remove this item " + ProdID + " ?", "Please Confirm", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
                 // "1" is the confirmation box's answer for yes.
-                if (pwd == "1")
+                if (confirmResult == "1")
                 {
                     lvProd.SelectedItems[0].SubItems[0].Text = (decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text) - 1).ToString();
                     // The line total is recalculated from unit price times the new quantity; for
@@ -368,18 +365,18 @@ namespace Hazel
                     }
 
 
-                    decimal tamt = 0;
-                    decimal VAT = 0;
+                    decimal totalAmount = 0;
+                    decimal totalVAT = 0;
                     // Totals are summed again from every remaining row; an empty list gives 0 for
                     // both.
                     for (int i = 0; i < lvProd.Items.Count; i++)
                     {
-                        tamt += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
-                        VAT += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
+                        totalAmount += decimal.Parse(lvProd.Items[i].SubItems[6].Text);
+                        totalVAT += decimal.Parse(lvProd.Items[i].SubItems[5].Text);
                     }
 
-                    txtAmount.Text = PriberexDs.FormatCurrencyACStyle(tamt.ToString());
-                    txtVAT.Text = PriberexDs.FormatCurrencyACStyle(VAT.ToString());
+                    txtAmount.Text = PriberexDs.FormatCurrencyACStyle(totalAmount.ToString());
+                    txtVAT.Text = PriberexDs.FormatCurrencyACStyle(totalVAT.ToString());
                     // Leaving DialogResult at None keeps a form shown modally from closing after
                     // this click.
                     this.DialogResult = System.Windows.Forms.DialogResult.None;

@@ -29,7 +29,7 @@ namespace Hazel
                 { return; }
                 lstItems.Clear();
                 string selectSql = "";
-                string AKasql = "";
+                string searchCondition = "";
                 bool PopularSearch = false;
 
                 // With a space in the text, every word must match on its own (AND between words).
@@ -45,10 +45,10 @@ namespace Hazel
                         // The first word opens the condition without a leading "and". "cold beer"
                         // becomes (…cold…) and (…beer…). Two spaces in a row give an empty word,
                         // and its LIKE '%%' matches every row.
-                        if (AKasql == "")
-                            AKasql = AKasql + "(Product.AKA like '%" + EscapeSqlLiteral(item) + "%'  or Product.description like '%" + EscapeSqlLiteral(item) + "%'  or Product.productid like '%" + EscapeSqlLiteral(item) + "%' or (Product.Barcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.Barcode != '') or (Product.HazelBarcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.HazelBarcode != ''))";
+                        if (searchCondition == "")
+                            searchCondition = searchCondition + "(Product.AKA like '%" + EscapeSqlLiteral(item) + "%'  or Product.description like '%" + EscapeSqlLiteral(item) + "%'  or Product.productid like '%" + EscapeSqlLiteral(item) + "%' or (Product.Barcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.Barcode != '') or (Product.HazelBarcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.HazelBarcode != ''))";
                         else
-                            AKasql = AKasql + " and (Product.AKA like '%" + EscapeSqlLiteral(item) + "%'  or Product.description like '%" + EscapeSqlLiteral(item) + "%'  or Product.productid like '%" + EscapeSqlLiteral(item) + "%' or (Product.Barcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.Barcode != '') or (Product.HazelBarcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.HazelBarcode != ''))";
+                            searchCondition = searchCondition + " and (Product.AKA like '%" + EscapeSqlLiteral(item) + "%'  or Product.description like '%" + EscapeSqlLiteral(item) + "%'  or Product.productid like '%" + EscapeSqlLiteral(item) + "%' or (Product.Barcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.Barcode != '') or (Product.HazelBarcode = '" + EscapeSqlLiteral(item.Replace(Environment.NewLine, "")) + "\' AND Product.HazelBarcode != ''))";
                     }
                     // When negative inventory is allowed there is no stock filter. Otherwise a
                     // tracked product (Quantify = '1') needs Quantity > 0, and an untracked one
@@ -63,22 +63,22 @@ namespace Hazel
                             // An empty cmbCategory gives LIKE '%%', which matches any category.
                             // The SellingPrice cast in the SELECT list must match the one in GROUP
                             // BY, or the query fails.
-                            selectSql = "SELECT  Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,   Product.PicSize FROM Product WHERE Product.Hide ='0' and " + AKasql + " and CategoryId In " + lvCategoriesIn.Replace(",,", ",") + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,   Product.PicSize ORDER BY Description DESC";
+                            selectSql = "SELECT  Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,   Product.PicSize FROM Product WHERE Product.Hide ='0' and " + searchCondition + " and CategoryId In " + lvCategoriesIn.Replace(",,", ",") + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,   Product.PicSize ORDER BY Description DESC";
                         }
                         else
                         {
-                            selectSql = "SELECT  Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize FROM Product WHERE Product.Hide = '0' and " + AKasql + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize ORDER BY Description DESC";
+                            selectSql = "SELECT  Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize FROM Product WHERE Product.Hide = '0' and " + searchCondition + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize ORDER BY Description DESC";
                         }
                     }
                     else
                     {
                         if (lvCategoriesIn != "")
                         {
-                            selectSql = "SELECT Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize FROM Product WHERE Product.Hide ='0' and ((Quantity > 0 and Quantify = '1') or (Quantity > -9990 and Quantify = '0')) and " + AKasql + " and CategoryId In " + lvCategoriesIn.Replace(",,", ",") + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize ORDER BY Description DESC";
+                            selectSql = "SELECT Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize FROM Product WHERE Product.Hide ='0' and ((Quantity > 0 and Quantify = '1') or (Quantity > -9990 and Quantify = '0')) and " + searchCondition + " and CategoryId In " + lvCategoriesIn.Replace(",,", ",") + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize ORDER BY Description DESC";
                         }
                         else
                         {
-                            selectSql = "SELECT Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize FROM Product WHERE Product.Hide = '0' and ((Quantity > 0 and Quantify = '1') or (Quantity > -9990 and Quantify = '0')) and " + AKasql + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize ORDER BY Description DESC";
+                            selectSql = "SELECT Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)) SellingPrice,Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize FROM Product WHERE Product.Hide = '0' and ((Quantity > 0 and Quantify = '1') or (Quantity > -9990 and Quantify = '0')) and " + searchCondition + " and CategoryId like '%" + EscapeSqlLiteral(cmbCategory.Text) + "%' GROUP BY Product.ProductID,Product.Name,Product.Description,Product.Dosage,Product.Treatment,Product.CategoryID,Product.Brand,Product.SupplierID,Product.Quantify,Product.Quantity,Product.UnitPrice,Cast(Product.SellingPrice as nvarchar(30)),Product.ReorderPt,Product.Expires,Product.ManfDate,Product.ExpiryDate,Product.EntryDate,Product.VAT,Product.ServiceCharge,Product.TrainingLevy,Product.UserName,Product.WholeSalePrice,Product.QuantityBought,Product.Hide,Product.Barcode,Product.MasterProductID,Product.MasterQtyToReduce,Product.KitchenOrder,Product.Commission,Product.FandFSellingPrice,Product.HazelBarcode,Product.ClientID,Product.StoreQuantity,Product.Specify,Product.DiscountedUnitPrice,  Product.PicSize ORDER BY Description DESC";
                         }
 
 
@@ -143,7 +143,7 @@ namespace Hazel
                 else
                     lblItemCount.Text = "0";
 
-                string WindowsDrive = @"C:\Program Files (x86)\Hazel";
+                string installFolder = @"C:\Program Files (x86)\Hazel";
                 // Return early on a null table so the cursor is not left as the wait cursor.
                 if (dt == null)
                 {
@@ -159,17 +159,14 @@ namespace Hazel
                         // name and is stored as "`", and newlines become spaces. For example, ID
                         // "AB/12" is looked for as "AB`12.Jpg". Products without a file still get
                         // a row, just without an image.
-                        if (File.Exists(WindowsDrive + "\\Images\\ProductID\\" + dt.Rows[i]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
+                        if (File.Exists(installFolder + "\\Images\\ProductID\\" + dt.Rows[i]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
                         {
-                            string fullPath = WindowsDrive + "\\Images\\ProductID\\" + dt.Rows[i]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
+                            string fullPath = installFolder + "\\Images\\ProductID\\" + dt.Rows[i]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
                             byte[] imageData = File.ReadAllBytes(fullPath);
                             Bitmap bmpi = BytesToImage(imageData);
 
-                            // calculate the ratio of image width to height.
                             if (bmpi != null)
                             {
-                                float ratio = bmpi.Width / (float)bmpi.Height;
-
                                 // Images are keyed by the unmodified product ID, so the list item
                                 // needs the same key to show its picture.
                                 AddImageToImageList(imlLargeIcons, bmpi, dt.Rows[i]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
@@ -203,27 +200,22 @@ namespace Hazel
             {
                 lstItems.Clear();
                 string selectSql = "";
-                string imgPath = "";
-                bool PopularSearch = false;
 
-                string WindowsDrive = @"C:\Program Files (x86)\Hazel";
+                string installFolder = @"C:\Program Files (x86)\Hazel";
                 if (dt.Rows.Count > 0)
                 {
                     for (int icd = 0; icd < dt.Rows.Count; icd++)
                     {
 
 
-                        if (File.Exists(WindowsDrive + "\\Images\\ProductID\\" + dt.Rows[icd]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
+                        if (File.Exists(installFolder + "\\Images\\ProductID\\" + dt.Rows[icd]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg"))
                         {
-                            string fullPath = WindowsDrive + "\\Images\\ProductID\\" + dt.Rows[icd]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
+                            string fullPath = installFolder + "\\Images\\ProductID\\" + dt.Rows[icd]["ProductID"].ToString().Replace(@"/", "`").Replace(Environment.NewLine, " ") + ".Jpg";
                             byte[] imageData = File.ReadAllBytes(fullPath);
                             Bitmap bmpi = BytesToImage(imageData);
 
-                            // calculate the ratio of image width to height.
                             if (bmpi != null)
                             {
-                                float ratio = bmpi.Width / (float)bmpi.Height;
-
                                 AddImageToImageList(imlLargeIcons, bmpi, dt.Rows[icd]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
                                 AddImageToImageList(imlSmallIcons, bmpi, dt.Rows[icd]["ProductID"].ToString(), imlLargeIcons.ImageSize.Width, imlLargeIcons.ImageSize.Height);
                                 bmpi.Dispose();
@@ -258,7 +250,6 @@ namespace Hazel
                 // amount, 6 line total. With no selection, this indexing throws and the catch
                 // below logs it.
                 string ProdID = lvProd.SelectedItems[0].SubItems[1].Text;
-                string entryqty = lvProd.SelectedItems[0].SubItems[0].Text;
                 // A line at zero quantity is taken off the bill, and its SIDetails row for the
                 // current invoice is deleted from the database.
                 if (lvProd.SelectedItems[0].SubItems[0].Text == "0" || lvProd.SelectedItems[0].SubItems[0].Text == "0.00")
@@ -276,7 +267,7 @@ namespace Hazel
 
 
                 // The quantity goes up by exactly one per click.
-                lvProd.SelectedItems[0].SubItems[0].Text = (decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text) + (1)).ToString();
+                lvProd.SelectedItems[0].SubItems[0].Text = (decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text) + 1).ToString();
                 
                 // Line total = unit price × quantity. For example, 150 × 3 = 450.
                 lvProd.SelectedItems[0].SubItems[6].Text = (decimal.Parse(lvProd.SelectedItems[0].SubItems[3].Text) * decimal.Parse(lvProd.SelectedItems[0].SubItems[0].Text)).ToString();
@@ -285,8 +276,8 @@ namespace Hazel
                 if (lvProd.SelectedItems[0].SubItems[4].Text == "True")
                 {
                     // VAT = line total × current rate / 100. For example, 450 × 16 / 100 = 72.
-                    decimal dcTotalVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * decimal.Parse(hvCurrentVATRate.ToString()) / 100);
-                    lvProd.SelectedItems[0].SubItems[5].Text = AmaliDs.FormatCurrencyACStyle(dcTotalVAT.ToString());
+                    decimal lineVAT = (decimal.Parse(lvProd.SelectedItems[0].SubItems[6].Text) * hvCurrentVATRate / 100);
+                    lvProd.SelectedItems[0].SubItems[5].Text = AmaliDs.FormatCurrencyACStyle(lineVAT.ToString());
                 }
 
                 // Totals are rebuilt from every line, not adjusted by the change, so each line's
@@ -317,8 +308,8 @@ namespace Hazel
         {
             // Only the return value "1" counts as confirmation. Any other answer leaves the bill
             // untouched.
-            string sd = MyMessageBox.ShowBox("Close?", "Please Confirm", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
-            if (sd == "1")
+            string confirmResult = MyMessageBox.ShowBox("Close?", "Please Confirm", BackgroundColour, true, wsdl, ButtonColour, 0, 0, 0, false);
+            if (confirmResult == "1")
             {
                 // The bill lines, totals and invoice number are cleared before hiding, so the next
                 // time the form is shown it starts empty.

@@ -10,42 +10,42 @@ namespace Hazel
     {
         private void btnSave_Click(object sender, System.EventArgs e)
         {
-            string sPaymentMode = "";
+            string cashAmount = "";
             HazelBusinessDate = GetBusinessDate();
             newSelectWaiter = "";
             SqlExecuteStr = "";
             lvDiff = 0;
             IsPreviousBill = false;
-            decimal vat = 0;
-            decimal vatbs = 0;
+            decimal totalAmount = 0;
+            decimal totalVAT = 0;
             for (int i = 0; i < lvProd.Items.Count; i++)
             {
-                vat = vat +decimal.Parse(lvProd.Items[i].SubItems[6].Text);
-                vatbs = vatbs + decimal.Parse(lvProd.Items[i].SubItems[5].Text);
+                totalAmount = totalAmount +decimal.Parse(lvProd.Items[i].SubItems[6].Text);
+                totalVAT = totalVAT + decimal.Parse(lvProd.Items[i].SubItems[5].Text);
             }
-            txtAmount.Text = AmaliDs.FormatCurrencyACStyle(vat.ToString());
-            txtVAT.Text = AmaliDs.FormatCurrencyACStyle(vatbs.ToString());
+            txtAmount.Text = AmaliDs.FormatCurrencyACStyle(totalAmount.ToString());
+            txtVAT.Text = AmaliDs.FormatCurrencyACStyle(totalVAT.ToString());
             string chequeAmount = "";
             string s = "";
             AdvancedLog = true;
             if (AdvancedLog) WriteLog("Save_Click start");
             string breakdownSql = "";
-            string mpesaTransactionID = "";
+            string paymentReference = "";
             if (OptDelivery.Checked && lblClient.Text == "")
             {
                 if (OptDelivery.Checked && lblClient.Text == "") lblError.Text = "Please select client to proceed.";
             }
             else
             {
-                bool b = false;
+                bool hasItems = false;
                 if (OptDelivery.Checked && lblClient.Text != "")
                 {
-                    b = false;
+                    hasItems = false;
                     txtPayments.Focus();
                 }
                 else
                 {
-                    decimal cashAndMpesa = 0;
+                    decimal remainingAmount = 0;
                    CheckHappyHour = false;
                     NewOrderItem = false;
                     lvTaxAmount = "";
@@ -90,19 +90,16 @@ namespace Hazel
                     {
 
                         if (AdvancedLog) WriteLog(" Validating Save In POS CheckClientCreditLimit ");
-                        decimal creditLimit = 10000;
                         decimal currentBalance = 0;
                         currentBalance = decimal.Parse(txtChange.Text.Replace("(", "-").Replace(")", "")) + currentBalance;
-                        b = false;
+                        hasItems = false;
                         if (lvProd.Items.Count == 0)
                         {
                             Cursor.Current = Cursors.Default;
                         }
                         else
                         {
-                            {
-                                b = true;
-                            }
+                            hasItems = true;
                             if (decimal.Parse(txtPayments.Text) >= decimal.Parse(dBill.Text))
                             {
                                 if(!UserCanCloseBill)
@@ -153,8 +150,8 @@ namespace Hazel
                                 {
                                     if (cb.Text == "M-PESA")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
-                                        if (mpesaTransactionID.Trim() == "")
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
+                                        if (paymentReference.Trim() == "")
                                         {
                                             lblError.Text = "M-PESA Transaction ID Required.";
                                             Cursor.Current = Cursors.Default;
@@ -165,8 +162,8 @@ namespace Hazel
                                     
                                     if (cb.Text == "CASH AND M-PESA")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter M-PESA TRANSACTION ID");
-                                        if (mpesaTransactionID == "")
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter M-PESA TRANSACTION ID");
+                                        if (paymentReference == "")
                                         {
                                             lblError.Text = "M-PESA transaction ID Number Required.";
                                             Cursor.Current = Cursors.Default;
@@ -175,66 +172,66 @@ namespace Hazel
                                         }
                                         decimal.TryParse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-Pesa"), out mpesaAmount);
                                         if (mpesaAmount == 0) return;
-                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount;
-                                        sPaymentMode = cashAndMpesa.ToString();
-                                        lvPaymentDetails = "M-pesa " + mpesaAmount.ToString() + " Cash " + sPaymentMode;
-                                        lvPaymentDetailsToPrint = "M-pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + sPaymentMode;
+                                        remainingAmount = decimal.Parse(txtPayments.Text) - mpesaAmount;
+                                        cashAmount = remainingAmount.ToString();
+                                        lvPaymentDetails = "M-pesa " + mpesaAmount.ToString() + " Cash " + cashAmount;
+                                        lvPaymentDetailsToPrint = "M-pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + cashAmount;
                                     }
 
                                     string ref2 = "";
                                     if (cb.Text == "M-PESA AND CARD")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter M-PESA TRANSACTION ID");
-                                        if (mpesaTransactionID == "")
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter M-PESA TRANSACTION ID");
+                                        if (paymentReference == "")
                                         {
                                             lblError.Text = "M PESA Transaction ID Number Required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        ref2 = mpesaTransactionID;
+                                        ref2 = paymentReference;
                                         decimal.TryParse(frmKB.GetKeyboardText("", false, "Please enter amount received via M-pesa"), out mpesaAmount);
                                         if (mpesaAmount == 0) return;
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
-                                        if (mpesaTransactionID == "")
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter Card Details");
+                                        if (paymentReference == "")
                                         {
                                             lblError.Text = "Card details required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        mpesaTransactionID = "M-Pesa Ref: " + ref2 + " Card **" + AmaliDs.Getlast(mpesaTransactionID, 4);
-                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - decimal.Parse(mpesaAmount.ToString());
-                                        sRstCA = cashAndMpesa.ToString();
+                                        paymentReference = "M-Pesa Ref: " + ref2 + " Card **" + AmaliDs.Getlast(paymentReference, 4);
+                                        remainingAmount = decimal.Parse(txtPayments.Text) - mpesaAmount;
+                                        sRstCA = remainingAmount.ToString();
                                         lvPaymentDetails = "M-Pesa " + mpesaAmount.ToString() + " Card " + sRstCA;
-                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Card   " + sRstCA + Environment.NewLine + "M-Pesa Ref. " + ref2 + Environment.NewLine + "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Card   " + sRstCA + Environment.NewLine + "M-Pesa Ref. " + ref2 + Environment.NewLine + "Card Ref. **" + AmaliDs.Getlast(paymentReference, 4);
                                     }
 
                                     
                                     if (cb.Text == "CASH AND CARD")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
-                                        if (mpesaTransactionID == "")
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter Card Details");
+                                        if (paymentReference == "")
                                         {
                                             lblError.Text = "Card details required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        mpesaTransactionID = "**" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                        paymentReference = "**" + AmaliDs.Getlast(paymentReference, 4);
 
                                         sRstCA = frmKB.GetKeyboardText("", false, "Please enter amount received from Card");
                                         if (!decimal.TryParse(sRstCA, out decimal cardAmount) || cardAmount == 0) return;
-                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - decimal.Parse(sRstCA);
+                                        remainingAmount = decimal.Parse(txtPayments.Text) - decimal.Parse(sRstCA);
 
-                                        sPaymentMode = cashAndMpesa.ToString();
-                                        lvPaymentDetails = "Card " + sRstCA + " Cash " + sPaymentMode;
-                                        lvPaymentDetailsToPrint = "Card : " + sRstCA + Environment.NewLine + "Cash   " + sPaymentMode + Environment.NewLine + "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                        cashAmount = remainingAmount.ToString();
+                                        lvPaymentDetails = "Card " + sRstCA + " Cash " + cashAmount;
+                                        lvPaymentDetailsToPrint = "Card : " + sRstCA + Environment.NewLine + "Cash   " + cashAmount + Environment.NewLine + "Card Ref. **" + AmaliDs.Getlast(paymentReference, 4);
                                     }
                                     if (cb.Text == "CHEQUE")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number...");
-                                        if (mpesaTransactionID.Length !=6)
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number...");
+                                        if (paymentReference.Length !=6)
                                         {
                                             lblError.Text = "Please enter six digit cheque number.";
                                             Cursor.Current = Cursors.Default;
@@ -243,30 +240,30 @@ namespace Hazel
                                         }
                                         chequeAmount = txtPayments.Text;
                                         lvPaymentDetails = "Cheque " + chequeAmount;
-                                        lvPaymentDetailsToPrint = "Cheque No. " + mpesaTransactionID;
+                                        lvPaymentDetailsToPrint = "Cheque No. " + paymentReference;
                                     }
 
                                     if (cb.Text == "CARD")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Card Details");
-                                        if (mpesaTransactionID.Length == 0)
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter Card Details");
+                                        if (paymentReference.Length == 0)
                                         {
                                             lblError.Text = "The card details are required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        mpesaTransactionID = "**" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                        paymentReference = "**" + AmaliDs.Getlast(paymentReference, 4);
 
                                         sRstCA = txtPayments.Text;
                                         lvPaymentDetails = "Card " + sRstCA;
-                                        lvPaymentDetailsToPrint = "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4);
+                                        lvPaymentDetailsToPrint = "Card Ref. **" + AmaliDs.Getlast(paymentReference, 4);
                                     }
                                     string chqRef1 = "";
                                     if (cb.Text == "YU CASH")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter Yu Cash Details");
-                                        if (mpesaTransactionID.Length == 0)
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter Yu Cash Details");
+                                        if (paymentReference.Length == 0)
                                         {
                                             lblError.Text = "The YU cash details are required.";
                                             Cursor.Current = Cursors.Default;
@@ -276,14 +273,14 @@ namespace Hazel
 
                                         sRstCA = txtPayments.Text;
                                         lvPaymentDetails = "Yu Cash : " + sRstCA;
-                                        lvPaymentDetailsToPrint = "You Cash Ref. " + mpesaTransactionID;
+                                        lvPaymentDetailsToPrint = "You Cash Ref. " + paymentReference;
                                     }
 
 
                                     if (cb.Text == "CHEQUE M-PESA AND CARD")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
-                                        if (mpesaTransactionID.Length !=6)
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
+                                        if (paymentReference.Length !=6)
                                         {
                                             lblError.Text = "The six digit cheque number is required.";
                                             Cursor.Current = Cursors.Default;
@@ -292,52 +289,52 @@ namespace Hazel
                                         }
                                         chequeAmount = frmKB.GetKeyboardText("", false, "Please enter amount received via Cheque");
                                         if (!decimal.TryParse(chequeAmount, out _)) return;
-                                        chqRef1 = "CHEQUE NO. " + mpesaTransactionID + " M-Pesa ID ";
-                                        mpesaTransactionID = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
-                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        chqRef1 = "CHEQUE NO. " + paymentReference + " M-Pesa ID ";
+                                        paymentReference = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
+                                        if (paymentReference == "" || paymentReference == chqRef1)
                                         {
                                             lblError.Text = "M-PESA Transaction ID Number Required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        ref2 = mpesaTransactionID;
+                                        ref2 = paymentReference;
                                         if (!decimal.TryParse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"), out mpesaAmount)) return;
-                                        chqRef1 = mpesaTransactionID + " Card : ";
-                                        mpesaTransactionID = chqRef1 + "**" + AmaliDs.Getlast(frmKB.GetKeyboardNumberText("", false, "Please enter Card Details").ToString(), 4);
-                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        chqRef1 = paymentReference + " Card : ";
+                                        paymentReference = chqRef1 + "**" + AmaliDs.Getlast(frmKB.GetKeyboardNumberText("", false, "Please enter Card Details"), 4);
+                                        if (paymentReference == "" || paymentReference == chqRef1)
                                         {
                                             lblError.Text = "Card details required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - (decimal.Parse(chequeAmount) + mpesaAmount);
-                                        sRstCA = cashAndMpesa.ToString();
+                                        remainingAmount = decimal.Parse(txtPayments.Text) - (decimal.Parse(chequeAmount) + mpesaAmount);
+                                        sRstCA = remainingAmount.ToString();
                                         lvPaymentDetails = "Cheque " + chequeAmount + " Card " + sRstCA;
                                         lvPaymentDetailsToPrint = "Cheque " + chequeAmount + Environment.NewLine;
                                         lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine;
                                         lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "Card   " + sRstCA + Environment.NewLine;
-                                        lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "Card Ref. **" + AmaliDs.Getlast(mpesaTransactionID, 4) + " M-Pesa Ref. " + ref2;
+                                        lvPaymentDetailsToPrint = lvPaymentDetailsToPrint + "Card Ref. **" + AmaliDs.Getlast(paymentReference, 4) + " M-Pesa Ref. " + ref2;
 
                                     }
 
 
                                     if (cb.Text == "CASH M-PESA AND CHEQUE")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
-                                        if (mpesaTransactionID.Length !=6)
+                                        paymentReference = frmKB.GetKeyboardText("", false, "Please enter six digit cheque number");
+                                        if (paymentReference.Length !=6)
                                         {
                                             lblError.Text = "Please enter six digit cheque number.";
                                             cmdSelectClient.Focus();
                                             Cursor.Current = Cursors.Default;
                                             return;
                                         }
-                                        chequeAmount = frmKB.GetKeyboardNumberText("", false, "Please enter amount received via Cheque").ToString(); 
+                                        chequeAmount = frmKB.GetKeyboardNumberText("", false, "Please enter amount received via Cheque"); 
                                         if (!decimal.TryParse(chequeAmount, out _)) return;
-                                        chqRef1 = "CHEQUE NO. " + mpesaTransactionID + " M-Pesa ID ";
-                                        mpesaTransactionID = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID").ToString();
-                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        chqRef1 = "CHEQUE NO. " + paymentReference + " M-Pesa ID ";
+                                        paymentReference = chqRef1 + frmKB.GetKeyboardText("", false, "Please enter M-PESA transaction ID");
+                                        if (paymentReference == "" || paymentReference == chqRef1)
                                         {
                                             lblError.Text = "M-PESA Transaction ID Number Required.";
                                             cmdSelectClient.Focus();
@@ -345,29 +342,29 @@ namespace Hazel
                                             return;
                                         }
                                         if (!decimal.TryParse(frmKB.GetKeyboardNumberText("", false, "Please enter amount received via M-Pesa"), out mpesaAmount)) return;
-                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(chequeAmount);
-                                        sPaymentMode = cashAndMpesa.ToString();
-                                        lvPaymentDetails = "Cheque " + chequeAmount + " Cash " + sPaymentMode + " Mpesa " + mpesaAmount.ToString();
-                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + sPaymentMode + Environment.NewLine + "Cheque " + chequeAmount;
+                                        remainingAmount = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(chequeAmount);
+                                        cashAmount = remainingAmount.ToString();
+                                        lvPaymentDetails = "Cheque " + chequeAmount + " Cash " + cashAmount + " Mpesa " + mpesaAmount.ToString();
+                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + cashAmount + Environment.NewLine + "Cheque " + chequeAmount;
                                     }
 
                                     if (cb.Text == "CASH M-PESA AND CARD")
                                     {
-                                        mpesaTransactionID = frmKB.GetKeyboardNumberText("", false, "Please enter card number").ToString();
-                                        if (mpesaTransactionID == "")
+                                        paymentReference = frmKB.GetKeyboardNumberText("", false, "Please enter card number");
+                                        if (paymentReference == "")
                                         {
                                             lblError.Text = "The card number or details is required.";
                                             Cursor.Current = Cursors.Default;
                                             btnSave.Focus();
                                             return;
                                         }
-                                        sRstCA = frmKB.GetKeyboardNumberText("", false, "Please enter amount received from the card payment").ToString(); ;
+                                        sRstCA = frmKB.GetKeyboardNumberText("", false, "Please enter amount received from the card payment");
                                         if (!decimal.TryParse(sRstCA, out _)) return;
 
-                                        chqRef1 = "Card No. **" + AmaliDs.Getlast(mpesaTransactionID, 4) + " M-Pesa ID ";
-                                        mpesaTransactionID = chqRef1 + frmKB.GetKeyboardNumberText("", false, "Please enter M-PESA transaction ID").ToString();
+                                        chqRef1 = "Card No. **" + AmaliDs.Getlast(paymentReference, 4) + " M-Pesa ID ";
+                                        paymentReference = chqRef1 + frmKB.GetKeyboardNumberText("", false, "Please enter M-PESA transaction ID");
 
-                                        if (mpesaTransactionID == "" || mpesaTransactionID == chqRef1)
+                                        if (paymentReference == "" || paymentReference == chqRef1)
                                         {
                                             lblError.Text = "M-PESA Transaction ID Number Required.";
                                             Cursor.Current = Cursors.Default;
@@ -383,10 +380,10 @@ namespace Hazel
                                         {
                                             return;
                                         }
-                                        cashAndMpesa = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(sRstCA);
-                                        sPaymentMode = cashAndMpesa.ToString();
-                                        lvPaymentDetails = "Card " + sRstCA + " Cash " + sPaymentMode + " Mpesa " + mpesaAmount.ToString();
-                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + sPaymentMode + Environment.NewLine + "Card " + sRstCA;
+                                        remainingAmount = decimal.Parse(txtPayments.Text) - mpesaAmount - decimal.Parse(sRstCA);
+                                        cashAmount = remainingAmount.ToString();
+                                        lvPaymentDetails = "Card " + sRstCA + " Cash " + cashAmount + " Mpesa " + mpesaAmount.ToString();
+                                        lvPaymentDetailsToPrint = "M-Pesa  " + mpesaAmount.ToString() + Environment.NewLine + "Cash   " + cashAmount + Environment.NewLine + "Card " + sRstCA;
                                     }
                                     if (cb.Text == "ADVANCE CREDIT" && comboid.Text == "")
                                     {
@@ -450,11 +447,10 @@ namespace Hazel
 
 
                                             if (AdvancedLog) WriteLog("Starting SIDetailsPaymentBreakdown ..." + txtInvoiceNo.Text);
-                                            string cbtext = cb.Text;
-                                            switch (cbtext)
+                                            switch (cb.Text)
                                             {
                                                 case "CASH M-PESA AND CARD":
-                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + cashAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + sRstCA + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
@@ -464,7 +460,7 @@ namespace Hazel
                                                     break;
 
                                                 case "CASH M-PESA AND CHEQUE":
-                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + cashAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CHEQUE','" + chequeAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
@@ -492,11 +488,11 @@ namespace Hazel
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
                                                 case "CASH AND M-PESA":
-                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + cashAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','M-PESA','" + mpesaAmount.ToString() + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
                                                 case "CASH AND CARD":
-                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + sPaymentMode + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
+                                                    breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CASH','" + cashAmount + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     breakdownSql = breakdownSql + "INSERT INTO [SIDetailsPaymentBreakdown]([InvoiceNo],[PaymentMode],[Amount],[TransactionDate],[TransactionTime],[UserName]) VALUES ('" + txtInvoiceNo.Text + "','CARD','" + sRstCA + "',GetDate(),'" + DateTime.Now.ToString("HH:mm:ss") + "','" + HazelUserName + "');";
                                                     break;
                                                 default:
@@ -532,8 +528,7 @@ namespace Hazel
 
                                             SqlConnection myConn = new SqlConnection(ConString);
                                         myConn.Open();
-                                        SqlCommand adCmd = new SqlCommand();
-                                        adCmd = new SqlCommand(sql, myConn);
+                                        SqlCommand adCmd = new SqlCommand(sql, myConn);
                                         adCmd.Parameters.AddWithValue("@InvoiceNo", txtInvoiceNo.Text);
                                         adCmd.Parameters.AddWithValue("@Amount", dBill.Text);
                                         adCmd.Parameters.AddWithValue("@Discount", txtDiscount.Text);
@@ -564,18 +559,7 @@ namespace Hazel
                                             adCmd.Parameters.AddWithValue("@CustomerName", ComboName.Text);
                                             adCmd.Parameters.AddWithValue("@CustomerAddress", ComboAddress.Text);
                                             adCmd.Parameters.AddWithValue("@TotalBillBeforeDiscount",txtAmount.Text);
-                                            string r1 = ComboName.Text;
-                                            string r2 = ComboAddress.Text;
-                                            string fn = "";
-                                            if (newSelectWaiter != "")
-                                            {
-                                                fn = lblUserName.Text;
-                                            }
-                                            else
-                                            {
-                                                fn = HazelUserName;
-                                            }
-                                            if (b == true)
+                                            if (hasItems == true)
                                             {
                                             adCmd.Parameters.AddWithValue("@Delivered", "1");
                                             }
@@ -604,8 +588,8 @@ namespace Hazel
                                                 adCmd.Parameters.AddWithValue("@Paid", "1");
                                             }
 
-                                            if (cb.Text == "CASH") mpesaTransactionID = "";
-                                            adCmd.Parameters.AddWithValue("@PaymentReference", mpesaTransactionID);
+                                            if (cb.Text == "CASH") paymentReference = "";
+                                            adCmd.Parameters.AddWithValue("@PaymentReference", paymentReference);
                                             adCmd.Parameters.AddWithValue("@TableNumber", lblTableNo.Text);
                                             adCmd.Parameters.AddWithValue("@BusinessDate", HazelBusinessDate);
                                             if (OptDelivery.Checked) adCmd.Parameters.AddWithValue("@Section", "Delivery");

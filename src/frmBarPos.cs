@@ -230,7 +230,7 @@ namespace Hazel
       
         #region constructor, destructor and overrides
 
-        public frmBarPos(string UserName, string  userGroup, string ConnestionStr, DataTable dt)
+        public frmBarPos(string UserName, string  userGroup, string ConnectionString, DataTable dt)
         {
             InitializeComponent();
 
@@ -243,7 +243,7 @@ namespace Hazel
             this.Cursor = Cursors.WaitCursor;
             HazelUserName = UserName;
             lblUserName.Text = UserName;
-            ConString = ConnestionStr;
+            ConString = ConnectionString;
             // UserLevel and UserGroup keep the upper-cased group for later checks.
             UserGroup = userGroup.ToUpper();
             clsData clsData = new clsData();
