@@ -11,15 +11,6 @@ namespace Hazel
     {
         #region "Work Methods"
 
-        /// <summary>
-        /// Makes a value fit inside a single-quoted SQL literal by doubling each quote, so O'Brien
-        /// becomes O''Brien. Null becomes an empty string.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
         private void PrintCaptainOrderReport(string InvoiceNo, string Copies)
         {
             Priberex.Core.clsData Cls = new Priberex.Core.clsData();
@@ -35,7 +26,7 @@ namespace Hazel
 " Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)) ,  " +
 " sellingprice = CAST(sum(cast(replace(tamount,',','') as decimal(18,2)))/sum(cast(replace(qtysold,',','') as decimal(18,2))) as numeric(18,2))  ," +
 " sum(VATAmount) as VATAmount1,  SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where (ProductID not in(Select Product.ProductID from Product  WITH(NOLOCK) where KitchenOrder = '1')) and " +
-"   invoiceno = '" + SqlText(InvoiceNo) + "'  AND TimeofOrder  = '" + SqlText(lvTimeOfOrder) + "' group by TimeOfOrder,Specification, UserName, name,  invoiceno, unitrate,  " +
+"   invoiceno = '" + QuoteSqlText(InvoiceNo) + "'  AND TimeofOrder  = '" + QuoteSqlText(lvTimeOfOrder) + "' group by TimeOfOrder,Specification, UserName, name,  invoiceno, unitrate,  " +
 "  sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid ";
 
                 DataServer Ds = new DataServer();
@@ -44,7 +35,7 @@ namespace Hazel
                     // The audit insert has its own empty catch, so a failed log write never stops
                     // the ticket from printing.
                     Ds.ExcecuteQuery("INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)" +
-                  "VALUES ('R','Outclearing','','Priberex Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + SqlText(Environment.MachineName) + "','" + SqlText(Environment.UserDomainName) + "','" + SqlText(MACAddress) + "','" + SqlText(iPAddress) + "','" + SqlText(BusinessName) + "')", false, HazelUserName, ConString);
+                  "VALUES ('R','Outclearing','','Priberex Capture','','View Local Reports  to ',GETDATE(),'" + QuoteSqlText(HazelUserName) + "','','" + QuoteSqlText(Environment.MachineName) + "','" + QuoteSqlText(Environment.UserDomainName) + "','" + QuoteSqlText(MACAddress) + "','" + QuoteSqlText(iPAddress) + "','" + QuoteSqlText(BusinessName) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception)
                 {
@@ -181,14 +172,14 @@ namespace Hazel
 " Tamount1 = CAST(sum(cast(replace(tamount,',','') as decimal(18,2))) as numeric(18,2)) ,  " +
 " sellingprice = CAST(sum(cast(replace(tamount,',','') as decimal(18,2)))/sum(cast(replace(qtysold,',','') as decimal(18,2))) as numeric(18,2))  ," +
 " sum(VATAmount) as VATAmount1,  SChargeAmount, TrainingLevy, Void, VoidReason, TimeOfOrder, shiftdate from SIDetailsReportView WITH(NOLOCK) where KitchenOrder = '1' and " +
-"   invoiceno = '" + SqlText(InvoiceNo) + "'  AND TimeofOrder  = '" + SqlText(lvTimeOfOrder) + "' group by TimeOfOrder,Specification,productid, name, UserName,  invoiceno, unitrate,  " +
+"   invoiceno = '" + QuoteSqlText(InvoiceNo) + "'  AND TimeofOrder  = '" + QuoteSqlText(lvTimeOfOrder) + "' group by TimeOfOrder,Specification,productid, name, UserName,  invoiceno, unitrate,  " +
 "  sellingprice,  SChargeAmount, TrainingLevy, Void, VoidReason, shiftdate order by TimeOfOrder Asc, Specification Asc, name , productid ";
 
                 DataServer Ds = new DataServer();
                 try
                 {
                     Ds.ExcecuteQuery("INSERT INTO [Audit]([Type],[TableName],[PK],[FieldName],[OldValue],[NewValue],[UpdateDate],[UserName],[Information],[ComputerName],[RemoteHostName],MACAddress,IPAddress,CorporateName)" +
-                  "VALUES ('R','Outclearing','','Priberex Capture','','View Local Reports  to ',GETDATE(),'" + SqlText(HazelUserName) + "','','" + SqlText(Environment.MachineName) + "','" + SqlText(Environment.UserDomainName) + "','" + SqlText(MACAddress) + "','" + SqlText(iPAddress) + "','" + SqlText(BusinessName) + "')", false, HazelUserName, ConString);
+                  "VALUES ('R','Outclearing','','Priberex Capture','','View Local Reports  to ',GETDATE(),'" + QuoteSqlText(HazelUserName) + "','','" + QuoteSqlText(Environment.MachineName) + "','" + QuoteSqlText(Environment.UserDomainName) + "','" + QuoteSqlText(MACAddress) + "','" + QuoteSqlText(iPAddress) + "','" + QuoteSqlText(BusinessName) + "')", false, HazelUserName, ConString);
                 }
                 catch (Exception)
                 {
@@ -341,7 +332,7 @@ namespace Hazel
                             Priberex.Core.clsData Cls = new Priberex.Core.clsData();
                             // This deletes every SIDetails row for the product on this invoice,
                             // not just one unit.
-                            Cls.ExcecuteQuery("Delete from SIDetails where ProductID = '" + SqlText(ProdID) + "' and InvoiceNo  = '" + SqlText(txtInvoiceNo.Text) + "'", ConString);
+                            Cls.ExcecuteQuery("Delete from SIDetails where ProductID = '" + QuoteSqlText(ProdID) + "' and InvoiceNo  = '" + QuoteSqlText(txtInvoiceNo.Text) + "'", ConString);
                         }
                     }
 
@@ -356,7 +347,7 @@ namespace Hazel
                             {
                                 this.lvProd.Items.Remove(lvitem2);
                                 Priberex.Core.clsData Cls = new Priberex.Core.clsData();
-                                Cls.ExcecuteQuery("Delete from SIDetails where ProductID = '" + SqlText(ProdID) + "' and InvoiceNo  = '" + SqlText(txtInvoiceNo.Text) + "'", ConString);
+                                Cls.ExcecuteQuery("Delete from SIDetails where ProductID = '" + QuoteSqlText(ProdID) + "' and InvoiceNo  = '" + QuoteSqlText(txtInvoiceNo.Text) + "'", ConString);
                             }
                         }
                     }
